@@ -1,0 +1,236 @@
+using NUnit.Framework;
+
+using Brarovo.Front.Automation.Interfaces.Controls;
+using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Models;
+using Brarovo.Front.Automation.Interfaces.Views;
+using Brarovo.Front.Automation.Tests.Framework.Exceptions;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.TestData;
+
+using System;
+
+namespace Brarovo.Front.Automation.Tests.Framework.Requirements
+{
+    /// <summary>
+    /// Drives the cash-register shift wizards through the UI; every method assumes TestContext has
+    /// been initialised.
+    /// </summary>
+    public static class CafeSession
+    {
+        /// <summary>
+        /// Open full CafeSession.
+        /// </summary>
+        /// <param name="user">CafeSession Operation user</param>
+        /// <returns>View that is expected to be displayed when function returns.</returns>
+        public static IAdditionalOperationsView OpenCafeSession(User user)
+        {
+            if (user == null)
+                throw new ArgumentNullException(nameof(user));
+
+            var view = PersonalSession.OpenPersonalSession(user);
+
+            Assert.NotNull(view, nameof(view));
+            Assert.NotNull(view.Model, "model");
+
+            // Opens one closed shift per pass until none remain; each pass waits for the count to
+            // drop by one so the loop cannot spin on stale data.
+            while (view.Model.ClosedSessionsCount > 0)
+            {
+                var prevClosedSessionsCount = view.Model.ClosedSessionsCount;
+                // Read before the click; with more than one closed shift a chooser appears, and
+                // the first item is always taken.
+                var chooserView = view.Model.ClosedSessionsCount > 1;
+
+                view.btnOpenCafeSession.Click();
+
+                if (chooserView)
+                {
+                    var chooser = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
+                    chooser.lstItems.Click(chooser.lstItems.Items[0]);
+                }
+
+                OpenCafeSessionCore(user);
+
+                TestContext.ViewManager.ForceNavigateToAdditionalOperationsView();
+                view = TestContext.ViewManager.WaitForNavigate<IAdditionalOperationsView>();
+                WaitHelper.WaitForEquals(() => view.Model.ClosedSessionsCount, prevClosedSessionsCount - 1, "Дождаться, пока смена действительно станет открытой");
+            }
+
+            return TestContext.ViewManager.ForceNavigateToAdditionalOperationsView();
+        }
+
+        public static IOrderEditFFView OpenCafeSessionFastFood(User user)
+        {
+            PersonalSession.OpenPersonalSession(user);
+            TestContext.ViewManager.ForceNavigateToAdditionalOperationsView();
+            var view = TestContext.ViewManager.WaitForNavigate<IAdditionalOperationsView>();
+
+            // With no closed shifts the order screen is opened directly; otherwise only one shift
+            // is opened, unlike OpenCafeSession.
+            if (view.Model.ClosedSessionsCount == 0)
+            {
+                view.btnOrder.Click();
+            }
+            else
+            {
+                var chooserView = view.Model.ClosedSessionsCount > 1;
+
+                view.btnOpenCafeSession.Click();
+
+                if (chooserView)
+                {
+                    var chooser = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
+                    chooser.lstItems.Click(chooser.lstItems.Items[0]);
+                }
+
+                OpenCafeSessionCore(user);
+            }
+
+            return TestContext.ViewManager.WaitForNavigate<IOrderEditFFView>();
+        }
+
+        /// <summary>
+        /// Close full CafeSession.
+        /// </summary>
+        /// <returns>View that is expected to be displayed when function returns.</returns>
+        public static IAdditionalOperationsView CloseCafeSession(User user)
+        {
+            if (user == null)
+                throw new ArgumentNullException(nameof(user));
+
+            var view = PersonalSession.OpenPersonalSession(user);
+            // Nothing to close: returns the personal-session view without opening the wizard.
+            if (view.Model.OpenSessionsCount == 0)
+                return view;
+            var chooserView = view.Model.OpenSessionsCount > 1;
+
+            view.btnCloseCafeSession.Click();
+
+            TestContext.ViewManager.WaitForNavigate<ICloseCafeSessionView>();
+
+            if (chooserView)
+            {
+                var chooser = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
+                chooser.lstItems.Click(chooser.lstItems.Items[0]);
+            }
+
+            // Null means no wizard step seen yet; until then only the close wizard is accepted as
+            // the next view.
+            CafeSessionWizardStep? step = null;
+            while (true)
+            {
+                IView newView;
+                if (step == null)
+                    newView = TestContext.ViewManager.WaitForNavigate<ICloseCafeSessionView>(TimeSpan.FromSeconds(30));
+                else
+                    newView = TestContext.ViewManager.WaitForNavigate<ICloseCafeSessionView, ICommonBaseView,
+                       IAdditionalOperationsView>(TimeSpan.FromSeconds(30));
+
+                switch (newView)
+                {
+                    case ICloseCafeSessionView view2:
+                        // The same step seen again means the wizard has not advanced yet, so it is
+                        // polled again without repeating the click.
+                        if (step != null && view2.Model.CurrentStep == step)
+                            continue;
+                        step = view2.Model.CurrentStep;
+
+                        switch (step)
+                        {
+                            case CafeSessionWizardStep.Initial:
+                                continue;
+                            case CafeSessionWizardStep.FrontInitialized:
+                                if (view2.btnStep1AllDeliveries.IsActive)
+                                    throw new Exception("Закрытие КС при доставках в пути не поддерживается.");
+                                view2.btnStep1Forward.Click();
+                                continue;
+                            case CafeSessionWizardStep.AfterDelivery:
+                                continue;
+                            case CafeSessionWizardStep.BeforeRecalc:
+                                view2.numRecalcSum.SetValueSafe("0");
+                                view2.btnStep2Forward.Click();
+
+                                var message = TestContext.ViewManager.WaitForNavigate<IMessagePopup>();
+                                var text = message.Model.Message;
+                                message.btnOK.Click();
+
+                                // If the recount message does not report success, Forward is
+                                // pressed once more and the same popup's OK is clicked again.
+                                if (text.Contains("Контрольный пересчет произведен"))
+                                    continue;
+
+                                view2.btnStep2Forward.Click();
+                                message.btnOK.Click();
+                                continue;
+                            case CafeSessionWizardStep.BeforePrint:
+                                continue;
+                            case CafeSessionWizardStep.AfterPrint:
+                                view2.btnStep3Print.Click();
+                                var reportSettingsPopup = TestContext.ViewManager.WaitForNavigate<IReportSettingsPopup>();
+                                reportSettingsPopup.btnReady.Click();
+                                view2.btnStep3Forward.Click();
+                                continue;
+                            case CafeSessionWizardStep.BeforeClose:
+                                continue;
+                            case CafeSessionWizardStep.BeforeFiscalClose:
+                                continue;
+                            case CafeSessionWizardStep.AfterFiscalClose:
+                                view2.btnStep9Forward.Click();
+                                TestContext.SlideCardService.Auth();
+                                continue;
+                            case CafeSessionWizardStep.AfterOpen:
+                                view2.btnStep5Forward.Click();
+                                continue;
+                            case CafeSessionWizardStep.Finished:
+                                view2.btnStep10Forward.Click();
+                                continue;
+                            default:
+                                throw new ArgumentException();
+                        }
+                    // Leaving the wizard for a common view or the operations view ends the loop;
+                    // any other view is an error.
+                    case ICommonBaseView commonView:
+                        return commonView.GoToAdditionalOperationsView();
+                    case IAdditionalOperationsView _:
+                        return (IAdditionalOperationsView) newView;
+                    default:
+                        throw new UnexpectedViewException(newView);
+                }
+            }
+        }
+
+        public static void OpenCafeSessionCore(User user)
+        {
+            if (user == null)
+                throw new ArgumentNullException(nameof(user));
+
+            var view = TestContext.ViewManager.WaitForNavigate<IOpenCafeSessionView>();
+            WaitHelper.WaitForState(() => view.btnStep1Forward.IsVisible, "Доступна кнопка Далее [Шаг 1. Открытие КС]");
+            view.btnStep1Forward.Click();
+
+            WaitHelper.WaitForState(() => view.btnStep2Finish.IsVisible, "Доступна кнопка Далее [Шаг 2. Открытие КС]");
+            view.btnStep2Finish.Click();
+
+            // A null result means neither popup appeared and the shift counts as opened without
+            // confirmation.
+            var newView = TestContext.ViewManager.WaitForNavigate<IPermissionPopup, IMessagePopup>();
+            if (newView == null)
+                return;
+            switch (newView)
+            {
+                case IPermissionPopup d2:
+                    // The permission popup is answered with the user's card, after which a
+                    // confirmation message must follow.
+                    TestContext.SlideCardService.Auth(user.Card);
+                    TestContext.ViewManager.WaitForNavigate<IMessagePopup>().btnOK.Click();
+                    break;
+                case IMessagePopup d3:
+                    d3.btnOK.Click();
+                    break;
+                default:
+                    throw new UnexpectedViewException(newView);
+            }
+        }
+    }
+}
