@@ -17,9 +17,9 @@ namespace Brarovo.Front.Automation.Tests.Framework
     /// </summary>
     [TestFixture]
     [TestTimingConfig(
-        actionDelayInMilliseconds: 0,
-        gestureMinimumInterval: 0)]
-    [TestVisualConfig(renderingEnabled: true)]
+        viewChangeDelay: 0,
+        controlProcessDelay: 0)]
+    [TestVisualConfig(highlightActiveControl: true)]
     [SafeControlProcess(20, 10)]
     [AllowLoginWithInactiveApp]
     [CheckUploadQueue]

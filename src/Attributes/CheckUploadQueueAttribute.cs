@@ -13,7 +13,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Attributes
 			if (stage != TestAttributeProcessStage.BeforeTearDown)
 				return;
 
-			if (TestContext.CurrentContext.Result.Outcome.Status != NUnit.Framework.Interfaces.TestStatus.Passed)
+			if (NUnit.Framework.TestContext.CurrentContext.Result.Outcome.Status != NUnit.Framework.Interfaces.TestStatus.Passed)
 				return;
 			
 			// There is no null check here. A null service throws NullReferenceException, not

@@ -2,7 +2,6 @@
 #region
 
 using System.Collections.Generic;
-using Brarovo.Front.Automation.Tests.Framework.TestData.Objects.Nomenclature;
 
 #endregion
 

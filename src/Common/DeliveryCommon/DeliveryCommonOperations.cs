@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Brarovo.Front.Automation.Extensions;
 using Brarovo.Front.Automation.Interfaces;
 using Brarovo.Front.Automation.Interfaces.Controls;
 using Brarovo.Front.Automation.Interfaces.Data;
@@ -286,7 +285,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
             // way.
             if (payOrder && TestContext.ViewManager.GetCurrentView<IView>() is IPaymentView)
             {
-                TestContext.ViewManager.WaitForNavigate<IPaymentView>().PayOrder();
+                TestContext.ViewManager.WaitForNavigate<IPaymentView>().PayOrder(true);
             }
 
             // If no courier prompt comes up and the list shows instead, the send is finished.

@@ -6,7 +6,6 @@ using Brarovo.Front.Automation.Interfaces.Models;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Exceptions;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
-using Brarovo.Front.Automation.Tests.Framework.Extensions.Core.Popups;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Reserves;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
 

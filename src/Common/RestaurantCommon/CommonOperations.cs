@@ -9,7 +9,6 @@ using Brarovo.Front.Automation.Tests.Framework.Exceptions;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Controls;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Models;
-using Brarovo.Front.Automation.Tests.Framework.Pages;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
 using NUnit.Framework;
 
@@ -1127,7 +1126,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             }
             // Exactly one result with the guest's name must appear. A partial search string must
             // not match the same name twice.
-            WaitHelper.WaitForEquals(() => customersSearch.lstItems.Items.Where(p => p.DisplayName == guestName).Count(), 1);
+            WaitHelper.WaitForEquals(() => customersSearch.lstItems.Items.Where(p => p.DisplayName == guestName).Count(), 1, "Найден один гость с именем " + guestName);
         }
     }
 }

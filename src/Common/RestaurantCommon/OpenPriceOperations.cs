@@ -69,7 +69,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             {
                 // A weight of zero means no weight is set; any other value is passed as text to
                 // the amount dialog.
-                CommonOperations.SetAmount(weight: weight.ToString());
+                CommonOperations.SetAmount(null, weight.ToString());
             }
 
             // Проверка изменения в сумме блюда

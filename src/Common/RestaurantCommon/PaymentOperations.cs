@@ -4,7 +4,6 @@ using NUnit.Framework;
 using Brarovo.Front.Automation.Interfaces.Controls;
 using Brarovo.Front.Automation.Interfaces.Models;
 using Brarovo.Front.Automation.Interfaces.Views;
-using Brarovo.Front.Automation.Tests.Core.Contracts;
 using Brarovo.Front.Automation.Tests.Framework.Exceptions;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Controls;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using NUnit.Framework;
-using Brarovo.Front.Automation.Interfaces.Common;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Core;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;

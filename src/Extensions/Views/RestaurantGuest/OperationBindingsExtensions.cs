@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using Brarovo.Front.Automation.Interfaces.Views;
-using Brarovo.Front.Automation.Tests.Framework.Common;
+using RestaurantCommon = Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.RestaurantGuest
 {

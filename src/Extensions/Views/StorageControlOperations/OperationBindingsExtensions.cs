@@ -1,5 +1,5 @@
 using Brarovo.Front.Automation.Interfaces.Views;
-using Brarovo.Front.Automation.Tests.Framework.Common;
+using RestaurantCommon = Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon;
 using System;
 using System.Diagnostics;
 

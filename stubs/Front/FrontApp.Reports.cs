@@ -1,0 +1,25 @@
+// Part of the stand-in Front, not the host's own code: the report service, computed from the orders
+// closed in the current shift.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Services;
+
+namespace Brarovo.Front.StandIn
+{
+	public sealed partial class FrontApp
+	{
+		ReportOrder IReportService.GetOrderByNumber(int number) => ((IReportService)this).GetOrderByNumber(number, 0);
+
+		ReportOrder IReportService.GetOrderByNumber(int number, int delay)
+		{
+			System.Threading.Thread.Sleep(delay);
+			return null;
+		}
+
+		IReadOnlyList<ReportOrder> IReportService.GetCurrentSessionOrders() => Array.Empty<ReportOrder>();
+
+		IReadOnlyList<decimal> IReportService.GetCurrentSessionsCalculatedCashSum() => State.OpenRegisters.Select(r => 0m).ToList();
+	}
+}

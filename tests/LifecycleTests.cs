@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Views;
+using Brarovo.Front.Automation.Tests.Core;
+using Brarovo.Front.Automation.Tests.Framework.Attributes;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Requirements;
+using Brarovo.Front.Automation.Tests.Framework.TestData;
+using Brarovo.Front.StandIn;
+using NUnit.Framework;
+using NUnit.Framework.Api;
+using NUnit.Framework.Interfaces;
+using NUnit.Framework.Internal;
+
+namespace Brarovo.Front.Automation.Tests.Framework.Tests
+{
+	[TestFixture]
+	public class LifecycleTests : FrontTestBase
+	{
+		[Test]
+		public void SetUp_StartsFrontWithLoginScreenAndServesTestContext()
+		{
+			Assert.NotNull(TestContext.ViewManager.WaitForNavigate<ILoginView>());
+			StringAssert.Contains($"Test session '{nameof(SetUp_StartsFrontWithLoginScreenAndServesTestContext)}'",
+				File.ReadAllText(Path.Combine(FrontHost.CashServerFolder, "Logs", "front.log")));
+		}
+
+		[Test]
+		public void RestartFront_KeepsStateAndRefusesTestContextWhileDown()
+		{
+			PersonalSession.OpenPersonalSession(Users.Admin);
+			SystemService.WaitForEntitiesSend();
+
+			StopFront();
+			Assert.Throws<InvalidOperationException>(() => TestContext.ViewManager.GetCurrentView<IView>());
+			StartFront(Guid.Empty);
+
+			Assert.NotNull(TestContext.ViewManager.WaitForNavigate<ILoginView>());
+			CollectionAssert.Contains(FrontHost.Running.State.PersonalShifts, Users.Admin.Name);
+		}
+
+		[Test]
+		public void FailedTest_LeavesScreenshotAndLogsAndRestoresStorage()
+		{
+			SystemService.WaitForEntitiesSend();
+			var result = RunExplicitFixture(typeof(FailingFixture));
+			var frontAfterFailure = FrontHost.Running;
+			var logsAfterFailure = Directory.Exists(Path.Combine(FrontHost.CashServerFolder, "Logs"));
+			// The outer test's own TearDown needs a running Front again.
+			new FrontLaucherClient().StartFront(TimeSpan.FromSeconds(1));
+
+			Assert.AreEqual(TestStatus.Failed, result.ResultState.Status);
+			var copied = Directory.GetDirectories(FrontHost.LauncherFolder, nameof(FailingFixture.FailsAfterLogin) + " (*)").Single();
+			StringAssert.Contains("Test FailsAfterLogin failed", File.ReadAllText(Path.Combine(copied, "front.log")));
+			CollectionAssert.Contains(File.ReadAllLines(Path.Combine(copied, "FailsAfterLogin failed.txt")), nameof(IAdditionalOperationsView));
+			Assert.False(logsAfterFailure);
+			// RestoreEntitiesStorage put back what was stored before the failing test.
+			Assert.True(File.Exists(Path.Combine(FrontHost.CashServerFolder, "EntitiesStorage", "state.json")));
+			Assert.Null(frontAfterFailure);
+		}
+
+		internal static ITestResult RunExplicitFixture(Type fixture)
+		{
+			var runner = new NUnitTestAssemblyRunner(new DefaultTestAssemblyBuilder());
+			runner.Load(fixture.Assembly, new System.Collections.Generic.Dictionary<string, object>());
+			return runner.Run(TestListener.NULL, TestFilter.FromXml($"<filter><class>{fixture.FullName}</class></filter>"));
+		}
+
+		[Explicit("Run by FailedTest_LeavesScreenshotAndLogsAndRestoresStorage")]
+		[RestoreEntitiesStorage]
+		public class FailingFixture : AutotestBase
+		{
+			[Test]
+			public void FailsAfterLogin()
+			{
+				PersonalSession.OpenPersonalSession(Users.Admin);
+				Assert.Fail("fails on purpose");
+			}
+		}
+	}
+}
