@@ -10,6 +10,11 @@ namespace Brarovo.Front.StandIn
 {
 	public sealed partial class FrontApp
 	{
+		/// <summary>
+		/// The cash a register's shift has brought so far.
+		/// </summary>
+		internal decimal CashSum(string register) => 0m;
+
 		ReportOrder IReportService.GetOrderByNumber(int number) => ((IReportService)this).GetOrderByNumber(number, 0);
 
 		ReportOrder IReportService.GetOrderByNumber(int number, int delay)
@@ -20,6 +25,6 @@ namespace Brarovo.Front.StandIn
 
 		IReadOnlyList<ReportOrder> IReportService.GetCurrentSessionOrders() => Array.Empty<ReportOrder>();
 
-		IReadOnlyList<decimal> IReportService.GetCurrentSessionsCalculatedCashSum() => State.OpenRegisters.Select(r => 0m).ToList();
+		IReadOnlyList<decimal> IReportService.GetCurrentSessionsCalculatedCashSum() => State.OpenRegisters.Select(CashSum).ToList();
 	}
 }

@@ -38,6 +38,7 @@ namespace Brarovo.Front.StandIn
 		public FrontData Data => FrontData.Baseline;
 		public FrontState State { get; }
 		public UserData User { get; set; }
+		public Type OrdersMode { get; set; } = typeof(IOrdersByWaiterView);
 		public bool HighlightActiveControl { get; private set; }
 		public bool LoginWithInactiveApplication { get; private set; }
 		internal IReadOnlyList<Screen> Screens => screens;
@@ -53,6 +54,15 @@ namespace Brarovo.Front.StandIn
 		public void Log(string message)
 		{
 			File.AppendAllText(Path.Combine(LogsFolder, "front.log"), $"{DateTime.Now:HH:mm:ss.fff} {message}{Environment.NewLine}");
+		}
+
+		/// <summary>
+		/// Locking logs the user out to the login screen.
+		/// </summary>
+		internal void Lock()
+		{
+			User = null;
+			Navigate(new LoginScreen(this));
 		}
 
 		internal void Show(Screen screen)

@@ -14,6 +14,7 @@ namespace Brarovo.Front.StandIn
 
 		public List<UserData> Users { get; set; }
 		public List<string> CashRegisters { get; set; }
+		public List<SectionData> Sections { get; set; }
 
 		public static T Read<T>(Stream stream)
 		{
@@ -31,6 +32,14 @@ namespace Brarovo.Front.StandIn
 	{
 		public string Name { get; set; }
 		public string Card { get; set; }
+		public bool IsAdmin { get; set; }
+	}
+
+	public sealed class SectionData
+	{
+		public string Name { get; set; }
+		public int TableMin { get; set; }
+		public int TableMax { get; set; }
 	}
 
 	public sealed class FrontState

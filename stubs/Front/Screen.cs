@@ -100,9 +100,12 @@ namespace Brarovo.Front.StandIn
 				var name = targetMethod.Name.Substring("get_".Length);
 				if (name == "TypeName")
 					return Screen.ViewType.Name;
+				// A handle whose screen has closed serves the latest screen of the same view, if one
+				// is shown; otherwise it keeps its own, whose clicks then do nothing.
+				var screen = Screen.IsShown ? Screen : Screen.Front.Screens.LastOrDefault(s => s.ViewType == Screen.ViewType) ?? Screen;
 				if (name == "Model")
-					return Screen.Model;
-				return Screen.GetControl(name, targetMethod.ReturnType);
+					return screen.Model;
+				return screen.GetControl(name, targetMethod.ReturnType);
 			}
 		}
 	}

@@ -4,7 +4,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
-	public interface IAdditionalOperationsView : IView
+	public interface IAdditionalOperationsView : IWithLockBaseView
 	{
 		IAdditionalOperationsModel Model { get; }
 		IButton btnBanquetsReserves { get; }

@@ -11,8 +11,40 @@ namespace Brarovo.Front.StandIn
 		public AdditionalOperationsScreen(FrontApp front) : base(front, typeof(IAdditionalOperationsView))
 		{
 			Model = Models.Create<IAdditionalOperationsModel>(
-				("ClosedSessionsCount", () => front.Data.CashRegisters.Count(r => !front.State.OpenRegisters.Contains(r))),
+				("ClosedSessionsCount", () => ClosedRegisters.Length),
 				("OpenSessionsCount", () => front.State.OpenRegisters.Count));
+			Button(nameof(IAdditionalOperationsView.btnOpenCafeSession), OpenCafeSession, () => ClosedRegisters.Length > 0);
+			Button(nameof(IAdditionalOperationsView.btnCloseCafeSession), CloseCafeSession, () => front.State.OpenRegisters.Count > 0);
+			Button(nameof(IAdditionalOperationsView.btnOrders), () => front.Navigate(new OrdersScreen(front, front.OrdersMode)));
+			Button(nameof(IAdditionalOperationsView.btnBanquetsReserves), () => front.Navigate(new ReservesScreen(front)));
+			Button(nameof(IAdditionalOperationsView.btnLock), front.Lock);
+			Button(nameof(IAdditionalOperationsView.btnDelivery), () => front.Navigate(new DeliveriesScreen(front)));
+		}
+
+		private string[] ClosedRegisters => Front.Data.CashRegisters.Except(Front.State.OpenRegisters).ToArray();
+
+		/// <summary>
+		/// With several closed registers a chooser asks which one to open.
+		/// </summary>
+		private void OpenCafeSession()
+		{
+			var closed = ClosedRegisters;
+			if (closed.Length == 1)
+				Front.Navigate(new OpenCafeSessionScreen(Front, closed[0]));
+			else
+				Front.Show(new ChooserScreen(Front, closed, register => Front.Navigate(new OpenCafeSessionScreen(Front, register))));
+		}
+
+		/// <summary>
+		/// With several open registers a chooser on top of the wizard asks which one to close.
+		/// </summary>
+		private void CloseCafeSession()
+		{
+			var open = Front.State.OpenRegisters.ToArray();
+			var wizard = new CloseCafeSessionScreen(Front, open[0]);
+			Front.Navigate(wizard);
+			if (open.Length > 1)
+				Front.Show(new ChooserScreen(Front, open, register => wizard.Register = register));
 		}
 	}
 }

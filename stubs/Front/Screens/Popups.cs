@@ -1,0 +1,77 @@
+// Part of the stand-in Front, not the host's own code: the generic popups (chooser, message,
+// permission) that many flows meet.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Models;
+using Brarovo.Front.Automation.Interfaces.Views;
+
+namespace Brarovo.Front.StandIn
+{
+	/// <summary>
+	/// Offers named items; a click closes the chooser and hands the item's name on.
+	/// </summary>
+	internal sealed class ChooserScreen : Screen
+	{
+		public ChooserScreen(FrontApp front, IEnumerable<string> names, Action<string> chosen) : base(front, typeof(IChooserPopup))
+		{
+			var items = names.Select(n => Models.Create<IChooserItemModel>(("Name", () => n))).ToList();
+			List(nameof(IChooserPopup.lstItems), () => items, item =>
+			{
+				Close();
+				chosen(item.Name);
+			});
+		}
+	}
+
+	/// <summary>
+	/// Shows a message; OK closes it and goes on.
+	/// </summary>
+	internal sealed class MessageScreen : Screen
+	{
+		public MessageScreen(FrontApp front, string message, Action ok = null) : base(front, typeof(IMessagePopup))
+		{
+			Model = Models.Create<IMessageModel>(("Message", () => message));
+			Button(nameof(IMessagePopup.btnOK), () =>
+			{
+				Close();
+				ok?.Invoke();
+			});
+		}
+	}
+
+	/// <summary>
+	/// Asks for the card of a user with the right; that card closes it and lets the action go on.
+	/// </summary>
+	internal sealed class PermissionScreen : Screen
+	{
+		private readonly Action granted;
+
+		public PermissionScreen(FrontApp front, Action granted) : base(front, typeof(IPermissionPopup))
+		{
+			this.granted = granted;
+			Button(nameof(IPermissionPopup.btnCancel), Close);
+			Check(nameof(IPermissionPopup.chkExpand));
+			Numpad(nameof(IPermissionPopup.numCard));
+		}
+
+		public override void OnCard(string card)
+		{
+			if (Front.Data.Users.FirstOrDefault(u => u.Card == card)?.IsAdmin != true)
+				return;
+			Close();
+			granted();
+		}
+	}
+
+	/// <summary>
+	/// A popup that only closes, as the report settings popup does with its Ready button.
+	/// </summary>
+	internal sealed class ClosingPopupScreen : Screen
+	{
+		public ClosingPopupScreen(FrontApp front, Type viewType, string closeButton) : base(front, viewType)
+		{
+			Button(closeButton, Close);
+		}
+	}
+}

@@ -1,0 +1,60 @@
+using System;
+using Brarovo.Front.Automation.Interfaces.Views;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Requirements;
+using Brarovo.Front.Automation.Tests.Framework.TestData;
+using NUnit.Framework;
+
+namespace Brarovo.Front.Automation.Tests.Framework.Tests.Requirements
+{
+	[TestFixture]
+	public class CafeSessionTests : FrontTestBase
+	{
+		/// <summary>
+		/// A user of the front's data without the right to open a shift.
+		/// </summary>
+		private static readonly User Waiter = new User("Официант Иванов", "200300", string.Empty);
+
+		[Test]
+		public void OpenAndCloseCafeSession_CountsFollowEachRegister()
+		{
+			var view = CafeSession.OpenCafeSession(Users.Admin);
+			Assert.AreEqual(0, view.Model.ClosedSessionsCount);
+			Assert.AreEqual(2, view.Model.OpenSessionsCount);
+
+			view = CafeSession.CloseCafeSession(Users.Admin);
+			Assert.AreEqual(1, view.Model.OpenSessionsCount);
+
+			view = CafeSession.CloseCafeSession(Users.Admin);
+			Assert.AreEqual(0, view.Model.OpenSessionsCount);
+			Assert.AreEqual(2, view.Model.ClosedSessionsCount);
+
+			// Nothing left to close: the personal-session view comes back as it is.
+			Assert.AreEqual(0, CafeSession.CloseCafeSession(Users.Admin).Model.OpenSessionsCount);
+		}
+
+		[Test]
+		public void OpenCafeSessionCore_AnswersPermissionPopupWithUsersCard()
+		{
+			var view = PersonalSession.OpenPersonalSession(Waiter);
+			view.btnOpenCafeSession.Click();
+			var chooser = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
+			chooser.lstItems.Click(chooser.lstItems.Items[0]);
+
+			CafeSession.OpenCafeSessionCore(Users.Admin);
+
+			view = TestContext.ViewManager.WaitForNavigate<IAdditionalOperationsView>();
+			Assert.AreEqual(1, view.Model.OpenSessionsCount);
+			CafeSession.CloseCafeSession(Users.Admin);
+		}
+
+		[Test]
+		public void Operations_RejectNullUser()
+		{
+			Assert.Throws<ArgumentNullException>(() => CafeSession.OpenCafeSession(null));
+			Assert.Throws<ArgumentNullException>(() => CafeSession.CloseCafeSession(null));
+			Assert.Throws<ArgumentNullException>(() => CafeSession.OpenCafeSessionCore(null));
+			Assert.Throws<ArgumentNullException>(() => PersonalSession.OpenPersonalSession(null));
+		}
+	}
+}

@@ -1,0 +1,2 @@
+param($Name)
+"Hello, $Name"

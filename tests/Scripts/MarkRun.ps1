@@ -1,0 +1,1 @@
+Set-Content -Path ([IO.Path]::Combine([IO.Path]::GetTempPath(), 'front-runscript-attribute.txt')) -Value 'ran'
