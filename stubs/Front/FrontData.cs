@@ -2,13 +2,15 @@
 // data file front-data.json, and the state that Front keeps in its EntitiesStorage.
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Encodings.Web;
 using System.Text.Json;
+using System.Text.Unicode;
 
 namespace Brarovo.Front.StandIn
 {
 	public sealed class FrontData
 	{
-		private static readonly JsonSerializerOptions Options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true, WriteIndented = true };
+		private static readonly JsonSerializerOptions Options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true, WriteIndented = true, Encoder = JavaScriptEncoder.Create(UnicodeRanges.All) };
 
 		public static readonly FrontData Baseline = Read<FrontData>(typeof(FrontData).Assembly.GetManifestResourceStream("front-data.json"));
 

@@ -1,0 +1,61 @@
+using System;
+using Brarovo.Front.Automation.Interfaces.Exceptions;
+using Brarovo.Front.Automation.Interfaces.Views;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Requirements;
+using Brarovo.Front.Automation.Tests.Framework.TestData;
+using NUnit.Framework;
+
+namespace Brarovo.Front.Automation.Tests.Framework.Tests.Extensions
+{
+	[TestFixture]
+	public class NavigationTests : FrontTestBase
+	{
+		[SetUp]
+		public void LogIn()
+		{
+			PersonalSession.OpenPersonalSession(Users.Admin);
+		}
+
+		[Test]
+		public void ForceNavigateToOrdersByWaiterView_SwitchesFromLastShownSectionSchema()
+		{
+			var byWaiter = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
+			byWaiter.btnSectionSchema.Click();
+			TestContext.ViewManager.WaitForNavigate<ISectionSchemaView>().GoToAdditionalOperationsView();
+
+			// The orders button now opens the section schema, which is switched to by-waiter.
+			byWaiter = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
+			Assert.AreSame(byWaiter, TestContext.ViewManager.ForceNavigateToOrdersByWaiterView());
+			Assert.NotNull(byWaiter.LockScreen());
+		}
+
+		[Test]
+		public void DeliveriesList_IsReachedFromMenuAndKeptWhenShown()
+		{
+			var deliveries = TestContext.ViewManager.NavigateToDeliveriesListView();
+			Assert.AreSame(deliveries, TestContext.ViewManager.ForceNavigateToDeliveriesListView());
+
+			Assert.NotNull(TestContext.ViewManager.ForceNavigateToAdditionalOperationsView());
+			Assert.NotNull(TestContext.ViewManager.ForceNavigateToLoginView());
+		}
+
+		[Test]
+		public void WaitForNavigate_NamesExpectedViewWhenAnotherIsShown()
+		{
+			var error = Assert.Throws<AssertionException>(() => TestContext.ViewManager.WaitForNavigate<IPaymentView>(TimeSpan.FromMilliseconds(200)));
+			StringAssert.Contains("View with type 'IPaymentView' expected. Actual type: 'null'", error.Message);
+		}
+
+		[Test]
+		public void ListClick_FailsWhenNoItemMatches()
+		{
+			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().btnSectionSchema.Click();
+			var schema = TestContext.ViewManager.WaitForNavigate<ISectionSchemaView>();
+
+			var error = Assert.Throws<UnexpectedBehaviorException>(() => schema.lstTables.Click(t => t.Number == 999));
+			Assert.AreEqual("Item not found", error.Message);
+			Assert.True(schema.lstTables.IsElementActive(t => t.Number == 19));
+		}
+	}
+}
