@@ -11,7 +11,8 @@ namespace Brarovo.Front.StandIn
 	public sealed partial class FrontApp
 	{
 		/// <summary>
-		/// The cash a register's shift has brought so far.
+		/// The cash a register's shift has brought so far. No screen takes a payment yet, so there
+		/// is none to add up; the payment screens bring the sum.
 		/// </summary>
 		internal decimal CashSum(string register) => 0m;
 
@@ -23,6 +24,9 @@ namespace Brarovo.Front.StandIn
 			return null;
 		}
 
+		/// <summary>
+		/// No screen closes an order yet, so the current shift has none.
+		/// </summary>
 		IReadOnlyList<ReportOrder> IReportService.GetCurrentSessionOrders() => Array.Empty<ReportOrder>();
 
 		IReadOnlyList<decimal> IReportService.GetCurrentSessionsCalculatedCashSum() => State.OpenRegisters.Select(CashSum).ToList();

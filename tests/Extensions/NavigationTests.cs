@@ -4,6 +4,7 @@ using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Requirements;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
+using Brarovo.Front.StandIn;
 using NUnit.Framework;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Tests.Extensions
@@ -28,6 +29,15 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Extensions
 			byWaiter = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
 			Assert.AreSame(byWaiter, TestContext.ViewManager.ForceNavigateToOrdersByWaiterView());
 			Assert.NotNull(byWaiter.LockScreen());
+		}
+
+		[Test]
+		public void ForceNavigateToOrdersByWaiterView_SwitchesFromLastShownAllTables()
+		{
+			// As after a user worked in the all-tables mode, which no framework method opens.
+			FrontHost.Running.OrdersMode = typeof(IOrdersByAllTablesView);
+
+			Assert.IsInstanceOf<IOrdersByWaiterView>(TestContext.ViewManager.ForceNavigateToOrdersByWaiterView());
 		}
 
 		[Test]
