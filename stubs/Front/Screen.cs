@@ -83,7 +83,7 @@ namespace Brarovo.Front.StandIn
 				control = new CheckBox(this, name, () => false);
 			else if (type == typeof(INumpad))
 				control = new Numpad(this, name, () => false);
-			else if (type.IsGenericType && type.Name.Contains("ListBase"))
+			else if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(IListBase<>) || type.GetGenericTypeDefinition() == typeof(INamedListBase<>)))
 				control = Activator.CreateInstance(typeof(ListControl<>).MakeGenericType(type.GetGenericArguments()), this, name, null, null);
 			else
 				control = Models.Create(type);
