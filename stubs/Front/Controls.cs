@@ -30,7 +30,7 @@ namespace Brarovo.Front.StandIn
 		}
 	}
 
-	internal sealed class Button : Control, IButton
+	internal sealed class Button : Control, IButton, IRadioButton
 	{
 		public Button(Screen screen, string name, Action click, Func<bool> active = null) : base(screen, name, active)
 		{
@@ -91,10 +91,12 @@ namespace Brarovo.Front.StandIn
 		{
 		}
 
+		public Action<decimal> OnChanged { get; set; }
+
 		public string Value
 		{
 			get { return value; }
-			set { Do(() => this.value = value); }
+			set { Do(() => { this.value = value; OnChanged?.Invoke(Number); }); }
 		}
 
 		/// <summary>

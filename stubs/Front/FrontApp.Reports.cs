@@ -1,6 +1,5 @@
 // Part of the stand-in Front, not the host's own code: the report service, computed from the orders
 // closed in the current shift.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Data;
@@ -10,25 +9,32 @@ namespace Brarovo.Front.StandIn
 {
 	public sealed partial class FrontApp
 	{
+		private IEnumerable<OrderData> CurrentSessionOrders => State.Orders.Where(o => o.Closed && !o.ShiftClosed);
+
 		/// <summary>
-		/// The cash a register's shift has brought so far. No screen takes a payment yet, so there
-		/// is none to add up; the payment screens bring the sum.
+		/// The cash a register's shift has brought so far: its orders' cash payments less the
+		/// change given back.
 		/// </summary>
-		internal decimal CashSum(string register) => 0m;
+		internal decimal CashSum(string register) => CurrentSessionOrders.Where(o => o.Register == register)
+			.Sum(o => o.Payments.Where(p => Data.PaymentTypes.Any(t => t.Name == p.Name && t.IsCash)).Sum(p => p.Sum) - o.Change);
 
 		ReportOrder IReportService.GetOrderByNumber(int number) => ((IReportService)this).GetOrderByNumber(number, 0);
 
 		ReportOrder IReportService.GetOrderByNumber(int number, int delay)
 		{
 			System.Threading.Thread.Sleep(delay);
-			return null;
+			var order = State.Orders.LastOrDefault(o => o.Closed && o.Number == number);
+			return order == null ? null : Report(order);
 		}
 
-		/// <summary>
-		/// No screen closes an order yet, so the current shift has none.
-		/// </summary>
-		IReadOnlyList<ReportOrder> IReportService.GetCurrentSessionOrders() => Array.Empty<ReportOrder>();
+		IReadOnlyList<ReportOrder> IReportService.GetCurrentSessionOrders() => CurrentSessionOrders.Select(Report).ToList();
 
 		IReadOnlyList<decimal> IReportService.GetCurrentSessionsCalculatedCashSum() => State.OpenRegisters.Select(CashSum).ToList();
+
+		/// <summary>
+		/// An order's sum and its priced rows, dishes and modifiers.
+		/// </summary>
+		private static ReportOrder Report(OrderData order) =>
+			new ReportOrder(order.Sum, order.Items.Where(i => i.Kind != ItemKind.Comment).Select(i => i.Name).ToList());
 	}
 }

@@ -1,10 +1,12 @@
 // Part of the stand-in Front, not the host's own code: the restaurant's baseline data, read from the
 // data file front-data.json, and the state that Front keeps in its EntitiesStorage.
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Unicode;
+using Brarovo.Front.Automation.Interfaces.Data;
 
 namespace Brarovo.Front.StandIn
 {
@@ -17,6 +19,13 @@ namespace Brarovo.Front.StandIn
 		public List<UserData> Users { get; set; }
 		public List<string> CashRegisters { get; set; }
 		public List<SectionData> Sections { get; set; }
+		public List<MenuItemData> Menu { get; set; }
+		public List<ModifierGroupData> ModifierGroups { get; set; }
+		public List<PaymentTypeData> PaymentTypes { get; set; }
+		public List<string> RemovalTypes { get; set; }
+		public List<string> WriteoffTypes { get; set; }
+
+		public MenuItemData MenuItem(string name) => Menu.FirstOrDefault(m => m.Name == name);
 
 		public static T Read<T>(Stream stream)
 		{
@@ -44,9 +53,96 @@ namespace Brarovo.Front.StandIn
 		public int TableMax { get; set; }
 	}
 
+	/// <summary>
+	/// A menu entry, dish or modifier: its catalogue price, the sizes it asks for and the single
+	/// modifiers and modifier groups offered with it.
+	/// </summary>
+	public sealed class MenuItemData
+	{
+		public string Name { get; set; }
+		public decimal Price { get; set; }
+		public List<string> Sizes { get; set; } = new List<string>();
+		public List<string> Modifiers { get; set; } = new List<string>();
+		public List<string> Groups { get; set; } = new List<string>();
+	}
+
+	public sealed class ModifierGroupData
+	{
+		public string Name { get; set; }
+		public List<string> Modifiers { get; set; }
+	}
+
+	/// <summary>
+	/// A payment type, the button whose chooser lists it, whether it can give change and whether
+	/// it brings cash into the register.
+	/// </summary>
+	public sealed class PaymentTypeData
+	{
+		public string Name { get; set; }
+		public string Button { get; set; }
+		public bool AllowsChange { get; set; }
+		public bool IsCash { get; set; }
+	}
+
 	public sealed class FrontState
 	{
 		public List<string> OpenRegisters { get; set; } = new List<string>();
 		public List<string> PersonalShifts { get; set; } = new List<string>();
+		public List<OrderData> Orders { get; set; } = new List<OrderData>();
+		public int LastOrderNumber { get; set; }
+	}
+
+	/// <summary>
+	/// An order: its waiter's slot and tables, its rows, and once paid its payments, change and
+	/// register. An order stays in its register's current shift until that shift closes.
+	/// </summary>
+	public sealed class OrderData
+	{
+		public int Number { get; set; }
+		public string Waiter { get; set; }
+		public int Slot { get; set; }
+		public List<int> Tables { get; set; } = new List<int>();
+		public int Guests { get; set; }
+		public bool FastCheque { get; set; }
+		public TableServiceState State { get; set; }
+		public List<ItemData> Items { get; set; } = new List<ItemData>();
+		public List<PaymentData> Payments { get; set; } = new List<PaymentData>();
+		public bool InPayment { get; set; }
+		public bool Closed { get; set; }
+		public decimal Change { get; set; }
+		public string Register { get; set; }
+		public bool ShiftClosed { get; set; }
+
+		/// <summary>
+		/// The priced rows: dishes and modifiers, each its price times its amount.
+		/// </summary>
+		public decimal Sum => Items.Where(i => i.Kind != ItemKind.Comment).Sum(i => i.Price * i.Amount);
+	}
+
+	public enum ItemKind
+	{
+		Product,
+		Modifier,
+		Comment
+	}
+
+	/// <summary>
+	/// A row of an order. A modifier or a comment belongs to the dish row above it.
+	/// </summary>
+	public sealed class ItemData
+	{
+		public ItemKind Kind { get; set; }
+		public string Name { get; set; }
+		public decimal Price { get; set; }
+		public decimal Amount { get; set; } = 1;
+		public string Size { get; set; }
+		public int Course { get; set; } = 1;
+		public bool Printed { get; set; }
+	}
+
+	public sealed class PaymentData
+	{
+		public string Name { get; set; }
+		public decimal Sum { get; set; }
 	}
 }

@@ -33,6 +33,10 @@ namespace Brarovo.Front.Automation.Interfaces.Data
 
 	public enum TableServiceState
 	{
+		/// <summary>
+		/// Not yet printed or prechequed; the framework reads only the other three.
+		/// </summary>
+		New,
 		AwaitingPrecheque,
 		CookingStarted,
 		Check

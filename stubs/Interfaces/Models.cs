@@ -61,11 +61,11 @@ namespace Brarovo.Front.Automation.Interfaces.Models
 	{
 	}
 
-	public interface IOrderModifierModel : IOrderItemModel
+	public interface IOrderModifierModel : IOrderProductBaseModel
 	{
 	}
 
-	public interface IOrderProductModel : IOrderItemModel
+	public interface IOrderProductModel : IOrderProductBaseModel
 	{
 	}
 

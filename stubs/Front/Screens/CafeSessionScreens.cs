@@ -107,6 +107,8 @@ namespace Brarovo.Front.StandIn
 		private new void Close()
 		{
 			Front.State.OpenRegisters.Remove(Register);
+			foreach (var order in Front.State.Orders.Where(o => o.Register == Register))
+				order.ShiftClosed = true;
 			Front.Log($"Shift of '{Register}' closed");
 			Front.Navigate(new AdditionalOperationsScreen(Front));
 		}

@@ -1,6 +1,7 @@
 // Part of the stand-in Front, not the host's own code: a screen with the common controls, and the
 // orders, reserves and deliveries list screens built on it.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Models;
 using Brarovo.Front.Automation.Interfaces.Views;
@@ -18,18 +19,68 @@ namespace Brarovo.Front.StandIn
 
 	/// <summary>
 	/// The orders screens in their three modes (by waiter, all tables, section schema); the mode
-	/// shown last is the one the orders button opens.
+	/// shown last is the one the orders button opens. By waiter it shows the slots of one waiter
+	/// with a personal shift: an empty slot starts a new order, a taken one opens its order.
 	/// </summary>
 	internal sealed class OrdersScreen : CommonScreen
 	{
+		public const int SlotCount = 5;
+
+		private readonly List<ISlotModel> slots = Enumerable.Range(0, SlotCount).Select(_ => Models.Create<ISlotModel>()).ToList();
+		private string waiter;
+		private bool deleting;
+
 		public OrdersScreen(FrontApp front, Type viewType) : base(front, viewType)
 		{
 			front.OrdersMode = viewType;
+			waiter = front.User?.Name;
 			Button(nameof(IPrimaryViewBaseView.btnByWaiters), () => front.Navigate(new OrdersScreen(front, typeof(IOrdersByWaiterView))));
 			Button(nameof(IOrdersByWaiterView.btnSectionSchema), () => front.Navigate(new OrdersScreen(front, typeof(ISectionSchemaView))));
 			Button(nameof(IOrdersByWaiterView.btnBanquetsReserves), () => front.Navigate(new ReservesScreen(front)));
+			Button(nameof(IOrdersByWaiterView.btnDelete), () => deleting = true);
+			Button(nameof(IOrdersByWaiterView.btnFastCheque), FastCheque, () => OrderAt(FreeSlot) == null);
+			List(nameof(IOrdersByWaiterView.lstSlotGroups), () => front.State.PersonalShifts.Select(n => Models.Create<ISlotGroupModel>(("WaiterName", () => n))),
+				group => waiter = group.WaiterName);
+			List(nameof(IOrdersByWaiterView.lstSlots), () => slots, slot => ClickSlot(slots.IndexOf(slot)));
 			List(nameof(ISectionSchemaView.lstTables), () => front.Data.Sections.SelectMany(s => Enumerable.Range(s.TableMin, s.TableMax - s.TableMin + 1))
-				.Select(n => Models.Create<ITableModel>(("Number", () => n))));
+				.Select(n => Models.Create<ITableModel>(("Number", () => n))), table =>
+				{
+					var order = front.OpenOrders.FirstOrDefault(o => o.Tables.Contains(table.Number));
+					if (order != null)
+						front.OpenOrder(order);
+				});
+		}
+
+		private int FreeSlot => Enumerable.Range(0, SlotCount).FirstOrDefault(i => OrderAt(i) == null);
+
+		private OrderData OrderAt(int slot)
+		{
+			return Front.OpenOrders.FirstOrDefault(o => o.Waiter == waiter && o.Slot == slot);
+		}
+
+		private void ClickSlot(int slot)
+		{
+			var order = OrderAt(slot);
+			if (deleting)
+			{
+				deleting = false;
+				if (order != null)
+					Front.Show(new MessageScreen(Front, $"Удалить заказ № {order.Number}?", () => Front.State.Orders.Remove(order)));
+			}
+			else if (order != null)
+				Front.OpenOrder(order);
+			else
+				Front.Show(new SectionSchemaPopupScreen(Front, waiter, slot));
+		}
+
+		/// <summary>
+		/// A fast cheque is an order without a table in the first free slot, paid at once.
+		/// </summary>
+		private void FastCheque()
+		{
+			var order = Front.NewOrder(waiter, FreeSlot, Enumerable.Empty<int>(), 1);
+			order.FastCheque = true;
+			Front.OpenOrder(order);
 		}
 	}
 

@@ -25,18 +25,59 @@ namespace Brarovo.Front.StandIn
 	}
 
 	/// <summary>
-	/// Shows a message; OK closes it and goes on.
+	/// Shows a message; OK, or a button given by Answer, closes it and goes on.
 	/// </summary>
 	internal sealed class MessageScreen : Screen
 	{
 		public MessageScreen(FrontApp front, string message, Action ok = null) : base(front, typeof(IMessagePopup))
 		{
 			Model = Models.Create<IMessageModel>(("Message", () => message));
-			Button(nameof(IMessagePopup.btnOK), () =>
+			Answer(nameof(IMessagePopup.btnOK), ok);
+		}
+
+		public MessageScreen Answer(string button, Action action)
+		{
+			Button(button, () =>
 			{
 				Close();
-				ok?.Invoke();
+				action?.Invoke();
 			});
+			return this;
+		}
+	}
+
+	/// <summary>
+	/// A popup with one number or text field and an OK button that closes it and hands the
+	/// entry on.
+	/// </summary>
+	internal sealed class InputScreen : Screen
+	{
+		private InputScreen(FrontApp front, Type viewType) : base(front, viewType)
+		{
+		}
+
+		public static InputScreen Number(FrontApp front, Type viewType, string numpad, Action<decimal> done)
+		{
+			var screen = new InputScreen(front, viewType);
+			var input = screen.Numpad(numpad);
+			screen.Button("btnOk", () =>
+			{
+				screen.Close();
+				done(input.Number);
+			});
+			return screen;
+		}
+
+		public static InputScreen Text(FrontApp front, Type viewType, string textBox, Action<string> done)
+		{
+			var screen = new InputScreen(front, viewType);
+			var input = screen.Text(textBox);
+			screen.Button("btnOk", () =>
+			{
+				screen.Close();
+				done(input.Text);
+			});
+			return screen;
 		}
 	}
 

@@ -1,0 +1,77 @@
+// Part of the stand-in Front, not the host's own code: the orders Front keeps, opening them on their
+// screens, their rows as list items, and closing a paid order into its register's shift.
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Brarovo.Front.Automation.Interfaces.Models;
+
+namespace Brarovo.Front.StandIn
+{
+	public sealed partial class FrontApp
+	{
+		private readonly ConditionalWeakTable<ItemData, IOrderItemModel> rows = new ConditionalWeakTable<ItemData, IOrderItemModel>();
+
+		internal IEnumerable<OrderData> OpenOrders => State.Orders.Where(o => !o.Closed);
+
+		internal OrderData NewOrder(string waiter, int slot, IEnumerable<int> tables, int guests)
+		{
+			var order = new OrderData { Number = ++State.LastOrderNumber, Waiter = waiter, Slot = slot, Tables = tables.ToList(), Guests = guests };
+			State.Orders.Add(order);
+			Log($"Order {order.Number} created");
+			return order;
+		}
+
+		/// <summary>
+		/// An order in payment opens on the payment screen, any other on the order screen.
+		/// </summary>
+		internal void OpenOrder(OrderData order)
+		{
+			Navigate(order.InPayment ? new PaymentScreen(this, order) : (Screen)new OrderEditScreen(this, order));
+		}
+
+		/// <summary>
+		/// The screen a closed or left order returns to: the orders screen in its last mode.
+		/// </summary>
+		internal void ShowPrimaryScreen()
+		{
+			Navigate(new OrdersScreen(this, OrdersMode));
+		}
+
+		/// <summary>
+		/// The list item of a row; the same row always gives the same item, so an item read from
+		/// one screen finds its row on the next.
+		/// </summary>
+		internal IOrderItemModel Row(ItemData item)
+		{
+			return rows.GetValue(item, i =>
+			{
+				switch (i.Kind)
+				{
+					case ItemKind.Comment: return Models.Create<IOrderCommentItemModel>(("Name", () => "Комментарий: " + i.Name));
+					case ItemKind.Modifier: return Models.Create<IOrderModifierModel>(("Name", () => i.Name), ("Amount", () => i.Amount));
+					default: return Models.Create<IOrderProductModel>(("Name", () => i.Name), ("Amount", () => i.Amount));
+				}
+			});
+		}
+
+		internal ItemData ItemOf(OrderData order, IOrderItemModel row)
+		{
+			return order.Items.FirstOrDefault(i => ReferenceEquals(Row(i), row));
+		}
+
+		/// <summary>
+		/// Closes a paid order in the first open register's shift; the report service reads it
+		/// from there.
+		/// </summary>
+		internal void CloseOrder(OrderData order, decimal change)
+		{
+			order.InPayment = false;
+			order.Closed = true;
+			order.Change = change;
+			order.Register = State.OpenRegisters.FirstOrDefault();
+			State.Orders.Remove(order);
+			State.Orders.Add(order);
+			Log($"Order {order.Number} closed, {order.Sum:F2} paid, change {change:F2}");
+		}
+	}
+}

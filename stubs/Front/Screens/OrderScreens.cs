@@ -1,0 +1,344 @@
+// Part of the stand-in Front, not the host's own code: a new order's table and guest popups, the
+// order screen with its rows, and the popups it opens for amounts, splits, modifiers, comments and
+// the removal of printed dishes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Models;
+using Brarovo.Front.Automation.Interfaces.Views;
+
+namespace Brarovo.Front.StandIn
+{
+	/// <summary>
+	/// Picks the tables of a new order, one at a time or several in the multiple selection mode;
+	/// then asks the guest count, after a permission when another waiter's order is at the table.
+	/// </summary>
+	internal sealed class SectionSchemaPopupScreen : Screen
+	{
+		private readonly List<int> selected = new List<int>();
+		private SectionData section;
+		private bool multiple;
+
+		public SectionSchemaPopupScreen(FrontApp front, string waiter, int slot) : base(front, typeof(ISectionSchemaPopup))
+		{
+			section = front.Data.Sections[0];
+			List(nameof(ISectionSchemaPopup.lstSections), () => front.Data.Sections.Select(s => Models.Create<ISectionModel>(("Name", () => s.Name))), s =>
+			{
+				section = front.Data.Sections.First(d => d.Name == s.Name);
+				selected.Clear();
+			});
+			Button(nameof(ISectionSchemaPopup.btnMultipleSelectionMode), null).OnChecked = on => multiple = on;
+			Button(nameof(ISectionSchemaPopup.btnSelectAllTables), () => selected.AddRange(Tables.Except(selected)), () => multiple);
+			List(nameof(ISectionSchemaPopup.lstTables), () => Tables.Select(n => Models.Create<ITableModel>(("Number", () => n))), table =>
+			{
+				if (!multiple)
+					Choose(waiter, slot, new[] { table.Number });
+				else if (!selected.Remove(table.Number))
+					selected.Add(table.Number);
+			});
+			Button(nameof(ISectionSchemaPopup.btnOk), () => Choose(waiter, slot, selected.ToArray()), () => multiple && selected.Count > 0);
+		}
+
+		private IEnumerable<int> Tables => Enumerable.Range(section.TableMin, section.TableMax - section.TableMin + 1);
+
+		private void Choose(string waiter, int slot, int[] tables)
+		{
+			Close();
+			var occupied = Front.OpenOrders.Where(o => o.Tables.Intersect(tables).Any()).ToList();
+			void AskGuests() => Front.Show(new CountPopupScreen(Front, occupied.Count > 0, guests => Front.OpenOrder(Front.NewOrder(waiter, slot, tables, guests))));
+			if (occupied.Any(o => o.Waiter != Front.User.Name) && !Front.User.IsAdmin)
+				Front.Show(new PermissionScreen(Front, AskGuests));
+			else
+				AskGuests();
+		}
+	}
+
+	/// <summary>
+	/// The guest count of a new order: a button for one to eight guests, or any count on the
+	/// numpad; an additional order is offered when the table already has one.
+	/// </summary>
+	internal sealed class CountPopupScreen : Screen
+	{
+		public CountPopupScreen(FrontApp front, bool tableHasOrder, Action<int> done) : base(front, typeof(ICountPopup))
+		{
+			for (var count = 1; count <= 8; count++)
+			{
+				var guests = count;
+				Button("btnGuestCount" + count, () => { Close(); done(guests); });
+			}
+			Button(nameof(ICountPopup.btnMore), () => front.Show(InputScreen.Number(front, typeof(INumpadPopup), nameof(INumpadPopup.numCount), guests =>
+			{
+				Close();
+				done((int)guests);
+			})));
+			Button(nameof(ICountPopup.btnAdditionalOrder), () => { Close(); done(1); }, () => tableHasOrder);
+		}
+	}
+
+	/// <summary>
+	/// An open order. Modifiers, comments, amount, split and course go to the current dish, the
+	/// last one added or clicked; printing and deleting go to the selected rows, or the current
+	/// one when none is selected.
+	/// </summary>
+	internal sealed class OrderEditScreen : CommonScreen
+	{
+		private const string WholeOrNotMessage = "Распечатать весь заказ или только выделенные блюда?";
+
+		private readonly OrderData order;
+		private readonly List<ItemData> selected = new List<ItemData>();
+		private ItemData current;
+		private bool courses;
+
+		public OrderEditScreen(FrontApp front, OrderData order) : base(front, typeof(IOrderEditView))
+		{
+			this.order = order;
+			current = order.Items.LastOrDefault(i => i.Kind == ItemKind.Product);
+			var orderModel = Models.Create<IOrderModel>(("Number", () => order.Number), ("Items", Rows), ("Sum", () => order.Sum));
+			Model = Models.Create<IOrderEditModel>(("Sum", () => order.Sum), ("State", () => order.State), ("Order", () => orderModel), ("Items", Rows));
+			List<IMenuProductModel>(nameof(IOrderEditView.lstProducts), null).OnNamedClick = (group, name) => AddProduct(name);
+			List(nameof(IOrderEditView.lstOrderItems), () => order.Items.Select(front.Row), ClickRow).OnSelect = row =>
+			{
+				var item = front.ItemOf(order, row);
+				if (item != null && !selected.Contains(item))
+					selected.Add(item);
+			};
+			List(nameof(IOrderEditView.lstModifiers), AvailableModifiers, ClickModifier);
+			Button(nameof(IOrderEditView.btnAmount), () => front.Show(InputScreen.Number(front, typeof(IAmountPopup), nameof(IAmountPopup.numAmount),
+				amount => current.Amount = amount)), () => current != null);
+			Button(nameof(IOrderEditView.btnCut), () => front.Show(new SplitProductPopupScreen(front, Split)), () => Dish != null);
+			Button(nameof(IOrderEditView.btnEditProductComment), () => front.Show(InputScreen.Text(front, typeof(IOrderItemProductCommentEditPopup),
+				nameof(IOrderItemProductCommentEditPopup.txtComment), AddComment)), () => Dish != null);
+			Button(nameof(IOrderEditView.btnDelete), Delete, () => current != null || selected.Count > 0);
+			Button(nameof(IOrderEditView.btnPrint), Print, () => !order.FastCheque && order.Items.Count > 0);
+			Button(nameof(IOrderEditView.btnPrecheque), () => order.State = TableServiceState.AwaitingPrecheque,
+				() => !order.FastCheque && order.Items.Count > 0 && order.State != TableServiceState.AwaitingPrecheque);
+			Button(nameof(IOrderEditView.btnCancelPrecheque), () => front.Show(new PermissionScreen(front,
+				() => order.State = order.Items.Any(i => i.Printed) ? TableServiceState.CookingStarted : TableServiceState.New)),
+				() => order.State == TableServiceState.AwaitingPrecheque);
+			Check(nameof(IOrderEditView.chkToggleCourses)).OnChanged = on => courses = on;
+			Button(nameof(IOrderEditView.btnCourseVip), () => SetCourse(1), () => courses);
+			for (var number = 2; number <= 4; number++)
+			{
+				var course = number;
+				Button("btnCourse" + course, () => SetCourse(course), () => courses);
+			}
+			Button(nameof(IOrderEditView.btnCash), () =>
+			{
+				order.InPayment = true;
+				front.OpenOrder(order);
+			}, () => order.Items.Count > 0);
+		}
+
+		/// <summary>
+		/// The current row's dish: the row itself, or the dish a modifier or comment belongs to.
+		/// </summary>
+		private ItemData Dish => current == null ? null : order.Items.Take(order.Items.IndexOf(current) + 1).LastOrDefault(i => i.Kind == ItemKind.Product);
+
+		private List<ItemData> Targets => selected.Count > 0 ? selected.ToList() : new List<ItemData> { current };
+
+		private object Rows() => order.Items.Select(Front.Row).ToList();
+
+		private void AddProduct(string name)
+		{
+			var menuItem = Front.Data.MenuItem(name);
+			if (menuItem == null)
+				return;
+			void Add(string size)
+			{
+				current = new ItemData { Kind = ItemKind.Product, Name = name, Price = menuItem.Price, Size = size };
+				order.Items.Add(current);
+			}
+			if (menuItem.Sizes.Count > 0)
+				Front.Show(new ChooserScreen(Front, menuItem.Sizes, Add));
+			else
+				Add(null);
+		}
+
+		private void ClickRow(IOrderItemModel row)
+		{
+			var item = Front.ItemOf(order, row);
+			if (item?.Kind == ItemKind.Comment)
+				Front.Show(InputScreen.Text(Front, typeof(IOrderItemProductCommentEditPopup), nameof(IOrderItemProductCommentEditPopup.txtComment), text => item.Name = text));
+			else if (item != null)
+				current = item;
+		}
+
+		private IEnumerable<IAvailableModifierModelBase> AvailableModifiers()
+		{
+			var menuItem = Dish == null ? null : Front.Data.MenuItem(Dish.Name);
+			if (menuItem == null)
+				return Enumerable.Empty<IAvailableModifierModelBase>();
+			return menuItem.Modifiers.Select(m => Models.Create<IAvailableModifierModelBase>(("Name", () => m)))
+				.Concat(menuItem.Groups.Select(g => Models.Create<IOrderAvailableGroupModifierModel>(("Name", () => g))));
+		}
+
+		private void ClickModifier(IAvailableModifierModelBase modifier)
+		{
+			if (modifier is IOrderAvailableGroupModifierModel)
+				Front.Show(new GroupModifierPopupScreen(Front, Front.Data.ModifierGroups.First(g => g.Name == modifier.Name), AddModifier));
+			else
+				AddModifier(modifier.Name);
+		}
+
+		/// <summary>
+		/// Puts a row after the current dish and the rows that already belong to it.
+		/// </summary>
+		private void Attach(ItemData item)
+		{
+			var dish = order.Items.IndexOf(Dish);
+			var next = order.Items.FindIndex(dish + 1, i => i.Kind == ItemKind.Product);
+			order.Items.Insert(next < 0 ? order.Items.Count : next, item);
+		}
+
+		private void AddModifier(string name)
+		{
+			Attach(new ItemData { Kind = ItemKind.Modifier, Name = name, Price = Front.Data.MenuItem(name)?.Price ?? 0m });
+		}
+
+		private void AddComment(string text)
+		{
+			Attach(new ItemData { Kind = ItemKind.Comment, Name = text, Price = 0m });
+		}
+
+		/// <summary>
+		/// Splits the current dish into equal parts, each a row with its share of the amount.
+		/// </summary>
+		private void Split(int parts)
+		{
+			var dish = Dish;
+			dish.Amount /= parts;
+			for (var part = 1; part < parts; part++)
+				order.Items.Insert(order.Items.IndexOf(dish) + 1, new ItemData { Kind = ItemKind.Product, Name = dish.Name, Price = dish.Price, Amount = dish.Amount, Size = dish.Size, Course = dish.Course });
+		}
+
+		private void SetCourse(int course)
+		{
+			foreach (var item in Targets)
+				item.Course = course;
+		}
+
+		private void Print()
+		{
+			if (selected.Count == 0)
+				PrintItems(order.Items);
+			else
+				Front.Show(new MessageScreen(Front, WholeOrNotMessage)
+					.Answer(nameof(IMessagePopup.btnLeft), () => PrintItems(selected.ToList()))
+					.Answer(nameof(IMessagePopup.btnMiddle), () => PrintItems(order.Items)));
+		}
+
+		private void PrintItems(IEnumerable<ItemData> items)
+		{
+			foreach (var item in items)
+				item.Printed = true;
+			selected.Clear();
+			order.State = TableServiceState.CookingStarted;
+		}
+
+		/// <summary>
+		/// Unprinted rows go at once; printed ones ask the removal type first. A dish takes its
+		/// modifiers and comments with it.
+		/// </summary>
+		private void Delete()
+		{
+			var targets = Targets;
+			selected.Clear();
+			if (targets.Any(t => t.Printed))
+				Front.Show(new RemovalTypePopupScreen(Front, () => Remove(targets, true)));
+			else
+				Remove(targets, false);
+		}
+
+		private void Remove(List<ItemData> targets, bool printed)
+		{
+			foreach (var target in targets.Where(order.Items.Contains))
+			{
+				var index = order.Items.IndexOf(target);
+				var next = target.Kind == ItemKind.Product ? order.Items.FindIndex(index + 1, i => i.Kind == ItemKind.Product) : index + 1;
+				order.Items.RemoveRange(index, (next < 0 ? order.Items.Count : next) - index);
+			}
+			current = order.Items.LastOrDefault(i => i.Kind == ItemKind.Product);
+			if (printed && current == null)
+				Front.Show(new MessageScreen(Front, "Из заказа удалены все блюда. Удалить заказ?")
+					.Answer(nameof(IMessagePopup.btnLeft), () =>
+					{
+						Front.State.Orders.Remove(order);
+						Front.ShowPrimaryScreen();
+					})
+					.Answer(nameof(IMessagePopup.btnRight), null));
+		}
+	}
+
+	/// <summary>
+	/// Splits the current dish into the number of parts on its numpad, two unless set.
+	/// </summary>
+	internal sealed class SplitProductPopupScreen : Screen
+	{
+		public SplitProductPopupScreen(FrontApp front, Action<int> split) : base(front, typeof(ISplitProductPopup))
+		{
+			var number = Numpad(nameof(ISplitProductPopup.numNumber));
+			Button(nameof(ISplitProductPopup.rbtIntoTwoUnequalParts), () => number.Value = "2");
+			Check(nameof(ISplitProductPopup.chkAmongGuests));
+			Button(nameof(ISplitProductPopup.btnOk), () =>
+			{
+				Close();
+				split(number.Number > 1 ? (int)number.Number : 2);
+			});
+		}
+	}
+
+	internal sealed class GroupModifierPopupScreen : Screen
+	{
+		public GroupModifierPopupScreen(FrontApp front, ModifierGroupData group, Action<string> add) : base(front, typeof(IGroupModifierPopup))
+		{
+			var modifiers = group.Modifiers.Select(m => Models.Create<IGroupModifierItemModel>(("Name", () => m))).ToList();
+			Model = Models.Create<IGroupModifierModel>(("Modifiers", () => modifiers));
+			List(nameof(IGroupModifierPopup.lstModifiers), () => modifiers, m => add(m.Name));
+			Button(nameof(IGroupModifierPopup.btnOk), Close);
+		}
+	}
+
+	/// <summary>
+	/// Asks why printed dishes are removed and a comment, typed here or on the keyboard popup;
+	/// a removal with write-off then asks the write-off type.
+	/// </summary>
+	internal sealed class RemovalTypePopupScreen : Screen
+	{
+		private const string WithWriteoff = "Со списанием";
+
+		public RemovalTypePopupScreen(FrontApp front, Action remove) : base(front, typeof(IChooseRemovalTypePopup))
+		{
+			string type = null;
+			List(nameof(IChooseRemovalTypePopup.lstRemovalTypes), () => front.Data.RemovalTypes.Select(t => Models.Create<IRemovalTypeModel>(("Name", () => t))), t => type = t.Name);
+			var keyboard = Check(nameof(IChooseRemovalTypePopup.chkKeyboard));
+			var comment = Text(nameof(IChooseRemovalTypePopup.txtComment));
+			Button(nameof(IChooseRemovalTypePopup.btnComment), () =>
+			{
+				if (keyboard.IsChecked)
+					front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => comment.Text = text));
+			});
+			Button(nameof(IChooseRemovalTypePopup.btnOk), () =>
+			{
+				Close();
+				if (type == WithWriteoff)
+					front.Show(new WriteoffTypePopupScreen(front, remove));
+				else
+					remove();
+			}, () => type != null);
+		}
+	}
+
+	internal sealed class WriteoffTypePopupScreen : Screen
+	{
+		public WriteoffTypePopupScreen(FrontApp front, Action remove) : base(front, typeof(IChooseWriteoffTypePopup))
+		{
+			List(nameof(IChooseWriteoffTypePopup.lstWriteoffTypes), () => front.Data.WriteoffTypes.Select(t => Models.Create<IWriteoffTypeModel>(("Name", () => t))));
+			Button(nameof(IChooseWriteoffTypePopup.btnOk), () =>
+			{
+				Close();
+				remove();
+			});
+		}
+	}
+}
