@@ -1,0 +1,117 @@
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Exceptions;
+using Brarovo.Front.Automation.Interfaces.Views;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Models;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.FastFood;
+using Brarovo.Front.Automation.Tests.Framework.Requirements;
+using Brarovo.Front.Automation.Tests.Framework.TestData;
+using NUnit.Framework;
+
+namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
+{
+	/// <summary>
+	/// Restaurant orders on the admin's slots; each test leaves its slots empty for the next.
+	/// </summary>
+	[TestFixture]
+	public class OrderTests : FrontTestBase
+	{
+		private static readonly User Waiter = new User("Официант Иванов", "200300", string.Empty);
+
+		[SetUp]
+		public void OpenShift()
+		{
+			CafeSession.OpenCafeSession(Users.Admin);
+		}
+
+		[Test]
+		public void CreateOrder_OnAllTablesThenAdditionalOrder_BothOpenFromTheirSlots()
+		{
+			var first = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView()
+				.CreateOrder(null, 0, Sections.Veranda, guestCount: 3, selectAllTables: true, firstOrder: true);
+			var firstNumber = first.Model.Order.Number;
+
+			var additional = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateAdditionalOrder(1, 25);
+			Assert.AreNotEqual(firstNumber, additional.Model.Order.Number);
+
+			TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().GoToOrderByTableNumber(25);
+			Assert.AreEqual(firstNumber, TestContext.ViewManager.WaitForNavigate<IOrderEditView>().Model.Order.Number);
+
+			var ordersView = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
+			ordersView.DeleteOrderFromOrdersByWaiter(0);
+			ordersView.DeleteOrderFromOrdersByWaiter(1);
+			ordersView.lstSlots.Click(ordersView.lstSlots.Items[0]);
+			Assert.IsNotNull(TestContext.ViewManager.WaitForNavigate<ISectionSchemaPopup>());
+		}
+
+		[Test]
+		public void AddProducts_SumFollowsModifiersAmountSizesAndSplit()
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 7 }, 2);
+
+			Assert.AreEqual(130m, order.AddProducts(new[] { NomenclatureItems.Buterbrod, NomenclatureItems.Baguette }));
+			order.AddModifiers(new[] { NomenclatureItems.Salt }, "Модификаторы", closePopup: true);
+			order.AddModifiers(new[] { NomenclatureItems.Mayonnaise }, string.Empty);
+			Assert.AreEqual(150m, order.Model.Sum);
+			order.AddProductComment("без лука");
+			order.EditProductComment(0, "с луком");
+			Assert.AreEqual("Комментарий: с луком", order.Model.GetAllComments()[0].Name);
+
+			order.SetAmount("2");
+			Assert.AreEqual(230m, order.Model.Sum, "the baguette counts twice, its modifiers once");
+			order.AddProducts(new[] { NomenclatureItems.Coffee }, "Большой");
+			order.SplitProduct(3);
+			Assert.AreEqual(3, order.Model.GetAllProducts().Count(p => p.Name == NomenclatureItems.Coffee.Name));
+			Assert.AreEqual(380m, order.Model.Sum);
+
+			order.DeleteModifiers(new[] { NomenclatureItems.Salt, NomenclatureItems.Mayonnaise });
+			Assert.AreEqual(360m, order.Model.Sum);
+			Assert.IsEmpty(order.Model.GetAllModifiers());
+
+			order.AddProducts(new[] { NomenclatureItems.Bread }, precheque: true);
+			order.CancelPrecheque(Users.Admin);
+			Assert.AreEqual(TableServiceState.New, order.Model.State);
+			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().DeleteOrderFromOrdersByWaiter(2);
+		}
+
+		[Test]
+		public void PrintAndDelete_PrintedItemsNeedRemovalTypeAndTheLastOneDeletesTheOrder()
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 8 }, 3);
+			order.AddProducts(new[] { NomenclatureItems.Bread, NomenclatureItems.Sausage, NomenclatureItems.Tomato, NomenclatureItems.Salad });
+
+			order.DeleteOrderItemsByPositions(new[] { 0 });
+			order.PrintOrderItemsByPositions(new[] { 0 });
+			Assert.AreEqual(TableServiceState.CookingStarted, order.Model.State);
+			order.SetCourse(2, print: true);
+			order.DeleteOrderItem();
+			Assert.AreEqual(3, order.Model.Items.Count, "a printed dish waits for its removal type");
+			TestContext.ViewManager.WaitForNavigate<IChooseRemovalTypePopup>().lstRemovalTypes.Click(t => t.Name == "Без списания");
+			TestContext.ViewManager.WaitForNavigate<IChooseRemovalTypePopup>().btnOk.Click();
+			Assert.AreEqual(150m, order.Model.Sum);
+
+			order.DeletePrintedOrderItem("Без списания", onScreenKeyboard: true, deletionComment: "ошибка");
+			order.DeletePrintedOrderItem("Со списанием", deleteOrder: true, userWriteOff: Users.Admin);
+			TestContext.ViewManager.WaitForNavigate<IOrdersByWaiterView>();
+			Assert.IsNull(TestContext.ReportService.GetOrderByNumber(order.Model.Order.Number));
+		}
+
+		[Test]
+		public void OtherWaitersTable_AsksPermissionAndCancelReturnsNull()
+		{
+			var number = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 11, 12 }, 4, guestCount: 2).Model.Order.Number;
+
+			PersonalSession.OpenPersonalSession(Waiter);
+			var ordersView = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
+			Assert.IsNull(ordersView.CreateOrder(new[] { 12 }, 0));
+			Assert.Throws<UnexpectedBehaviorException>(() => ordersView.Set_Waiter("Никто"));
+
+			ordersView.Set_Waiter(Users.Admin.Name);
+			var order = (IOrderEditView)TestContext.ViewManager.NavigateToOrderByWaiter(waiterName: Users.Admin.Name, slot: 4);
+			Assert.AreEqual(number, order.Model.Order.Number);
+			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().DeleteOrderFromOrdersByWaiter(4, Users.Admin.Name);
+		}
+	}
+}
