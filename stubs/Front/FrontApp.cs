@@ -72,10 +72,16 @@ namespace Brarovo.Front.StandIn
 		}
 
 		/// <summary>
+		/// The screen that the last navigation replaced; Back returns to it.
+		/// </summary>
+		internal Screen Previous { get; private set; }
+
+		/// <summary>
 		/// Shows a screen in place of all that is shown.
 		/// </summary>
 		internal void Navigate(Screen screen)
 		{
+			Previous = screens.FirstOrDefault();
 			screens.Clear();
 			Show(screen);
 		}

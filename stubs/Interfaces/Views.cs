@@ -88,7 +88,7 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 		IButton btnPartialStorno { get; }
 	}
 
-	public interface ICommonBaseView : IWithLockBaseView
+	public interface ICommonBaseView : IWithLockBaseView, IWithBackBaseView
 	{
 		IButton btnAdditional { get; }
 	}

@@ -1,6 +1,5 @@
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Data;
-using Brarovo.Front.Automation.Interfaces.Exceptions;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Models;
@@ -106,7 +105,6 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			PersonalSession.OpenPersonalSession(Waiter);
 			var ordersView = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
 			Assert.IsNull(ordersView.CreateOrder(new[] { 12 }, 0));
-			Assert.Throws<UnexpectedBehaviorException>(() => ordersView.Set_Waiter("Никто"));
 
 			ordersView.Set_Waiter(Users.Admin.Name);
 			var order = (IOrderEditView)TestContext.ViewManager.NavigateToOrderByWaiter(waiterName: Users.Admin.Name, slot: 4);

@@ -23,6 +23,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Extensions
 		{
 			var byWaiter = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
 			byWaiter.btnSectionSchema.Click();
+			TestContext.ViewManager.WaitForNavigate<ISectionSchemaView>().GoBack<IOrdersByWaiterView>().btnSectionSchema.Click();
 			TestContext.ViewManager.WaitForNavigate<ISectionSchemaView>().GoToAdditionalOperationsView();
 
 			// The orders button now opens the section schema, which is switched to by-waiter.

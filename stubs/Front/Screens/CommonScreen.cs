@@ -14,6 +14,7 @@ namespace Brarovo.Front.StandIn
 		{
 			Button(nameof(ICommonBaseView.btnAdditional), () => front.Navigate(new AdditionalOperationsScreen(front)));
 			Button(nameof(ICommonBaseView.btnLock), front.Lock);
+			Button(nameof(ICommonBaseView.btnBack), () => front.Navigate(front.Previous), () => front.Previous != null);
 		}
 	}
 
