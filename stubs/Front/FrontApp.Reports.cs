@@ -12,11 +12,11 @@ namespace Brarovo.Front.StandIn
 		private IEnumerable<OrderData> CurrentSessionOrders => State.Orders.Where(o => o.Closed && !o.ShiftClosed);
 
 		/// <summary>
-		/// The cash a register's shift has brought so far: its orders' cash payments less the
-		/// change given back.
+		/// The cash a register's shift has brought so far: its orders' cash payments and
+		/// prepayments less the change given back.
 		/// </summary>
 		internal decimal CashSum(string register) => CurrentSessionOrders.Where(o => o.Register == register)
-			.Sum(o => o.Payments.Where(p => Data.PaymentTypes.Any(t => t.Name == p.Name && t.IsCash)).Sum(p => p.Sum) - o.Change);
+			.Sum(o => o.Payments.Concat(o.Prepays).Where(p => Data.PaymentTypes.Any(t => t.Name == p.Name && t.IsCash)).Sum(p => p.Sum) - o.Change);
 
 		ReportOrder IReportService.GetOrderByNumber(int number) => ((IReportService)this).GetOrderByNumber(number, 0);
 

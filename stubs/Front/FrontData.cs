@@ -107,6 +107,7 @@ namespace Brarovo.Front.StandIn
 		public TableServiceState State { get; set; }
 		public List<ItemData> Items { get; set; } = new List<ItemData>();
 		public List<PaymentData> Payments { get; set; } = new List<PaymentData>();
+		public List<PaymentData> Prepays { get; set; } = new List<PaymentData>();
 		public bool InPayment { get; set; }
 		public bool Closed { get; set; }
 		public decimal Change { get; set; }
@@ -117,6 +118,11 @@ namespace Brarovo.Front.StandIn
 		/// The priced rows: dishes and modifiers, each its price times its amount.
 		/// </summary>
 		public decimal Sum => Items.Where(i => i.Kind != ItemKind.Comment).Sum(i => i.Price * i.Amount);
+
+		/// <summary>
+		/// What is left to pay once the prepayments are taken off.
+		/// </summary>
+		public decimal Due => Sum - Prepays.Sum(p => p.Sum);
 	}
 
 	public enum ItemKind
@@ -140,9 +146,13 @@ namespace Brarovo.Front.StandIn
 		public bool Printed { get; set; }
 	}
 
+	/// <summary>
+	/// A payment or a prepayment; a prepayment is fiscal when its cheque was printed.
+	/// </summary>
 	public sealed class PaymentData
 	{
 		public string Name { get; set; }
 		public decimal Sum { get; set; }
+		public bool Fiscal { get; set; }
 	}
 }

@@ -30,6 +30,7 @@ namespace Brarovo.Front.StandIn
 		private readonly List<ISlotModel> slots = Enumerable.Range(0, SlotCount).Select(_ => Models.Create<ISlotModel>()).ToList();
 		private string waiter;
 		private bool deleting;
+		private bool paying;
 
 		public OrdersScreen(FrontApp front, Type viewType) : base(front, viewType)
 		{
@@ -39,6 +40,7 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IOrdersByWaiterView.btnSectionSchema), () => front.Navigate(new OrdersScreen(front, typeof(ISectionSchemaView))));
 			Button(nameof(IOrdersByWaiterView.btnBanquetsReserves), () => front.Navigate(new ReservesScreen(front)));
 			Button(nameof(IOrdersByWaiterView.btnDelete), () => deleting = true);
+			Button(nameof(IOrdersByWaiterView.btnPayOrderOnWaiter), () => paying = true);
 			Button(nameof(IOrdersByWaiterView.btnFastCheque), FastCheque, () => OrderAt(FreeSlot) == null);
 			List(nameof(IOrdersByWaiterView.lstSlotGroups), () => front.State.PersonalShifts.Select(n => Models.Create<ISlotGroupModel>(("WaiterName", () => n))),
 				group => waiter = group.WaiterName);
@@ -67,6 +69,12 @@ namespace Brarovo.Front.StandIn
 				deleting = false;
 				if (order != null)
 					Front.Show(new MessageScreen(Front, $"Удалить заказ № {order.Number}?", () => Front.State.Orders.Remove(order)));
+			}
+			else if (paying)
+			{
+				paying = false;
+				if (order != null)
+					Front.Show(new PreliminaryPaymentsScreen(Front, order));
 			}
 			else if (order != null)
 				Front.OpenOrder(order);

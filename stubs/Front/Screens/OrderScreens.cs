@@ -95,7 +95,8 @@ namespace Brarovo.Front.StandIn
 			this.order = order;
 			current = order.Items.LastOrDefault(i => i.Kind == ItemKind.Product);
 			var orderModel = Models.Create<IOrderModel>(("Number", () => order.Number), ("Items", Rows), ("Sum", () => order.Sum));
-			Model = Models.Create<IOrderEditModel>(("Sum", () => order.Sum), ("State", () => order.State), ("Order", () => orderModel), ("Items", Rows));
+			Model = Models.Create<IOrderEditModel>(("Sum", () => order.Sum), ("State", () => order.State), ("Order", () => orderModel), ("Items", Rows),
+				("PrepaysSum", () => order.Prepays.Sum(p => p.Sum)));
 			List<IMenuProductModel>(nameof(IOrderEditView.lstProducts), null).OnNamedClick = (group, name) => AddProduct(name);
 			List(nameof(IOrderEditView.lstOrderItems), () => order.Items.Select(front.Row), ClickRow).OnSelect = row =>
 			{
@@ -123,6 +124,7 @@ namespace Brarovo.Front.StandIn
 				var course = number;
 				Button("btnCourse" + course, () => SetCourse(course), () => courses);
 			}
+			Button(nameof(IOrderEditView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)), () => order.Items.Count > 0);
 			Button(nameof(IOrderEditView.btnCash), () =>
 			{
 				order.InPayment = true;

@@ -13,7 +13,7 @@ namespace Brarovo.Front.StandIn
 	/// </summary>
 	internal sealed class PaymentScreen : Screen
 	{
-		private const string CashType = "Наличные";
+		public const string CashType = "Наличные";
 
 		private readonly OrderData order;
 
@@ -27,8 +27,9 @@ namespace Brarovo.Front.StandIn
 				front.Show(new MessageScreen(front, $"Удалить оплату «{item.Name}»?").Answer(nameof(IMessagePopup.btnYes),
 					() => order.Payments.Remove(order.Payments.Last(p => p.Name == item.Name)))));
 			Numpad(nameof(IPaymentView.numSum)).OnChanged = sum => LastPayment.Sum = sum;
-			Button(nameof(IPaymentView.btnExactSum), () => LastPayment.Sum = order.Sum - order.Payments.Sum(p => p.Sum) + LastPayment.Sum);
-			Button(nameof(IPaymentView.btnPay), Pay, () => order.Payments.Count == 0 || order.Payments.Any(p => p.Sum == 0) || order.Payments.Sum(p => p.Sum) >= order.Sum);
+			Button(nameof(IPaymentView.btnExactSum), () => LastPayment.Sum = order.Due - order.Payments.Sum(p => p.Sum) + LastPayment.Sum);
+			Button(nameof(IPaymentView.btnPay), Pay, () => order.Payments.Count == 0 || order.Payments.Any(p => p.Sum == 0) || order.Payments.Sum(p => p.Sum) >= order.Due);
+			Button(nameof(IPaymentView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)));
 			Button(nameof(IPaymentView.btnOrder), () =>
 			{
 				void Back()
@@ -53,8 +54,20 @@ namespace Brarovo.Front.StandIn
 
 		private void Pay()
 		{
+			if (order.Payments.Count == 0 && order.Due < 0)
+			{
+				Front.Show(new MessageScreen(Front, "Сумма предоплат превышает сумму заказа.")
+					.Answer(nameof(IMessagePopup.btnLeft), () => Front.Show(new PrepaysScreen(Front, order)))
+					.Answer(nameof(IMessagePopup.btnMiddle), null));
+				return;
+			}
+			if (order.Payments.Count == 0 && order.Due == 0)
+			{
+				Front.Show(new MessageScreen(Front, "Заказ полностью оплачен предоплатой. Закрыть заказ?").Answer(nameof(IMessagePopup.btnYes), () => Close(0m)));
+				return;
+			}
 			if (order.Payments.Count == 0)
-				order.Payments.Add(new PaymentData { Name = CashType, Sum = order.Sum });
+				order.Payments.Add(new PaymentData { Name = CashType, Sum = order.Due });
 			var zero = order.Payments.FirstOrDefault(p => p.Sum == 0);
 			if (zero != null)
 			{
@@ -66,20 +79,90 @@ namespace Brarovo.Front.StandIn
 					.Answer(nameof(IMessagePopup.btnRetry), null));
 				return;
 			}
-			var change = order.Payments.Sum(p => p.Sum) - order.Sum;
+			var change = order.Payments.Sum(p => p.Sum) - order.Due;
 			var changeTypes = order.Payments.Select(p => p.Name).Distinct().Count(n => Front.Data.PaymentTypes.Any(t => t.Name == n && t.AllowsChange));
 			if (change > 0 && changeTypes == 0)
 				Front.Show(new MessageScreen(Front, "В заказе присутствует ненулевая сумма сдачи, но нет ни одного типа оплаты, разрешающего расчет сдачи. Установите точную сумму заказа или удалите один из типов оплаты."));
 			else if (change > 0 && changeTypes > 1)
 				Front.Show(new MessageScreen(Front, "В заказе более одного типа оплаты, разрешающего расчет сдачи. Невозможно определить сумму оплаты. Установите точную сумму заказа или удалите один из типов оплаты."));
 			else
+				Close(change);
+		}
+
+		private void Close(decimal change)
+		{
+			Front.CloseOrder(order, change);
+			if (change > 0)
+				Front.Show(new ChangeScreen(Front, change));
+			else
+				Front.ShowPrimaryScreen();
+		}
+	}
+
+	/// <summary>
+	/// An order's prepayments: one is added of the chosen type and sum, fiscal when its cheque is
+	/// printed. Deleting them needs a permission when one is fiscal, and tells when one is not.
+	/// </summary>
+	internal sealed class PrepaysScreen : Screen
+	{
+		public PrepaysScreen(FrontApp front, OrderData order) : base(front, typeof(IPrepaysPopup))
+		{
+			var prepay = new PaymentData { Name = PaymentScreen.CashType };
+			foreach (var group in new[] { "Cash", "BankCard", "NonCash" })
+				Button("btnType" + group, () =>
+				{
+					var types = front.Data.PaymentTypes.Where(t => t.Button == group).Select(t => t.Name).ToList();
+					if (types.Count == 1)
+						prepay.Name = types[0];
+					else
+						front.Show(new ChooserScreen(front, types, name => prepay.Name = name));
+				});
+			Numpad(nameof(IPrepaysPopup.numSum)).OnChanged = sum => prepay.Sum = sum;
+			Button(nameof(IPrepaysPopup.btnExactSum), () => prepay.Sum = order.Due);
+			Button(nameof(IPrepaysPopup.btnCheque), () => prepay.Fiscal = true);
+			Button(nameof(IPrepaysPopup.btnAddPrepay), () =>
 			{
-				Front.CloseOrder(order, change);
-				if (change > 0)
-					Front.Show(new ChangeScreen(Front, change));
+				order.Prepays.Add(prepay);
+				Close();
+			}, () => prepay.Sum > 0);
+			Button(nameof(IPrepaysPopup.btnDeletePrepay), () =>
+			{
+				void Delete()
+				{
+					order.Prepays.Clear();
+					Close();
+				}
+				if (order.Prepays.All(p => p.Fiscal))
+					front.Show(new PermissionScreen(front, Delete));
 				else
-					Front.ShowPrimaryScreen();
-			}
+				{
+					Delete();
+					front.Show(new MessageScreen(front, "Нефискальная предоплата удалена"));
+				}
+			}, () => order.Prepays.Count > 0);
+			Button(nameof(IPrepaysPopup.btnClose), Close);
+		}
+	}
+
+	/// <summary>
+	/// Prepays a waiter's order from the orders screen; only the waiter's own orders.
+	/// </summary>
+	internal sealed class PreliminaryPaymentsScreen : Screen
+	{
+		public PreliminaryPaymentsScreen(FrontApp front, OrderData order) : base(front, typeof(IPreliminaryPaymentsPopup))
+		{
+			var sum = 0m;
+			Button(nameof(IPreliminaryPaymentsPopup.btnExactSum), () => sum = order.Due);
+			Button(nameof(IPreliminaryPaymentsPopup.btnAddPrepay), () =>
+			{
+				if (order.Waiter != front.User.Name)
+				{
+					front.Show(new MessageScreen(front, "У Вас нет доступа к чужим заказам. Дистанционная оплата невозможна.").Answer(nameof(IMessagePopup.btnMiddle), Close));
+					return;
+				}
+				order.Prepays.Add(new PaymentData { Name = PaymentScreen.CashType, Sum = sum, Fiscal = true });
+				Close();
+			});
 		}
 	}
 

@@ -1,0 +1,115 @@
+using Brarovo.Front.Automation.Interfaces.Views;
+using Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Services;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Prepayment;
+using Brarovo.Front.Automation.Tests.Framework.Requirements;
+using Brarovo.Front.Automation.Tests.Framework.TestData;
+using NUnit.Framework;
+
+namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
+{
+	/// <summary>
+	/// Paying orders in the first register's shift; the report service follows each payment.
+	/// </summary>
+	[TestFixture]
+	public class PaymentTests : FrontTestBase
+	{
+		private static readonly User Waiter = new User("Официант Иванов", "200300", string.Empty);
+
+		[SetUp]
+		public void OpenShift()
+		{
+			CafeSession.OpenCafeSession(Users.Admin);
+		}
+
+		[Test]
+		public void PayOrderFast_FastChequeReachesTheReport()
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateFastChequeOrder();
+			order.AddProducts(new[] { NomenclatureItems.Bread, NomenclatureItems.Salad });
+
+			order.PayOrderFast(sum: 140m, itemsCount: 2);
+			Assert.AreEqual(140m, TestContext.ReportService.GetLastOrder().Sum);
+		}
+
+		[Test]
+		public void TwoPaymentTypesWithChange_CashSumGrowsByCashLessChange()
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 6 }, 0);
+			var number = order.Model.Order.Number;
+			order.AddProducts(new[] { NomenclatureItems.Buterbrod, NomenclatureItems.Salad });
+			var cashBefore = TestContext.ReportService.GetCurrentSum();
+
+			var payment = order.GoToPaymentView();
+			payment.SelectPaymentType(PaymentType.BankCard, "Visa");
+			payment.SetPaymentSum(100m);
+			payment.SelectPaymentType(PaymentType.Cash, "Наличные");
+			payment.PayOrder(true, 100m, payOrder: false);
+			payment.PayOrderWithChange();
+
+			TestContext.ReportService.CheckSumAfterPayment(100m, cashBefore, 30m);
+			var report = TestContext.ReportService.GetOrderByNumber(number, 10);
+			Assert.AreEqual(170m, report.Sum);
+			CollectionAssert.AreEqual(new[] { NomenclatureItems.Buterbrod.Name, NomenclatureItems.Salad.Name }, report.Items);
+		}
+
+		[Test]
+		public void PaymentRules_ChangeWithoutCashZeroPaymentAndReturnToOrder()
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 9 }, 1);
+			order.AddProducts(new[] { NomenclatureItems.Bread });
+			var payment = order.GoToPaymentView();
+
+			payment.SelectPaymentType(PaymentType.BankCard, "Visa");
+			payment.SetPaymentSum(50m);
+			payment.PayOrderWithNonZeroChange();
+			payment.DeletePaymentItem("Vis");
+			payment.SelectPaymentType(PaymentType.Cash, "Наличные");
+			payment.PayOrder(false, condition: PaymentConditions.DeleteZeroPayment);
+			Assert.IsEmpty(payment.lstPayments.Items);
+
+			order = payment.ReturnToOrderFromPaymentViewWithPaymentRemoval();
+			var change = order.GoToPaymentView();
+			change.PayOrder(true, 50m);
+			TestContext.ViewManager.WaitForNavigate<IChangeViewPopup>().GetChange(30m);
+			TestContext.ViewManager.WaitForNavigate<IOrdersByWaiterView>();
+		}
+
+		[Test]
+		public void Prepayments_NonFiscalDeletionTellsAndTheRestIsPaid()
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 10 }, 2);
+			order.AddProducts(new[] { NomenclatureItems.Salad });
+
+			order.AddPrepayment(PaymentType.Cash, "Наличные", sum: 50m);
+			order.DeletePrepayment(closeNonFiscalMessage: true);
+			order.AddPrepayment(PaymentType.BankCard, "Visa", printCheque: true);
+			Assert.AreEqual(120m, order.Model.PrepaysSum);
+			order.AddPrepayment(PaymentType.Cash, "Наличные", deletePreviousPrepay: true, sum: 30m);
+			Assert.AreEqual(30m, order.Model.PrepaysSum);
+
+			order.PayOrderFast(sum: 120m, itemsCount: 1);
+		}
+
+		[Test]
+		public void PayOrderByWaiter_OwnOrderIsPrepaidAnotherWaitersIsRefused()
+		{
+			var ordersView = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
+			ordersView.CreateOrder(new[] { 14 }, 3).AddProducts(new[] { NomenclatureItems.Tomato });
+			ordersView = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
+			ordersView.PayOrderByWaiter(3, 0, Users.Admin.Name);
+
+			PersonalSession.OpenPersonalSession(Waiter);
+			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().PayOrderByWaiter(3, 0, Users.Admin.Name);
+
+			PersonalSession.OpenPersonalSession(Users.Admin);
+			var order = (IOrderEditView)TestContext.ViewManager.NavigateToOrderByWaiter(slot: 3);
+			Assert.AreEqual(50m, order.Model.PrepaysSum);
+			order.GoToPaymentView().PayOrder(false, condition: PaymentConditions.FullSumPrepayment);
+			TestContext.ViewManager.WaitForNavigate<IOrdersByWaiterView>();
+		}
+	}
+}
