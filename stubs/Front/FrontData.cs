@@ -27,6 +27,8 @@ namespace Brarovo.Front.StandIn
 
 		public MenuItemData MenuItem(string name) => Menu.FirstOrDefault(m => m.Name == name);
 
+		public PaymentTypeData PaymentType(string name) => PaymentTypes.First(t => t.Name == name);
+
 		public static T Read<T>(Stream stream)
 		{
 			using (stream)
@@ -74,7 +76,8 @@ namespace Brarovo.Front.StandIn
 
 	/// <summary>
 	/// A payment type, the button whose chooser lists it, whether it can give change and whether
-	/// it brings cash into the register.
+	/// it brings cash into the register; what it asks when chosen (a customer, a voucher count, a
+	/// comment, a transaction type); whether it takes no other type beside it.
 	/// </summary>
 	public sealed class PaymentTypeData
 	{
@@ -82,6 +85,11 @@ namespace Brarovo.Front.StandIn
 		public string Button { get; set; }
 		public bool AllowsChange { get; set; }
 		public bool IsCash { get; set; }
+		public bool AsksCustomer { get; set; }
+		public bool AsksVouchers { get; set; }
+		public bool AsksComment { get; set; }
+		public List<string> TransactionTypes { get; set; } = new List<string>();
+		public bool Uncombinable { get; set; }
 	}
 
 	public sealed class FrontState

@@ -1,3 +1,4 @@
+using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
@@ -76,6 +77,33 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			change.PayOrder(true, 50m);
 			TestContext.ViewManager.WaitForNavigate<IChangeViewPopup>().GetChange(30m);
 			TestContext.ViewManager.WaitForNavigate<IOrdersByWaiterView>();
+		}
+
+		[Test]
+		public void PaymentTypes_AskWhatTheyNeedAndUncombinableTypesStandAlone()
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 15 }, 4);
+			order.AddProducts(new[] { NomenclatureItems.Salad });
+			var payment = order.GoToPaymentView();
+
+			payment.SelectPaymentType(PaymentType.WriteOffType, "Списание", "За счет заведения");
+			payment.SelectPaymentType(PaymentType.NonCash, "braratroCard фискальный", customerName: "Иван");
+			payment.SelectPaymentType(PaymentType.NonCash, "Ваучер", voucherAmount: 2);
+			payment.SelectPaymentType(PaymentType.NonCash, "Оплата по счету", commentIsRequired: true, commentText: string.Empty);
+			CollectionAssert.AreEqual(new[] { "Списание", "braratroCard фискальный", "Ваучер" }, payment.lstPayments.Items.Select(p => p.Name));
+
+			payment.SelectPaymentType(PaymentType.BankCard, "Золотая корона");
+			payment.DeleteAddedPayments(keepAllPayments: true);
+			Assert.AreEqual(3, payment.lstPayments.Items.Count);
+			payment.SelectPaymentType(PaymentType.BankCard, "Золотая корона");
+			payment.DeleteAddedPayments(deleteAllPayments: true);
+			payment.SelectPaymentType(PaymentType.Cash, "Наличные");
+			payment.DeleteAddedPayments(deleteUncombinablePayment: true);
+			payment.SetPaymentSum(100m);
+			payment.SelectPaymentType(PaymentType.Cash, "Наличные (€)");
+			payment.PayOrder(true, 100m, condition: PaymentConditions.SeveralChangePaymentTypes);
+			CollectionAssert.AreEqual(new[] { "Наличные", "Наличные (€)" }, payment.lstPayments.Items.Select(p => p.Name));
+			payment.ReturnToOrderFromPaymentViewWithPaymentRemoval();
 		}
 
 		[Test]

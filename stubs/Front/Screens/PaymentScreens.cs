@@ -22,7 +22,7 @@ namespace Brarovo.Front.StandIn
 			this.order = order;
 			foreach (var group in new[] { "Cash", "BankCard", "WriteOff", "NonCash" })
 				Button("btnType" + group, () => front.Show(new ChooserScreen(front, front.Data.PaymentTypes.Where(t => t.Button == group).Select(t => t.Name),
-					name => order.Payments.Add(new PaymentData { Name = name }))));
+					name => Add(front.Data.PaymentType(name)))));
 			List(nameof(IPaymentView.lstPayments), () => order.Payments.Select(p => Models.Create<IPaymentItemModel>(("Name", () => p.Name))), item =>
 				front.Show(new MessageScreen(front, $"Удалить оплату «{item.Name}»?").Answer(nameof(IMessagePopup.btnYes),
 					() => order.Payments.Remove(order.Payments.Last(p => p.Name == item.Name)))));
@@ -40,6 +40,45 @@ namespace Brarovo.Front.StandIn
 				}
 				front.Show(new MessageScreen(front, "Будут удалены все непроведенные оплаты.").Answer(nameof(IMessagePopup.btnLeft), Back).Answer(nameof(IMessagePopup.btnYes), Back));
 			});
+		}
+
+		/// <summary>
+		/// Adds a payment of a type, once an uncombinable type, or the rows beside it, are let go;
+		/// then asks what the type needs.
+		/// </summary>
+		private void Add(PaymentTypeData type)
+		{
+			var uncombinable = order.Payments.Where(p => Front.Data.PaymentType(p.Name).Uncombinable).ToList();
+			if (type.Uncombinable && order.Payments.Count > 0)
+			{
+				Front.Show(new MessageScreen(Front, "Невозможно добавить некомбинируемый тип оплаты. Вы хотите удалить все оплаты?")
+					.Answer(nameof(IMessagePopup.btnYes), () => { order.Payments.Clear(); Add(type); })
+					.Answer(nameof(IMessagePopup.btnNo), null));
+				return;
+			}
+			if (uncombinable.Count > 0)
+			{
+				Front.Show(new MessageScreen(Front, "Невозможно добавить тип оплаты к некомбинируемому типу. Вы хотите удалить оплату?")
+					.Answer(nameof(IMessagePopup.btnYes), () => { order.Payments.RemoveAll(uncombinable.Contains); Add(type); })
+					.Answer(nameof(IMessagePopup.btnNo), null));
+				return;
+			}
+			var payment = new PaymentData { Name = type.Name };
+			order.Payments.Add(payment);
+			if (type.TransactionTypes.Count > 0)
+				Front.Show(new ChooserScreen(Front, type.TransactionTypes, _ => { }));
+			if (type.AsksCustomer)
+				Front.Show(new ClosingPopupScreen(Front, typeof(IStringSearchUserSelectionPopup), nameof(IStringSearchUserSelectionPopup.btnOk)));
+			if (type.AsksVouchers)
+				Front.Show(InputScreen.Number(Front, typeof(IVoucherPaymentPopup), nameof(IVoucherPaymentPopup.numVoucherCount), _ => { }));
+			if (type.AsksComment)
+				Front.Show(InputScreen.Text(Front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), comment =>
+				{
+					if (!string.IsNullOrEmpty(comment))
+						return;
+					order.Payments.Remove(payment);
+					Front.Show(new MessageScreen(Front, "Не введен обязательный комментарий."));
+				}));
 		}
 
 		private PaymentData LastPayment
@@ -79,8 +118,14 @@ namespace Brarovo.Front.StandIn
 					.Answer(nameof(IMessagePopup.btnRetry), null));
 				return;
 			}
+			var uncombinable = order.Prepays.FirstOrDefault(p => Front.Data.PaymentType(p.Name).Uncombinable);
+			if (uncombinable != null)
+			{
+				Front.Show(new MessageScreen(Front, $"Тип «{uncombinable.Name}» некомбинируемый. Заказ не может содержать других типов оплаты."));
+				return;
+			}
 			var change = order.Payments.Sum(p => p.Sum) - order.Due;
-			var changeTypes = order.Payments.Select(p => p.Name).Distinct().Count(n => Front.Data.PaymentTypes.Any(t => t.Name == n && t.AllowsChange));
+			var changeTypes = order.Payments.Select(p => p.Name).Distinct().Count(n => Front.Data.PaymentType(n).AllowsChange);
 			if (change > 0 && changeTypes == 0)
 				Front.Show(new MessageScreen(Front, "В заказе присутствует ненулевая сумма сдачи, но нет ни одного типа оплаты, разрешающего расчет сдачи. Установите точную сумму заказа или удалите один из типов оплаты."));
 			else if (change > 0 && changeTypes > 1)
