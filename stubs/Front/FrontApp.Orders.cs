@@ -4,11 +4,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Brarovo.Front.Automation.Interfaces.Models;
+using Brarovo.Front.Automation.Interfaces.Views;
 
 namespace Brarovo.Front.StandIn
 {
 	public sealed partial class FrontApp
 	{
+		private const int FastFoodSlot = -1;
+
 		private readonly ConditionalWeakTable<ItemData, IOrderItemModel> rows = new ConditionalWeakTable<ItemData, IOrderItemModel>();
 
 		internal IEnumerable<OrderData> OpenOrders => State.Orders.Where(o => !o.Closed);
@@ -30,11 +33,24 @@ namespace Brarovo.Front.StandIn
 		}
 
 		/// <summary>
-		/// The screen a closed or left order returns to: the orders screen in its last mode.
+		/// The screen a closed or left order returns to: the orders screen in its last mode, or in
+		/// fast food the counter's order.
 		/// </summary>
 		internal void ShowPrimaryScreen()
 		{
-			Navigate(new OrdersScreen(this, OrdersMode));
+			if (FastFood)
+				ShowFastFoodOrder();
+			else
+				Navigate(new OrdersScreen(this, OrdersMode));
+		}
+
+		/// <summary>
+		/// The user's counter order, kept in no slot; a new one once the last is closed.
+		/// </summary>
+		internal void ShowFastFoodOrder()
+		{
+			var order = OpenOrders.FirstOrDefault(o => o.Waiter == User.Name && o.Slot == FastFoodSlot) ?? NewOrder(User.Name, FastFoodSlot, Enumerable.Empty<int>(), 1);
+			Navigate(order.InPayment ? new PaymentScreen(this, order) : (Screen)new OrderEditScreen(this, order, typeof(IOrderEditFFView)));
 		}
 
 		/// <summary>

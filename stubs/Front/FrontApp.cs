@@ -39,6 +39,12 @@ namespace Brarovo.Front.StandIn
 		public FrontState State { get; }
 		public UserData User { get; set; }
 		public Type OrdersMode { get; set; } = typeof(IOrdersByWaiterView);
+
+		/// <summary>
+		/// Whether Front serves a fast-food restaurant, whose orders are taken at the counter; the
+		/// data file's restaurant serves tables.
+		/// </summary>
+		public bool FastFood { get; set; }
 		public bool HighlightActiveControl { get; private set; }
 		public bool LoginWithInactiveApplication { get; private set; }
 		internal IReadOnlyList<Screen> Screens => screens;

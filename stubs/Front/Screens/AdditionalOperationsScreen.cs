@@ -15,6 +15,7 @@ namespace Brarovo.Front.StandIn
 				("OpenSessionsCount", () => front.State.OpenRegisters.Count));
 			Button(nameof(IAdditionalOperationsView.btnOpenCafeSession), OpenCafeSession, () => ClosedRegisters.Length > 0);
 			Button(nameof(IAdditionalOperationsView.btnCloseCafeSession), CloseCafeSession, () => front.State.OpenRegisters.Count > 0);
+			Button(nameof(IAdditionalOperationsView.btnOrder), front.ShowFastFoodOrder, () => front.FastFood && front.State.OpenRegisters.Count > 0);
 			Button(nameof(IAdditionalOperationsView.btnOrders), () => front.Navigate(new OrdersScreen(front, front.OrdersMode)));
 			Button(nameof(IAdditionalOperationsView.btnBanquetsReserves), () => front.Navigate(new ReservesScreen(front)));
 			Button(nameof(IAdditionalOperationsView.btnLock), front.Lock);

@@ -10,7 +10,8 @@ namespace Brarovo.Front.StandIn
 {
 	/// <summary>
 	/// Two steps; finishing opens the register's shift, after the permission of a user with the
-	/// right when the logged-in user lacks it.
+	/// right when the logged-in user lacks it. Its message leads back to the menu, or in fast
+	/// food to the counter's order.
 	/// </summary>
 	internal sealed class OpenCafeSessionScreen : Screen
 	{
@@ -32,7 +33,13 @@ namespace Brarovo.Front.StandIn
 		{
 			Front.State.OpenRegisters.Add(register);
 			Front.Log($"Shift of '{register}' opened");
-			Front.Show(new MessageScreen(Front, $"Смена на кассе «{register}» открыта", () => Front.Navigate(new AdditionalOperationsScreen(Front))));
+			Front.Show(new MessageScreen(Front, $"Смена на кассе «{register}» открыта", () =>
+			{
+				if (Front.FastFood)
+					Front.ShowFastFoodOrder();
+				else
+					Front.Navigate(new AdditionalOperationsScreen(Front));
+			}));
 		}
 	}
 

@@ -90,7 +90,7 @@ namespace Brarovo.Front.StandIn
 		private ItemData current;
 		private bool courses;
 
-		public OrderEditScreen(FrontApp front, OrderData order) : base(front, typeof(IOrderEditView))
+		public OrderEditScreen(FrontApp front, OrderData order, Type viewType = null) : base(front, viewType ?? typeof(IOrderEditView))
 		{
 			this.order = order;
 			current = order.Items.LastOrDefault(i => i.Kind == ItemKind.Product);
