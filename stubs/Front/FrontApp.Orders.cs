@@ -79,15 +79,21 @@ namespace Brarovo.Front.StandIn
 		/// Closes a paid order in the first open register's shift; the report service reads it
 		/// from there.
 		/// </summary>
-		internal void CloseOrder(OrderData order, decimal change)
+		internal void CloseOrder(OrderData order)
 		{
 			order.InPayment = false;
 			order.Closed = true;
-			order.Change = change;
 			order.Register = State.OpenRegisters.FirstOrDefault();
 			State.Orders.Remove(order);
 			State.Orders.Add(order);
-			Log($"Order {order.Number} closed, {order.Sum:F2} paid, change {change:F2}");
+			Log($"Order {order.Number} closed, {order.Sum:F2} paid");
 		}
+
+		/// <summary>
+		/// The register whose fiscal printer takes a row: its menu item's, else the first.
+		/// </summary>
+		internal string RegisterOf(ItemData item) => Data.MenuItem(item.Name)?.Register ?? Data.CashRegisters[0];
+
+		internal IReadOnlyList<string> RegistersOf(OrderData order) => Data.CashRegisters.Where(r => order.Items.Any(i => RegisterOf(i) == r)).ToList();
 	}
 }

@@ -13,10 +13,13 @@ namespace Brarovo.Front.StandIn
 
 		/// <summary>
 		/// The cash a register's shift has brought so far: its orders' cash payments and
-		/// prepayments less the change given back.
+		/// prepayments, less the change given back, and the cash put in or taken out. An order
+		/// returned by storno brings none.
 		/// </summary>
-		internal decimal CashSum(string register) => CurrentSessionOrders.Where(o => o.Register == register)
-			.Sum(o => o.Payments.Concat(o.Prepays).Where(p => Data.PaymentTypes.Any(t => t.Name == p.Name && t.IsCash)).Sum(p => p.Sum) - o.Change);
+		internal decimal CashSum(string register) =>
+			CurrentSessionOrders.Where(o => !o.Storno).SelectMany(o => o.Payments.Concat(o.Prepays).Where(p => (p.Register ?? o.Register) == register))
+				.Where(p => Data.PaymentType(p.Name).IsCash).Sum(p => p.Sum)
+			+ State.CashOperations.Where(c => c.Register == register && !c.ShiftClosed).Sum(c => c.Sum);
 
 		ReportOrder IReportService.GetOrderByNumber(int number) => ((IReportService)this).GetOrderByNumber(number, 0);
 

@@ -24,6 +24,7 @@ namespace Brarovo.Front.StandIn
 		public List<PaymentTypeData> PaymentTypes { get; set; }
 		public List<string> RemovalTypes { get; set; }
 		public List<string> WriteoffTypes { get; set; }
+		public List<CashOperationTypeData> CashOperationTypes { get; set; }
 
 		public MenuItemData MenuItem(string name) => Menu.FirstOrDefault(m => m.Name == name);
 
@@ -66,6 +67,13 @@ namespace Brarovo.Front.StandIn
 		public List<string> Sizes { get; set; } = new List<string>();
 		public List<string> Modifiers { get; set; } = new List<string>();
 		public List<string> Groups { get; set; } = new List<string>();
+		public string Register { get; set; }
+	}
+
+	public sealed class CashOperationTypeData
+	{
+		public string Name { get; set; }
+		public bool PayIn { get; set; }
 	}
 
 	public sealed class ModifierGroupData
@@ -98,11 +106,17 @@ namespace Brarovo.Front.StandIn
 		public List<string> PersonalShifts { get; set; } = new List<string>();
 		public List<OrderData> Orders { get; set; } = new List<OrderData>();
 		public int LastOrderNumber { get; set; }
+		public List<CashOperationData> CashOperations { get; set; } = new List<CashOperationData>();
+
+		/// <summary>
+		/// What each waiter owes the register for the orders paid to the waiter.
+		/// </summary>
+		public Dictionary<string, decimal> WaiterDebts { get; set; } = new Dictionary<string, decimal>();
 	}
 
 	/// <summary>
-	/// An order: its waiter's slot and tables, its rows, and once paid its payments, change and
-	/// register. An order stays in its register's current shift until that shift closes.
+	/// An order: its waiter's slot and tables, its rows, and once paid its payments and register.
+	/// An order stays in its register's current shift until that shift closes.
 	/// </summary>
 	public sealed class OrderData
 	{
@@ -118,7 +132,7 @@ namespace Brarovo.Front.StandIn
 		public List<PaymentData> Prepays { get; set; } = new List<PaymentData>();
 		public bool InPayment { get; set; }
 		public bool Closed { get; set; }
-		public decimal Change { get; set; }
+		public bool Storno { get; set; }
 		public string Register { get; set; }
 		public bool ShiftClosed { get; set; }
 
@@ -155,12 +169,26 @@ namespace Brarovo.Front.StandIn
 	}
 
 	/// <summary>
-	/// A payment or a prepayment; a prepayment is fiscal when its cheque was printed.
+	/// A payment or a prepayment, less for the change given back; a prepayment is fiscal when its
+	/// cheque was printed. Paid on the order's register unless it names another.
 	/// </summary>
 	public sealed class PaymentData
 	{
 		public string Name { get; set; }
 		public decimal Sum { get; set; }
 		public bool Fiscal { get; set; }
+		public string Register { get; set; }
+	}
+
+	/// <summary>
+	/// Cash put into a register or taken out of it, with its type and comment.
+	/// </summary>
+	public sealed class CashOperationData
+	{
+		public string Register { get; set; }
+		public string Type { get; set; }
+		public decimal Sum { get; set; }
+		public string Comment { get; set; }
+		public bool ShiftClosed { get; set; }
 	}
 }

@@ -18,6 +18,11 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 		IButton btnPastOrders { get; }
 		IButton btnPayInMoney { get; }
 		IButton btnProductStocks { get; }
+
+		/// <summary>
+		/// Opens the waiters' debts; no framework method clicks it, a user's test does.
+		/// </summary>
+		IButton btnWaiterDebts { get; }
 	}
 
 	public interface IAdvancedProductSearchPopup : IView
@@ -82,7 +87,7 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 		INumpad numRecalcSum { get; }
 	}
 
-	public interface IClosedOrderView : IView
+	public interface IClosedOrderView : IView, IWithBackBaseView
 	{
 		IButton btnChangePaymentType { get; }
 		IButton btnPartialStorno { get; }

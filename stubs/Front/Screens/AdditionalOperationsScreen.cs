@@ -20,6 +20,11 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IAdditionalOperationsView.btnBanquetsReserves), () => front.Navigate(new ReservesScreen(front)));
 			Button(nameof(IAdditionalOperationsView.btnLock), front.Lock);
 			Button(nameof(IAdditionalOperationsView.btnDelivery), () => front.Navigate(new DeliveriesScreen(front)));
+			Button(nameof(IAdditionalOperationsView.btnClosedOrders), () => front.Navigate(new ClosedOrdersScreen(front)));
+			Button(nameof(IAdditionalOperationsView.btnWaiterDebts), () => front.Navigate(new WaiterDebtsScreen(front)));
+			Button(nameof(IAdditionalOperationsView.btnPayInMoney), () => front.Show(new ChooserScreen(front, front.Data.CashOperationTypes.Select(t => t.Name),
+				type => front.Show(new PayInOutScreen(front, front.Data.CashOperationTypes.First(t => t.Name == type))), true)),
+				() => front.State.OpenRegisters.Count > 0);
 		}
 
 		private string[] ClosedRegisters => Front.Data.CashRegisters.Except(Front.State.OpenRegisters).ToArray();

@@ -116,6 +116,8 @@ namespace Brarovo.Front.StandIn
 			Front.State.OpenRegisters.Remove(Register);
 			foreach (var order in Front.State.Orders.Where(o => o.Register == Register))
 				order.ShiftClosed = true;
+			foreach (var operation in Front.State.CashOperations.Where(c => c.Register == Register))
+				operation.ShiftClosed = true;
 			Front.Log($"Shift of '{Register}' closed");
 			Front.Navigate(new AdditionalOperationsScreen(Front));
 		}

@@ -127,8 +127,13 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IOrderEditView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)), () => order.Items.Count > 0);
 			Button(nameof(IOrderEditView.btnCash), () =>
 			{
-				order.InPayment = true;
-				front.OpenOrder(order);
+				if (front.RegistersOf(order).Count > 1)
+					front.Show(new MultiRegistersScreen(front, order));
+				else
+				{
+					order.InPayment = true;
+					front.OpenOrder(order);
+				}
 			}, () => order.Items.Count > 0);
 		}
 

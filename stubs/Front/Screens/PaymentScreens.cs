@@ -1,5 +1,7 @@
 // Part of the stand-in Front, not the host's own code: the payment screen of an order and the change
 // popup. Paying closes the order into the register's shift.
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Models;
 using Brarovo.Front.Automation.Interfaces.Views;
@@ -9,32 +11,35 @@ namespace Brarovo.Front.StandIn
 	/// <summary>
 	/// Payments are added by type from the group buttons' choosers; the sum field and the exact
 	/// sum button set the last one, adding cash when there is none. Pay checks Front's rules on
-	/// zero payments and change before it closes the order.
+	/// zero payments and change before it closes the order. An order split over its dishes'
+	/// registers is paid register by register, each on its own screen.
 	/// </summary>
 	internal sealed class PaymentScreen : Screen
 	{
 		public const string CashType = "Наличные";
 
 		private readonly OrderData order;
+		private readonly string register;
 
-		public PaymentScreen(FrontApp front, OrderData order) : base(front, typeof(IPaymentView))
+		public PaymentScreen(FrontApp front, OrderData order, string register = null) : base(front, typeof(IPaymentView))
 		{
 			this.order = order;
+			this.register = register;
 			foreach (var group in new[] { "Cash", "BankCard", "WriteOff", "NonCash" })
 				Button("btnType" + group, () => front.Show(new ChooserScreen(front, front.Data.PaymentTypes.Where(t => t.Button == group).Select(t => t.Name),
 					name => Add(front.Data.PaymentType(name)))));
-			List(nameof(IPaymentView.lstPayments), () => order.Payments.Select(p => Models.Create<IPaymentItemModel>(("Name", () => p.Name))), item =>
+			List(nameof(IPaymentView.lstPayments), () => Rows.Select(p => Models.Create<IPaymentItemModel>(("Name", () => p.Name))), item =>
 				front.Show(new MessageScreen(front, $"Удалить оплату «{item.Name}»?").Answer(nameof(IMessagePopup.btnYes),
-					() => order.Payments.Remove(order.Payments.Last(p => p.Name == item.Name)))));
+					() => order.Payments.Remove(Rows.Last(p => p.Name == item.Name)))));
 			Numpad(nameof(IPaymentView.numSum)).OnChanged = sum => LastPayment.Sum = sum;
-			Button(nameof(IPaymentView.btnExactSum), () => LastPayment.Sum = order.Due - order.Payments.Sum(p => p.Sum) + LastPayment.Sum);
-			Button(nameof(IPaymentView.btnPay), Pay, () => order.Payments.Count == 0 || order.Payments.Any(p => p.Sum == 0) || order.Payments.Sum(p => p.Sum) >= order.Due);
+			Button(nameof(IPaymentView.btnExactSum), () => LastPayment.Sum = Due - Rows.Sum(p => p.Sum) + LastPayment.Sum);
+			Button(nameof(IPaymentView.btnPay), Pay, () => Rows.Count == 0 || Rows.Any(p => p.Sum == 0) || Rows.Sum(p => p.Sum) >= Due);
 			Button(nameof(IPaymentView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)));
 			Button(nameof(IPaymentView.btnOrder), () =>
 			{
 				void Back()
 				{
-					order.Payments.Clear();
+					order.Payments.RemoveAll(p => p.Register == register);
 					order.InPayment = false;
 					front.OpenOrder(order);
 				}
@@ -43,16 +48,24 @@ namespace Brarovo.Front.StandIn
 		}
 
 		/// <summary>
+		/// This screen's payments: the order's, or when split those of its register.
+		/// </summary>
+		private List<PaymentData> Rows => order.Payments.Where(p => p.Register == register).ToList();
+
+		private decimal Due => register == null ? order.Due
+			: order.Items.Where(i => Front.RegisterOf(i) == register).Sum(i => i.Price * i.Amount) - order.Prepays.Where(p => p.Register == register).Sum(p => p.Sum);
+
+		/// <summary>
 		/// Adds a payment of a type, once an uncombinable type, or the rows beside it, are let go;
 		/// then asks what the type needs.
 		/// </summary>
 		private void Add(PaymentTypeData type)
 		{
-			var uncombinable = order.Payments.Where(p => Front.Data.PaymentType(p.Name).Uncombinable).ToList();
-			if (type.Uncombinable && order.Payments.Count > 0)
+			var uncombinable = Rows.Where(p => Front.Data.PaymentType(p.Name).Uncombinable).ToList();
+			if (type.Uncombinable && Rows.Count > 0)
 			{
 				Front.Show(new MessageScreen(Front, "Невозможно добавить некомбинируемый тип оплаты. Вы хотите удалить все оплаты?")
-					.Answer(nameof(IMessagePopup.btnYes), () => { order.Payments.Clear(); Add(type); })
+					.Answer(nameof(IMessagePopup.btnYes), () => { order.Payments.RemoveAll(p => p.Register == register); Add(type); })
 					.Answer(nameof(IMessagePopup.btnNo), null));
 				return;
 			}
@@ -63,7 +76,7 @@ namespace Brarovo.Front.StandIn
 					.Answer(nameof(IMessagePopup.btnNo), null));
 				return;
 			}
-			var payment = new PaymentData { Name = type.Name };
+			var payment = new PaymentData { Name = type.Name, Register = register };
 			order.Payments.Add(payment);
 			if (type.TransactionTypes.Count > 0)
 				Front.Show(new ChooserScreen(Front, type.TransactionTypes, _ => { }));
@@ -85,29 +98,29 @@ namespace Brarovo.Front.StandIn
 		{
 			get
 			{
-				if (order.Payments.Count == 0)
-					order.Payments.Add(new PaymentData { Name = CashType });
-				return order.Payments.Last();
+				if (Rows.Count == 0)
+					order.Payments.Add(new PaymentData { Name = CashType, Register = register });
+				return Rows.Last();
 			}
 		}
 
 		private void Pay()
 		{
-			if (order.Payments.Count == 0 && order.Due < 0)
+			if (Rows.Count == 0 && Due < 0)
 			{
 				Front.Show(new MessageScreen(Front, "Сумма предоплат превышает сумму заказа.")
 					.Answer(nameof(IMessagePopup.btnLeft), () => Front.Show(new PrepaysScreen(Front, order)))
 					.Answer(nameof(IMessagePopup.btnMiddle), null));
 				return;
 			}
-			if (order.Payments.Count == 0 && order.Due == 0)
+			if (Rows.Count == 0 && Due == 0)
 			{
 				Front.Show(new MessageScreen(Front, "Заказ полностью оплачен предоплатой. Закрыть заказ?").Answer(nameof(IMessagePopup.btnYes), () => Close(0m)));
 				return;
 			}
-			if (order.Payments.Count == 0)
-				order.Payments.Add(new PaymentData { Name = CashType, Sum = order.Due });
-			var zero = order.Payments.FirstOrDefault(p => p.Sum == 0);
+			if (Rows.Count == 0)
+				order.Payments.Add(new PaymentData { Name = CashType, Sum = Due, Register = register });
+			var zero = Rows.FirstOrDefault(p => p.Sum == 0);
 			if (zero != null)
 			{
 				void Delete() => order.Payments.Remove(zero);
@@ -124,21 +137,37 @@ namespace Brarovo.Front.StandIn
 				Front.Show(new MessageScreen(Front, $"Тип «{uncombinable.Name}» некомбинируемый. Заказ не может содержать других типов оплаты."));
 				return;
 			}
-			var change = order.Payments.Sum(p => p.Sum) - order.Due;
-			var changeTypes = order.Payments.Select(p => p.Name).Distinct().Count(n => Front.Data.PaymentType(n).AllowsChange);
-			if (change > 0 && changeTypes == 0)
+			var change = Rows.Sum(p => p.Sum) - Due;
+			var changeTypes = Rows.Where(p => Front.Data.PaymentType(p.Name).AllowsChange).Select(p => p.Name).Distinct().ToList();
+			if (change > 0 && changeTypes.Count == 0)
 				Front.Show(new MessageScreen(Front, "В заказе присутствует ненулевая сумма сдачи, но нет ни одного типа оплаты, разрешающего расчет сдачи. Установите точную сумму заказа или удалите один из типов оплаты."));
-			else if (change > 0 && changeTypes > 1)
+			else if (change > 0 && changeTypes.Count > 1)
 				Front.Show(new MessageScreen(Front, "В заказе более одного типа оплаты, разрешающего расчет сдачи. Невозможно определить сумму оплаты. Установите точную сумму заказа или удалите один из типов оплаты."));
 			else
+			{
+				// The change is given back in the type that allows it, as a payment less.
+				if (change > 0)
+					order.Payments.Add(new PaymentData { Name = changeTypes[0], Sum = -change, Register = register });
 				Close(change);
+			}
 		}
 
+		/// <summary>
+		/// Closes the order, or with a register left to pay moves on to its screen, under the
+		/// change popup.
+		/// </summary>
 		private void Close(decimal change)
 		{
-			Front.CloseOrder(order, change);
+			var next = register == null ? null : Front.RegistersOf(order).SkipWhile(r => r != register).Skip(1).FirstOrDefault();
+			if (next != null)
+			{
+				Front.Navigate(new PaymentScreen(Front, order, next));
+				Front.Show(new ChangeScreen(Front, change, null));
+				return;
+			}
+			Front.CloseOrder(order);
 			if (change > 0)
-				Front.Show(new ChangeScreen(Front, change));
+				Front.Show(new ChangeScreen(Front, change, Front.ShowPrimaryScreen));
 			else
 				Front.ShowPrimaryScreen();
 		}
@@ -146,7 +175,8 @@ namespace Brarovo.Front.StandIn
 
 	/// <summary>
 	/// An order's prepayments: one is added of the chosen type and sum, fiscal when its cheque is
-	/// printed. Deleting them needs a permission when one is fiscal, and tells when one is not.
+	/// printed, on the register chosen when the order's dishes have several. Deleting them needs
+	/// a permission when one is fiscal, and tells when one is not.
 	/// </summary>
 	internal sealed class PrepaysScreen : Screen
 	{
@@ -167,8 +197,16 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IPrepaysPopup.btnCheque), () => prepay.Fiscal = true);
 			Button(nameof(IPrepaysPopup.btnAddPrepay), () =>
 			{
-				order.Prepays.Add(prepay);
-				Close();
+				void Add()
+				{
+					order.Prepays.Add(prepay);
+					Close();
+				}
+				var registers = front.RegistersOf(order);
+				if (registers.Count > 1)
+					front.Show(new ChooserScreen(front, registers, register => { prepay.Register = register; Add(); }));
+				else
+					Add();
 			}, () => prepay.Sum > 0);
 			Button(nameof(IPrepaysPopup.btnDeletePrepay), () =>
 			{
@@ -190,7 +228,8 @@ namespace Brarovo.Front.StandIn
 	}
 
 	/// <summary>
-	/// Prepays a waiter's order from the orders screen; only the waiter's own orders.
+	/// Pays a waiter's order to the waiter from the orders screen, who then owes the sum; only
+	/// the waiter's own orders.
 	/// </summary>
 	internal sealed class PreliminaryPaymentsScreen : Screen
 	{
@@ -206,17 +245,38 @@ namespace Brarovo.Front.StandIn
 					return;
 				}
 				order.Prepays.Add(new PaymentData { Name = PaymentScreen.CashType, Sum = sum, Fiscal = true });
+				front.State.WaiterDebts[order.Waiter] = front.State.WaiterDebts.GetValueOrDefault(order.Waiter) + sum;
 				Close();
 			});
 		}
 	}
 
+	/// <summary>
+	/// Whether an order whose dishes go to several registers is paid register by register.
+	/// </summary>
+	internal sealed class MultiRegistersScreen : Screen
+	{
+		public MultiRegistersScreen(FrontApp front, OrderData order) : base(front, typeof(IMultiCashRegistersSelectionPopup))
+		{
+			void Pay(string register)
+			{
+				order.InPayment = true;
+				front.Navigate(new PaymentScreen(front, order, register));
+			}
+			Button(nameof(IMultiCashRegistersSelectionPopup.btnShouldSplit), () => Pay(front.RegistersOf(order)[0]));
+			Button(nameof(IMultiCashRegistersSelectionPopup.btnDontSplit), () => Pay(null));
+		}
+	}
+
+	/// <summary>
+	/// The change to give back; OK goes on to what the payment left to do, or only closes.
+	/// </summary>
 	internal sealed class ChangeScreen : Screen
 	{
-		public ChangeScreen(FrontApp front, decimal change) : base(front, typeof(IChangeViewPopup))
+		public ChangeScreen(FrontApp front, decimal change, Action ok) : base(front, typeof(IChangeViewPopup))
 		{
 			Model = Models.Create<IChangeModel>(("CurrentCurrencySum", () => $"{change:F2}\u00A0р."));
-			Button(nameof(IChangeViewPopup.btnOk), front.ShowPrimaryScreen);
+			Button(nameof(IChangeViewPopup.btnOk), ok ?? (Action)Close);
 		}
 	}
 }

@@ -9,18 +9,26 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.StandIn
 {
 	/// <summary>
-	/// Offers named items; a click closes the chooser and hands the item's name on.
+	/// Offers named items; a click closes the chooser and hands the item's name on. A paged
+	/// chooser shows a page at a time, turned by its left and right buttons.
 	/// </summary>
 	internal sealed class ChooserScreen : Screen
 	{
-		public ChooserScreen(FrontApp front, IEnumerable<string> names, Action<string> chosen) : base(front, typeof(IChooserPopup))
+		private const int PageSize = 5;
+
+		private int page;
+
+		public ChooserScreen(FrontApp front, IEnumerable<string> names, Action<string> chosen, bool paged = false) : base(front, typeof(IChooserPopup))
 		{
 			var items = names.Select(n => Models.Create<IChooserItemModel>(("Name", () => n))).ToList();
-			List(nameof(IChooserPopup.lstItems), () => items, item =>
+			var size = paged ? PageSize : Math.Max(items.Count, 1);
+			List(nameof(IChooserPopup.lstItems), () => items.Skip(page * size).Take(size), item =>
 			{
 				Close();
 				chosen(item.Name);
 			});
+			Button(nameof(IChooserPopup.btnLeft), () => page--, () => page > 0);
+			Button(nameof(IChooserPopup.btnRight), () => page++, () => (page + 1) * size < items.Count);
 		}
 	}
 

@@ -1,0 +1,97 @@
+using Brarovo.Front.Automation.Interfaces.Views;
+using Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Services;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.MultiFr;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment;
+using Brarovo.Front.Automation.Tests.Framework.Requirements;
+using Brarovo.Front.Automation.Tests.Framework.TestData;
+using NUnit.Framework;
+
+namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
+{
+	/// <summary>
+	/// Closed orders, cash in and out, waiters' debts and orders over two registers; the first
+	/// register's cash sum follows each of them.
+	/// </summary>
+	[TestFixture]
+	public class CashTests : FrontTestBase
+	{
+		private static readonly User Waiter = new User("Официант Иванов", "200300", string.Empty);
+
+		[SetUp]
+		public void OpenShift()
+		{
+			CafeSession.OpenCafeSession(Users.Admin);
+		}
+
+		[Test]
+		public void ClosedOrders_PaymentTypeChangeAndStornoMoveTheCashSum()
+		{
+			var first = PaidOrder(16, 0);
+			var second = PaidOrder(17, 1);
+			var cash = TestContext.ReportService.GetCurrentSum();
+
+			var closed = TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().GetClosedOrder(first);
+			closed.ChangePaymentTypeInClosedOrder("Visa");
+			TestContext.ReportService.CheckSumAfterPayment(120m, cash);
+			closed.ChangePaymentTypeInClosedOrder("Наличные");
+			closed.GoBack<ICurrentClosedOrdersView>();
+
+			TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().StornoOrder(first);
+			TestContext.ViewManager.WaitForNavigate<ICurrentClosedOrdersView>().StornoOrder(second, true);
+			TestContext.ReportService.CheckSumAfterPayment(240m, cash);
+		}
+
+		[Test]
+		public void PayInOut_TypeOnTheSecondPageTakesCashOut()
+		{
+			var cash = TestContext.ReportService.GetCurrentSum();
+
+			TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().PayInOut("Оплата поставщику", "счет 15", 300, Users.Admin);
+			TestContext.ReportService.CheckSumAfterPayment(300m, cash);
+		}
+
+		[Test]
+		public void WaiterDebts_OrderPaidToTheWaiterIsTakenIn()
+		{
+			var ordersView = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
+			ordersView.CreateOrder(new[] { 18 }, 2).AddProducts(new[] { NomenclatureItems.Bread });
+			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().PayOrderByWaiter(2, 0);
+
+			TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().btnWaiterDebts.Click();
+			var debts = TestContext.ViewManager.WaitForNavigate<IWaiterDebtListView>();
+			debts.DebtVerification(Waiter);
+			debts.IntroductionDebts(0, 1, Users.Admin.Name);
+			Assert.IsEmpty(debts.lstDebts.Items);
+			debts.DebtVerification(Users.Admin);
+		}
+
+		[Test]
+		public void TwoRegisters_SplitOrderIsPaidRegisterByRegister()
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 19 }, 3);
+			order.AddProducts(new[] { NomenclatureItems.Salad, NomenclatureItems.Hamburger });
+			order.AddPrepaymentMultiFR(PaymentType.Cash, "Касса 2", "Наличные", sum: 40m);
+
+			order.PayOrderFastMultiFr(sum: 120m, splitOrder: true);
+			Assert.AreEqual(40m + 60m, TestContext.ReportService.GetCurrentSessionsCalculatedCashSum()[1]);
+
+			order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 19 }, 3);
+			order.AddProducts(new[] { NomenclatureItems.Salad, NomenclatureItems.Hamburger });
+			order.PayOrderFixedSumMFR();
+			TestContext.ViewManager.WaitForNavigate<IOrdersByWaiterView>();
+			Assert.AreEqual(220m, TestContext.ReportService.GetLastOrder().Sum);
+		}
+
+		private static int PaidOrder(int table, int slot)
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { table }, slot);
+			order.AddProducts(new[] { NomenclatureItems.Salad });
+			var number = order.Model.Order.Number;
+			order.PayOrderFast();
+			return number;
+		}
+	}
+}
