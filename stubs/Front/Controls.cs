@@ -91,12 +91,12 @@ namespace Brarovo.Front.StandIn
 		{
 		}
 
-		public Action<decimal> OnChanged { get; set; }
+		public Action<string> OnChanged { get; set; }
 
 		public string Value
 		{
 			get { return value; }
-			set { Do(() => { this.value = value; OnChanged?.Invoke(Number); }); }
+			set { Do(() => { this.value = value; OnChanged?.Invoke(value); }); }
 		}
 
 		/// <summary>

@@ -18,10 +18,22 @@ namespace Brarovo.Front.StandIn
 
 		internal OrderData NewOrder(string waiter, int slot, IEnumerable<int> tables, int guests)
 		{
-			var order = new OrderData { Number = ++State.LastOrderNumber, Waiter = waiter, Slot = slot, Tables = tables.ToList(), Guests = guests };
+			var order = new OrderData { Number = ++State.LastOrderNumber, Waiter = waiter, Slot = slot, Tables = tables.ToList() };
+			SetGuests(order, guests);
 			State.Orders.Add(order);
 			Log($"Order {order.Number} created");
 			return order;
+		}
+
+		/// <summary>
+		/// An order of several guests has a row for each, ahead of its dishes.
+		/// </summary>
+		internal static void SetGuests(OrderData order, int guests)
+		{
+			order.Guests = guests;
+			order.Items.RemoveAll(i => i.Kind == ItemKind.Guest);
+			if (guests > 1)
+				order.Items.InsertRange(0, Enumerable.Range(1, guests).Select(n => new ItemData { Kind = ItemKind.Guest, Name = "Гость " + n, Price = 0m }));
 		}
 
 		/// <summary>
@@ -64,6 +76,7 @@ namespace Brarovo.Front.StandIn
 				switch (i.Kind)
 				{
 					case ItemKind.Comment: return Models.Create<IOrderCommentItemModel>(("Name", () => "Комментарий: " + i.Name));
+					case ItemKind.Guest: return Models.Create<IOrderGuestModel>(("Name", () => i.Name));
 					case ItemKind.Modifier: return Models.Create<IOrderModifierModel>(("Name", () => i.Name), ("Amount", () => i.Amount));
 					default: return Models.Create<IOrderProductModel>(("Name", () => i.Name), ("Amount", () => i.Amount));
 				}
@@ -87,6 +100,15 @@ namespace Brarovo.Front.StandIn
 			State.Orders.Remove(order);
 			State.Orders.Add(order);
 			Log($"Order {order.Number} closed, {order.Sum:F2} paid");
+		}
+
+		/// <summary>
+		/// Front's message when a discount of the order does not allow a payment type, or null.
+		/// </summary>
+		internal static string Incompatibility(OrderData order, string paymentType)
+		{
+			var discount = order.Discounts.FirstOrDefault(d => d.IncompatiblePaymentTypes.Contains(paymentType));
+			return discount == null ? null : $"Тип оплаты «{paymentType}» и тип скидки «{discount.Name}» несовместимы.";
 		}
 
 		/// <summary>

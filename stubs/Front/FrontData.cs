@@ -1,5 +1,6 @@
 // Part of the stand-in Front, not the host's own code: the restaurant's baseline data, read from the
 // data file front-data.json, and the state that Front keeps in its EntitiesStorage.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
@@ -25,6 +26,9 @@ namespace Brarovo.Front.StandIn
 		public List<string> RemovalTypes { get; set; }
 		public List<string> WriteoffTypes { get; set; }
 		public List<CashOperationTypeData> CashOperationTypes { get; set; }
+		public List<string> OrderTypes { get; set; }
+		public List<PriceListData> PriceLists { get; set; }
+		public List<DiscountData> Discounts { get; set; }
 
 		public MenuItemData MenuItem(string name) => Menu.FirstOrDefault(m => m.Name == name);
 
@@ -46,6 +50,7 @@ namespace Brarovo.Front.StandIn
 	{
 		public string Name { get; set; }
 		public string Card { get; set; }
+		public string Pin { get; set; }
 		public bool IsAdmin { get; set; }
 	}
 
@@ -68,6 +73,29 @@ namespace Brarovo.Front.StandIn
 		public List<string> Modifiers { get; set; } = new List<string>();
 		public List<string> Groups { get; set; } = new List<string>();
 		public string Register { get; set; }
+		public bool OpenPrice { get; set; }
+	}
+
+	/// <summary>
+	/// A price list that Front can apply to an order or a dish: the prices it sets by item name.
+	/// </summary>
+	public sealed class PriceListData
+	{
+		public string Name { get; set; }
+		public Dictionary<string, decimal> Prices { get; set; }
+	}
+
+	/// <summary>
+	/// A discount, less than zero percent, or an increase; a flyer asks how many were handed in.
+	/// A discount can come with the cards that apply it and the payment types it does not allow.
+	/// </summary>
+	public sealed class DiscountData
+	{
+		public string Name { get; set; }
+		public decimal Percent { get; set; }
+		public bool Flyer { get; set; }
+		public List<string> Cards { get; set; } = new List<string>();
+		public List<string> IncompatiblePaymentTypes { get; set; } = new List<string>();
 	}
 
 	public sealed class CashOperationTypeData
@@ -126,6 +154,10 @@ namespace Brarovo.Front.StandIn
 		public List<int> Tables { get; set; } = new List<int>();
 		public int Guests { get; set; }
 		public bool FastCheque { get; set; }
+		public string OrderType { get; set; }
+		public int? TimeLimit { get; set; }
+		public List<DiscountData> Discounts { get; set; } = new List<DiscountData>();
+		public int Flyers { get; set; }
 		public TableServiceState State { get; set; }
 		public List<ItemData> Items { get; set; } = new List<ItemData>();
 		public List<PaymentData> Payments { get; set; } = new List<PaymentData>();
@@ -137,9 +169,10 @@ namespace Brarovo.Front.StandIn
 		public bool ShiftClosed { get; set; }
 
 		/// <summary>
-		/// The priced rows: dishes and modifiers, each its price times its amount.
+		/// The priced rows, each its price times its amount, changed by the percents of the
+		/// discounts and increases.
 		/// </summary>
-		public decimal Sum => Items.Where(i => i.Kind != ItemKind.Comment).Sum(i => i.Price * i.Amount);
+		public decimal Sum => Math.Max(0m, Math.Round(Items.Sum(i => i.Price * i.Amount) * (100m + Discounts.Sum(d => d.Percent)) / 100m, 2));
 
 		/// <summary>
 		/// What is left to pay once the prepayments are taken off.
@@ -151,11 +184,13 @@ namespace Brarovo.Front.StandIn
 	{
 		Product,
 		Modifier,
-		Comment
+		Comment,
+		Guest
 	}
 
 	/// <summary>
-	/// A row of an order. A modifier or a comment belongs to the dish row above it.
+	/// A row of an order. A modifier or a comment belongs to the dish row above it; guest rows
+	/// head an order of several guests.
 	/// </summary>
 	public sealed class ItemData
 	{
@@ -166,6 +201,8 @@ namespace Brarovo.Front.StandIn
 		public string Size { get; set; }
 		public int Course { get; set; } = 1;
 		public bool Printed { get; set; }
+		public string Comment { get; set; }
+		public bool BelongsToDish => Kind == ItemKind.Modifier || Kind == ItemKind.Comment;
 	}
 
 	/// <summary>

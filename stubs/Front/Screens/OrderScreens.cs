@@ -84,6 +84,7 @@ namespace Brarovo.Front.StandIn
 	internal sealed class OrderEditScreen : CommonScreen
 	{
 		private const string WholeOrNotMessage = "Распечатать весь заказ или только выделенные блюда?";
+		private const int MaxGuests = 10;
 
 		private readonly OrderData order;
 		private readonly List<ItemData> selected = new List<ItemData>();
@@ -111,9 +112,9 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IOrderEditView.btnEditProductComment), () => front.Show(InputScreen.Text(front, typeof(IOrderItemProductCommentEditPopup),
 				nameof(IOrderItemProductCommentEditPopup.txtComment), AddComment)), () => Dish != null);
 			Button(nameof(IOrderEditView.btnDelete), Delete, () => current != null || selected.Count > 0);
-			Button(nameof(IOrderEditView.btnPrint), Print, () => !order.FastCheque && order.Items.Count > 0);
+			Button(nameof(IOrderEditView.btnPrint), Print, () => !order.FastCheque && HasDishes);
 			Button(nameof(IOrderEditView.btnPrecheque), () => order.State = TableServiceState.AwaitingPrecheque,
-				() => !order.FastCheque && order.Items.Count > 0 && order.State != TableServiceState.AwaitingPrecheque);
+				() => !order.FastCheque && HasDishes && order.State != TableServiceState.AwaitingPrecheque);
 			Button(nameof(IOrderEditView.btnCancelPrecheque), () => front.Show(new PermissionScreen(front,
 				() => order.State = order.Items.Any(i => i.Printed) ? TableServiceState.CookingStarted : TableServiceState.New)),
 				() => order.State == TableServiceState.AwaitingPrecheque);
@@ -124,7 +125,34 @@ namespace Brarovo.Front.StandIn
 				var course = number;
 				Button("btnCourse" + course, () => SetCourse(course), () => courses);
 			}
-			Button(nameof(IOrderEditView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)), () => order.Items.Count > 0);
+			Button(nameof(IOrderEditView.btnAddGuest), () => front.Show(new PermissionScreen(front, () => FrontApp.SetGuests(order, order.Guests + 1))), () => order.Guests < MaxGuests);
+			Button(nameof(IOrderEditView.btnGuestCount), () =>
+			{
+				void Ask() => front.Show(new CountPopupScreen(front, false, guests => FrontApp.SetGuests(order, guests)));
+				if (front.User.IsAdmin)
+					Ask();
+				else
+					front.Show(new PermissionScreen(front, Ask));
+			});
+			Button(nameof(IOrderEditView.btnOrderType), () => front.Show(new ChooserScreen(front, front.Data.OrderTypes, type => order.OrderType = type)));
+			Button(nameof(IOrderEditView.btnChangeTimePayServiceTimeLimit), () =>
+			{
+				var limit = InputScreen.Number(front, typeof(ITimeLimitEditPopup), nameof(ITimeLimitEditPopup.numTime), minutes => order.TimeLimit = (int)minutes);
+				limit.Button(nameof(ITimeLimitEditPopup.btnFact), () =>
+				{
+					limit.Close();
+					order.TimeLimit = null;
+				});
+				front.Show(limit);
+			});
+			Button(nameof(IOrderEditView.btnSelectAdditionalInactivePriceListDocument), () => front.Show(new PriceListPopupScreen(front, list => ApplyPrices(list, order.Items))),
+				() => HasDishes);
+			Button(nameof(IOrderEditView.btnChangePriceListDocument), () => front.Show(new PriceListPopupScreen(front, list => ApplyPrices(list, new[] { current }))),
+				() => current != null);
+			Button(nameof(IOrderEditView.btnEditProductOpenPrice), () => front.Show(new OpenPricePopupScreen(front, Dish)), () => Dish != null && front.Data.MenuItem(Dish.Name).OpenPrice);
+			foreach (var discounts in new[] { nameof(IOrderEditView.btnDiscounts), nameof(IOrderEditFFView.btnDiscount) })
+				Button(discounts, () => front.Show(new DiscountsPopupScreen(front, order)), () => HasDishes);
+			Button(nameof(IOrderEditView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)), () => HasDishes);
 			Button(nameof(IOrderEditView.btnCash), () =>
 			{
 				if (front.RegistersOf(order).Count > 1)
@@ -134,13 +162,15 @@ namespace Brarovo.Front.StandIn
 					order.InPayment = true;
 					front.OpenOrder(order);
 				}
-			}, () => order.Items.Count > 0);
+			}, () => HasDishes);
 		}
 
 		/// <summary>
 		/// The current row's dish: the row itself, or the dish a modifier or comment belongs to.
 		/// </summary>
 		private ItemData Dish => current == null ? null : order.Items.Take(order.Items.IndexOf(current) + 1).LastOrDefault(i => i.Kind == ItemKind.Product);
+
+		private bool HasDishes => order.Items.Any(i => i.Kind == ItemKind.Product);
 
 		private List<ItemData> Targets => selected.Count > 0 ? selected.ToList() : new List<ItemData> { current };
 
@@ -160,6 +190,14 @@ namespace Brarovo.Front.StandIn
 				Front.Show(new ChooserScreen(Front, menuItem.Sizes, Add));
 			else
 				Add(null);
+			// An open-price dish is added at its catalogue price, then asks its price, after
+			// its modifier group when it has one.
+			var dish = current;
+			void AskPrice() => Front.Show(new OpenPricePopupScreen(Front, dish));
+			if (menuItem.OpenPrice && menuItem.Groups.Count > 0)
+				Front.Show(new GroupModifierPopupScreen(Front, Front.Data.ModifierGroups.First(g => g.Name == menuItem.Groups[0]), AddModifier, AskPrice));
+			else if (menuItem.OpenPrice)
+				AskPrice();
 		}
 
 		private void ClickRow(IOrderItemModel row)
@@ -194,7 +232,7 @@ namespace Brarovo.Front.StandIn
 		private void Attach(ItemData item)
 		{
 			var dish = order.Items.IndexOf(Dish);
-			var next = order.Items.FindIndex(dish + 1, i => i.Kind == ItemKind.Product);
+			var next = order.Items.FindIndex(dish + 1, i => !i.BelongsToDish);
 			order.Items.Insert(next < 0 ? order.Items.Count : next, item);
 		}
 
@@ -217,6 +255,12 @@ namespace Brarovo.Front.StandIn
 			dish.Amount /= parts;
 			for (var part = 1; part < parts; part++)
 				order.Items.Insert(order.Items.IndexOf(dish) + 1, new ItemData { Kind = ItemKind.Product, Name = dish.Name, Price = dish.Price, Amount = dish.Amount, Size = dish.Size, Course = dish.Course });
+		}
+
+		private void ApplyPrices(PriceListData list, IEnumerable<ItemData> items)
+		{
+			foreach (var item in items.Where(i => list.Prices.ContainsKey(i.Name)))
+				item.Price = list.Prices[item.Name];
 		}
 
 		private void SetCourse(int course)
@@ -262,7 +306,7 @@ namespace Brarovo.Front.StandIn
 			foreach (var target in targets.Where(order.Items.Contains))
 			{
 				var index = order.Items.IndexOf(target);
-				var next = target.Kind == ItemKind.Product ? order.Items.FindIndex(index + 1, i => i.Kind == ItemKind.Product) : index + 1;
+				var next = target.Kind == ItemKind.Product ? order.Items.FindIndex(index + 1, i => !i.BelongsToDish) : index + 1;
 				order.Items.RemoveRange(index, (next < 0 ? order.Items.Count : next) - index);
 			}
 			current = order.Items.LastOrDefault(i => i.Kind == ItemKind.Product);
@@ -295,13 +339,24 @@ namespace Brarovo.Front.StandIn
 		}
 	}
 
+	/// <summary>
+	/// Adds the modifiers of a group; when a step follows, as an open price does, the first
+	/// modifier closes it and goes on.
+	/// </summary>
 	internal sealed class GroupModifierPopupScreen : Screen
 	{
-		public GroupModifierPopupScreen(FrontApp front, ModifierGroupData group, Action<string> add) : base(front, typeof(IGroupModifierPopup))
+		public GroupModifierPopupScreen(FrontApp front, ModifierGroupData group, Action<string> add, Action then = null) : base(front, typeof(IGroupModifierPopup))
 		{
 			var modifiers = group.Modifiers.Select(m => Models.Create<IGroupModifierItemModel>(("Name", () => m))).ToList();
 			Model = Models.Create<IGroupModifierModel>(("Modifiers", () => modifiers));
-			List(nameof(IGroupModifierPopup.lstModifiers), () => modifiers, m => add(m.Name));
+			List(nameof(IGroupModifierPopup.lstModifiers), () => modifiers, m =>
+			{
+				add(m.Name);
+				if (then == null)
+					return;
+				Close();
+				then();
+			});
 			Button(nameof(IGroupModifierPopup.btnOk), Close);
 		}
 	}
@@ -346,6 +401,93 @@ namespace Brarovo.Front.StandIn
 				Close();
 				remove();
 			});
+		}
+	}
+
+	/// <summary>
+	/// The price and comment of an open-price dish; the comment is typed here or on the keyboard
+	/// popup.
+	/// </summary>
+	internal sealed class OpenPricePopupScreen : Screen
+	{
+		public OpenPricePopupScreen(FrontApp front, ItemData dish) : base(front, typeof(IOpenPriceEditPopup))
+		{
+			var price = Numpad(nameof(IOpenPriceEditPopup.numPrice));
+			var keyboard = Check(nameof(IOpenPriceEditPopup.chkKeyboard));
+			var comment = Text(nameof(IOpenPriceEditPopup.txtComment));
+			Button(nameof(IOpenPriceEditPopup.btnComment), () =>
+			{
+				if (keyboard.IsChecked)
+					front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => comment.Text = text));
+			});
+			Button(nameof(IOpenPriceEditPopup.btnDelete), () =>
+			{
+				dish.Comment = null;
+				comment.Text = string.Empty;
+			});
+			Button(nameof(IOpenPriceEditPopup.btnOk), () =>
+			{
+				Close();
+				if (!string.IsNullOrEmpty(price.Value))
+					dish.Price = price.Number;
+				if (!string.IsNullOrEmpty(comment.Text))
+					dish.Comment = comment.Text;
+			});
+			Button(nameof(IOpenPriceEditPopup.btnCancel), Close);
+		}
+	}
+
+	/// <summary>
+	/// Picks a price list; OK applies it once a user with the right allows it.
+	/// </summary>
+	internal sealed class PriceListPopupScreen : Screen
+	{
+		public PriceListPopupScreen(FrontApp front, Action<PriceListData> apply) : base(front, typeof(IPriceListDocumentChooserPopup))
+		{
+			PriceListData chosen = null;
+			List(nameof(IPriceListDocumentChooserPopup.lstItems), () => front.Data.PriceLists.Select(l => Models.Create<IPriceListDocumentModel>(("Name", () => l.Name))),
+				item => chosen = front.Data.PriceLists.First(l => l.Name == item.Name));
+			Button(nameof(IPriceListDocumentChooserPopup.btnOk), () =>
+			{
+				Close();
+				front.Show(new PermissionScreen(front, () => apply(chosen)));
+			}, () => chosen != null);
+		}
+	}
+
+	/// <summary>
+	/// Turns the order's discounts and increases on and off; a flyer asks its count, and a
+	/// discount card swiped here applies its discount.
+	/// </summary>
+	internal sealed class DiscountsPopupScreen : Screen
+	{
+		private readonly OrderData order;
+
+		public DiscountsPopupScreen(FrontApp front, OrderData order) : base(front, typeof(IDiscountsPopup))
+		{
+			this.order = order;
+			List(nameof(IDiscountsPopup.lstAvailableItems), () => front.Data.Discounts.Select(d => Models.Create<IDiscountItemModel>(("Name", () => d.Name))), item =>
+			{
+				var discount = front.Data.Discounts.First(d => d.Name == item.Name);
+				if (order.Discounts.RemoveAll(d => d.Name == discount.Name) > 0)
+					return;
+				if (discount.Flyer)
+					front.Show(new CountPopupScreen(front, false, count =>
+					{
+						order.Flyers = count;
+						order.Discounts.Add(discount);
+					}));
+				else
+					order.Discounts.Add(discount);
+			});
+			Button(nameof(IDiscountsPopup.btnOK), Close);
+		}
+
+		public override void OnCard(string card)
+		{
+			var discount = Front.Data.Discounts.FirstOrDefault(d => d.Cards.Contains(card));
+			if (discount != null && order.Discounts.All(d => d.Name != discount.Name))
+				order.Discounts.Add(discount);
 		}
 	}
 }

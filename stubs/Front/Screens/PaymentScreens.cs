@@ -31,7 +31,8 @@ namespace Brarovo.Front.StandIn
 			List(nameof(IPaymentView.lstPayments), () => Rows.Select(p => Models.Create<IPaymentItemModel>(("Name", () => p.Name))), item =>
 				front.Show(new MessageScreen(front, $"Удалить оплату «{item.Name}»?").Answer(nameof(IMessagePopup.btnYes),
 					() => order.Payments.Remove(Rows.Last(p => p.Name == item.Name)))));
-			Numpad(nameof(IPaymentView.numSum)).OnChanged = sum => LastPayment.Sum = sum;
+			var sum = Numpad(nameof(IPaymentView.numSum));
+			sum.OnChanged = _ => LastPayment.Sum = sum.Number;
 			Button(nameof(IPaymentView.btnExactSum), () => LastPayment.Sum = Due - Rows.Sum(p => p.Sum) + LastPayment.Sum);
 			Button(nameof(IPaymentView.btnPay), Pay, () => Rows.Count == 0 || Rows.Any(p => p.Sum == 0) || Rows.Sum(p => p.Sum) >= Due);
 			Button(nameof(IPaymentView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)));
@@ -137,6 +138,12 @@ namespace Brarovo.Front.StandIn
 				Front.Show(new MessageScreen(Front, $"Тип «{uncombinable.Name}» некомбинируемый. Заказ не может содержать других типов оплаты."));
 				return;
 			}
+			var incompatible = Rows.Select(p => FrontApp.Incompatibility(order, p.Name)).FirstOrDefault(m => m != null);
+			if (incompatible != null)
+			{
+				Front.Show(new MessageScreen(Front, incompatible));
+				return;
+			}
 			var change = Rows.Sum(p => p.Sum) - Due;
 			var changeTypes = Rows.Where(p => Front.Data.PaymentType(p.Name).AllowsChange).Select(p => p.Name).Distinct().ToList();
 			if (change > 0 && changeTypes.Count == 0)
@@ -192,7 +199,8 @@ namespace Brarovo.Front.StandIn
 					else
 						front.Show(new ChooserScreen(front, types, name => prepay.Name = name));
 				});
-			Numpad(nameof(IPrepaysPopup.numSum)).OnChanged = sum => prepay.Sum = sum;
+			var sum = Numpad(nameof(IPrepaysPopup.numSum));
+			sum.OnChanged = _ => prepay.Sum = sum.Number;
 			Button(nameof(IPrepaysPopup.btnExactSum), () => prepay.Sum = order.Due);
 			Button(nameof(IPrepaysPopup.btnCheque), () => prepay.Fiscal = true);
 			Button(nameof(IPrepaysPopup.btnAddPrepay), () =>
@@ -203,7 +211,9 @@ namespace Brarovo.Front.StandIn
 					Close();
 				}
 				var registers = front.RegistersOf(order);
-				if (registers.Count > 1)
+				if (FrontApp.Incompatibility(order, prepay.Name) != null)
+					front.Show(new MessageScreen(front, FrontApp.Incompatibility(order, prepay.Name)));
+				else if (registers.Count > 1)
 					front.Show(new ChooserScreen(front, registers, register => { prepay.Register = register; Add(); }));
 				else
 					Add();

@@ -90,7 +90,8 @@ namespace Brarovo.Front.StandIn
 	}
 
 	/// <summary>
-	/// Asks for the card of a user with the right; that card closes it and lets the action go on.
+	/// Asks for the card of a user with the right, or the user's PIN entered in its expanded
+	/// part; either closes it and lets the action go on.
 	/// </summary>
 	internal sealed class PermissionScreen : Screen
 	{
@@ -100,8 +101,15 @@ namespace Brarovo.Front.StandIn
 		{
 			this.granted = granted;
 			Button(nameof(IPermissionPopup.btnCancel), Close);
-			Check(nameof(IPermissionPopup.chkExpand));
-			Numpad(nameof(IPermissionPopup.numCard));
+			var expand = Check(nameof(IPermissionPopup.chkExpand));
+			var pin = Numpad(nameof(IPermissionPopup.numCard));
+			pin.OnChanged = value =>
+			{
+				if (!expand.IsChecked || !front.Data.Users.Any(u => u.IsAdmin && u.Pin == value))
+					return;
+				Close();
+				granted();
+			};
 		}
 
 		public override void OnCard(string card)
