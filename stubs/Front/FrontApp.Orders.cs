@@ -16,6 +16,28 @@ namespace Brarovo.Front.StandIn
 
 		internal IEnumerable<OrderData> OpenOrders => State.Orders.Where(o => !o.Closed);
 
+		/// <summary>
+		/// The order whose merge was asked; the next taken slot clicked takes it in.
+		/// </summary>
+		internal OrderData MergeSource { get; set; }
+
+		internal int FreeSlot(string waiter) => Enumerable.Range(0, OrdersScreen.SlotCount).FirstOrDefault(i => !OpenOrders.Any(o => o.Waiter == waiter && o.Slot == i));
+
+		/// <summary>
+		/// Moves dishes, with their modifiers and comments, from one order to the end of another.
+		/// </summary>
+		internal static void MoveItems(OrderData from, OrderData to, IEnumerable<ItemData> dishes)
+		{
+			foreach (var dish in dishes.Where(from.Items.Contains).ToList())
+			{
+				var index = from.Items.IndexOf(dish);
+				var next = dish.Kind == ItemKind.Product ? from.Items.FindIndex(index + 1, i => !i.BelongsToDish) : index + 1;
+				var rows = from.Items.GetRange(index, (next < 0 ? from.Items.Count : next) - index);
+				from.Items.RemoveRange(index, rows.Count);
+				to.Items.AddRange(rows);
+			}
+		}
+
 		internal OrderData NewOrder(string waiter, int slot, IEnumerable<int> tables, int guests)
 		{
 			var order = new OrderData { Number = ++State.LastOrderNumber, Waiter = waiter, Slot = slot, Tables = tables.ToList() };

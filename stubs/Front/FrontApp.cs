@@ -92,6 +92,15 @@ namespace Brarovo.Front.StandIn
 			Show(screen);
 		}
 
+		/// <summary>
+		/// Closes the popups shown on top of a screen.
+		/// </summary>
+		internal void CloseTo(Screen screen)
+		{
+			while (screens.Count > 0 && screens[screens.Count - 1] != screen)
+				Remove(screens[screens.Count - 1]);
+		}
+
 		internal void Remove(Screen screen)
 		{
 			Thread.Sleep(viewChangeDelay);

@@ -21,7 +21,8 @@ namespace Brarovo.Front.StandIn
 	/// <summary>
 	/// The orders screens in their three modes (by waiter, all tables, section schema); the mode
 	/// shown last is the one the orders button opens. By waiter it shows the slots of one waiter
-	/// with a personal shift: an empty slot starts a new order, a taken one opens its order.
+	/// with a personal shift or open orders: an empty slot starts a new order, a taken one opens its order, or
+	/// in the merge mode takes in the order being merged.
 	/// </summary>
 	internal sealed class OrdersScreen : CommonScreen
 	{
@@ -41,8 +42,9 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IOrdersByWaiterView.btnBanquetsReserves), () => front.Navigate(new ReservesScreen(front)));
 			Button(nameof(IOrdersByWaiterView.btnDelete), () => deleting = true);
 			Button(nameof(IOrdersByWaiterView.btnPayOrderOnWaiter), () => paying = true);
-			Button(nameof(IOrdersByWaiterView.btnFastCheque), FastCheque, () => OrderAt(FreeSlot) == null);
-			List(nameof(IOrdersByWaiterView.lstSlotGroups), () => front.State.PersonalShifts.Select(n => Models.Create<ISlotGroupModel>(("WaiterName", () => n))),
+			Button(nameof(IOrdersByWaiterView.btnFastCheque), FastCheque, () => OrderAt(front.FreeSlot(waiter)) == null);
+			List(nameof(IOrdersByWaiterView.lstSlotGroups), () => front.Data.Users.Select(u => u.Name)
+				.Where(n => front.State.PersonalShifts.Contains(n) || front.OpenOrders.Any(o => o.Waiter == n)).Select(n => Models.Create<ISlotGroupModel>(("WaiterName", () => n))),
 				group => waiter = group.WaiterName);
 			List(nameof(IOrdersByWaiterView.lstSlots), () => slots, slot => ClickSlot(slots.IndexOf(slot)));
 			List(nameof(ISectionSchemaView.lstTables), () => front.Data.Sections.SelectMany(s => Enumerable.Range(s.TableMin, s.TableMax - s.TableMin + 1))
@@ -53,8 +55,6 @@ namespace Brarovo.Front.StandIn
 						front.OpenOrder(order);
 				});
 		}
-
-		private int FreeSlot => Enumerable.Range(0, SlotCount).FirstOrDefault(i => OrderAt(i) == null);
 
 		private OrderData OrderAt(int slot)
 		{
@@ -76,10 +76,47 @@ namespace Brarovo.Front.StandIn
 				if (order != null)
 					Front.Show(new PreliminaryPaymentsScreen(Front, order));
 			}
+			else if (order != null && Front.MergeSource != null && order != Front.MergeSource)
+				Merge(order);
 			else if (order != null)
 				Front.OpenOrder(order);
 			else
-				Front.Show(new SectionSchemaPopupScreen(Front, waiter, slot));
+				Front.Show(new SectionSchemaPopupScreen(Front, tables => NewOrder(slot, tables)));
+		}
+
+		/// <summary>
+		/// A new order's guest count is asked after a permission when another waiter's order is
+		/// at its table.
+		/// </summary>
+		private void NewOrder(int slot, int[] tables)
+		{
+			var waiterName = waiter;
+			var occupied = Front.OpenOrders.Where(o => o.Tables.Intersect(tables).Any()).ToList();
+			void AskGuests() => Front.Show(new CountPopupScreen(Front, occupied.Count > 0, guests => Front.OpenOrder(Front.NewOrder(waiterName, slot, tables, guests))));
+			if (occupied.Any(o => o.Waiter != Front.User.Name) && !Front.User.IsAdmin)
+				Front.Show(new PermissionScreen(Front, AskGuests));
+			else
+				AskGuests();
+		}
+
+		/// <summary>
+		/// In the merge mode a taken slot takes in the order being merged, after a permission
+		/// when one of its dishes is printed.
+		/// </summary>
+		private void Merge(OrderData target)
+		{
+			var source = Front.MergeSource;
+			Front.MergeSource = null;
+			void Join()
+			{
+				FrontApp.MoveItems(source, target, source.Items.Where(i => i.Kind == ItemKind.Product).ToList());
+				Front.State.Orders.Remove(source);
+				Front.OpenOrder(target);
+			}
+			if (source.Items.Any(i => i.Printed))
+				Front.Show(new PermissionScreen(Front, Join));
+			else
+				Join();
 		}
 
 		/// <summary>
@@ -87,7 +124,7 @@ namespace Brarovo.Front.StandIn
 		/// </summary>
 		private void FastCheque()
 		{
-			var order = Front.NewOrder(waiter, FreeSlot, Enumerable.Empty<int>(), 1);
+			var order = Front.NewOrder(waiter, Front.FreeSlot(waiter), Enumerable.Empty<int>(), 1);
 			order.FastCheque = true;
 			Front.OpenOrder(order);
 		}

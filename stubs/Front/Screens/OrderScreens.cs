@@ -11,8 +11,7 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.StandIn
 {
 	/// <summary>
-	/// Picks the tables of a new order, one at a time or several in the multiple selection mode;
-	/// then asks the guest count, after a permission when another waiter's order is at the table.
+	/// Picks tables, one at a time or several in the multiple selection mode, and hands them on.
 	/// </summary>
 	internal sealed class SectionSchemaPopupScreen : Screen
 	{
@@ -20,7 +19,7 @@ namespace Brarovo.Front.StandIn
 		private SectionData section;
 		private bool multiple;
 
-		public SectionSchemaPopupScreen(FrontApp front, string waiter, int slot) : base(front, typeof(ISectionSchemaPopup))
+		public SectionSchemaPopupScreen(FrontApp front, Action<int[]> chosen) : base(front, typeof(ISectionSchemaPopup))
 		{
 			section = front.Data.Sections[0];
 			List(nameof(ISectionSchemaPopup.lstSections), () => front.Data.Sections.Select(s => Models.Create<ISectionModel>(("Name", () => s.Name))), s =>
@@ -33,25 +32,21 @@ namespace Brarovo.Front.StandIn
 			List(nameof(ISectionSchemaPopup.lstTables), () => Tables.Select(n => Models.Create<ITableModel>(("Number", () => n))), table =>
 			{
 				if (!multiple)
-					Choose(waiter, slot, new[] { table.Number });
+				{
+					Close();
+					chosen(new[] { table.Number });
+				}
 				else if (!selected.Remove(table.Number))
 					selected.Add(table.Number);
 			});
-			Button(nameof(ISectionSchemaPopup.btnOk), () => Choose(waiter, slot, selected.ToArray()), () => multiple && selected.Count > 0);
+			Button(nameof(ISectionSchemaPopup.btnOk), () =>
+			{
+				Close();
+				chosen(selected.ToArray());
+			}, () => multiple && selected.Count > 0);
 		}
 
 		private IEnumerable<int> Tables => Enumerable.Range(section.TableMin, section.TableMax - section.TableMin + 1);
-
-		private void Choose(string waiter, int slot, int[] tables)
-		{
-			Close();
-			var occupied = Front.OpenOrders.Where(o => o.Tables.Intersect(tables).Any()).ToList();
-			void AskGuests() => Front.Show(new CountPopupScreen(Front, occupied.Count > 0, guests => Front.OpenOrder(Front.NewOrder(waiter, slot, tables, guests))));
-			if (occupied.Any(o => o.Waiter != Front.User.Name) && !Front.User.IsAdmin)
-				Front.Show(new PermissionScreen(Front, AskGuests));
-			else
-				AskGuests();
-		}
 	}
 
 	/// <summary>
@@ -152,6 +147,16 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IOrderEditView.btnEditProductOpenPrice), () => front.Show(new OpenPricePopupScreen(front, Dish)), () => Dish != null && front.Data.MenuItem(Dish.Name).OpenPrice);
 			foreach (var discounts in new[] { nameof(IOrderEditView.btnDiscounts), nameof(IOrderEditFFView.btnDiscount) })
 				Button(discounts, () => front.Show(new DiscountsPopupScreen(front, order)), () => HasDishes);
+			Button(nameof(IOrderEditView.btnMove), () =>
+			{
+				front.Show(new OrderMovePopupScreen(front, this, order, selected.ToList()));
+				selected.Clear();
+			});
+			Button(nameof(IOrderEditView.btnOrderWaiter), () => front.Show(new WaiterSearchPopupScreen(front, order.Waiter, waiter => front.Show(new PermissionScreen(front, () =>
+			{
+				order.Slot = front.FreeSlot(waiter);
+				order.Waiter = waiter;
+			})))));
 			Button(nameof(IOrderEditView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)), () => HasDishes);
 			Button(nameof(IOrderEditView.btnCash), () =>
 			{
