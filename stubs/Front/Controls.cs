@@ -59,9 +59,14 @@ namespace Brarovo.Front.StandIn
 
 		public Action<string> OnChanged { get; set; }
 
+		/// <summary>
+		/// The text a label shows from Front's state, in place of what was typed.
+		/// </summary>
+		public Func<string> GetText { get; set; }
+
 		public string Text
 		{
-			get { return text; }
+			get { return GetText?.Invoke() ?? text; }
 			set { Do(() => { text = value; OnChanged?.Invoke(value); }); }
 		}
 	}
@@ -105,7 +110,7 @@ namespace Brarovo.Front.StandIn
 		public decimal Number => string.IsNullOrEmpty(value) ? 0m : decimal.Parse(("0" + value).Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
 	}
 
-	internal sealed class ListControl<T> : Control, INamedListBase<T>
+	internal sealed class ListControl<T> : Control, INamedListBase<T>, IMenuControl
 	{
 		private readonly Func<IEnumerable<T>> items;
 

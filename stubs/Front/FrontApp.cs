@@ -31,6 +31,8 @@ namespace Brarovo.Front.StandIn
 			this.folder = folder;
 			var stored = Path.Combine(StorageFolder, "state.json");
 			State = File.Exists(stored) ? FrontData.Read<FrontState>(File.OpenRead(stored)) : new FrontState();
+			State.Stocks = State.Stocks ?? new Dictionary<string, decimal>(Data.Stocks);
+			State.Customers = State.Customers ?? Data.Customers.ToList();
 			Log("Front started");
 			Show(new LoginScreen(this));
 		}

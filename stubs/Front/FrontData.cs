@@ -29,6 +29,9 @@ namespace Brarovo.Front.StandIn
 		public List<string> OrderTypes { get; set; }
 		public List<PriceListData> PriceLists { get; set; }
 		public List<DiscountData> Discounts { get; set; }
+		public List<string> TaxationSystems { get; set; }
+		public Dictionary<string, decimal> Stocks { get; set; }
+		public List<CustomerData> Customers { get; set; }
 
 		public MenuItemData MenuItem(string name) => Menu.FirstOrDefault(m => m.Name == name);
 
@@ -98,6 +101,20 @@ namespace Brarovo.Front.StandIn
 		public List<string> IncompatiblePaymentTypes { get; set; } = new List<string>();
 	}
 
+	/// <summary>
+	/// A guest card, as restaurant guests and delivery customers have.
+	/// </summary>
+	public sealed class CustomerData
+	{
+		public string Name { get; set; }
+		public string Surname { get; set; }
+		public List<string> Phones { get; set; } = new List<string>();
+		public string Card { get; set; }
+		public string Email { get; set; }
+		public string Comment { get; set; }
+		public string DisplayName => $"{Name} {Surname}".Trim();
+	}
+
 	public sealed class CashOperationTypeData
 	{
 		public string Name { get; set; }
@@ -140,6 +157,12 @@ namespace Brarovo.Front.StandIn
 		/// What each waiter owes the register for the orders paid to the waiter.
 		/// </summary>
 		public Dictionary<string, decimal> WaiterDebts { get; set; } = new Dictionary<string, decimal>();
+
+		/// <summary>
+		/// The stocks and guest cards, from the data file until Front changes them.
+		/// </summary>
+		public Dictionary<string, decimal> Stocks { get; set; }
+		public List<CustomerData> Customers { get; set; }
 	}
 
 	/// <summary>

@@ -83,6 +83,8 @@ namespace Brarovo.Front.StandIn
 				control = new CheckBox(this, name, () => false);
 			else if (type == typeof(INumpad))
 				control = new Numpad(this, name, () => false);
+			else if (type == typeof(IMenuControl))
+				control = new ListControl<object>(this, name, null, null);
 			else if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(IListBase<>) || type.GetGenericTypeDefinition() == typeof(INamedListBase<>)))
 				control = Activator.CreateInstance(typeof(ListControl<>).MakeGenericType(type.GetGenericArguments()), this, name, null, null);
 			else

@@ -20,6 +20,9 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IAdditionalOperationsView.btnBanquetsReserves), () => front.Navigate(new ReservesScreen(front)));
 			Button(nameof(IAdditionalOperationsView.btnLock), front.Lock);
 			Button(nameof(IAdditionalOperationsView.btnDelivery), () => front.Navigate(new DeliveriesScreen(front)));
+			Button(nameof(IAdditionalOperationsView.btnPastOrders), () => front.Show(PastOrdersPopupScreen.Search(front)));
+			Button(nameof(IAdditionalOperationsView.btnProductStocks), () => front.Navigate(new ProductStocksScreen(front)));
+			Button(nameof(IAdditionalOperationsView.btnCustomers), () => front.Show(new CustomerSearchPopupScreen(front, null)));
 			Button(nameof(IAdditionalOperationsView.btnClosedOrders), () => front.Navigate(new ClosedOrdersScreen(front)));
 			Button(nameof(IAdditionalOperationsView.btnWaiterDebts), () => front.Navigate(new WaiterDebtsScreen(front)));
 			Button(nameof(IAdditionalOperationsView.btnPayInMoney), () => front.Show(new ChooserScreen(front, front.Data.CashOperationTypes.Select(t => t.Name),

@@ -1,0 +1,71 @@
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Services;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.RestaurantGuest;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.ReturnProductOperations;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.StorageControlOperations;
+using Brarovo.Front.Automation.Tests.Framework.Requirements;
+using Brarovo.Front.Automation.Tests.Framework.TestData;
+using Brarovo.Front.StandIn;
+using NUnit.Framework;
+
+namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
+{
+	/// <summary>
+	/// Returns of past shifts' orders, storage control and guest cards.
+	/// </summary>
+	[TestFixture]
+	public class BackOfficeTests : FrontTestBase
+	{
+		[Test]
+		public void ReturnProducts_PastShiftOrderIsReturnedFromTheCash()
+		{
+			CafeSession.OpenCafeSession(Users.Admin);
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 28 }, 0);
+			order.AddProducts(new[] { NomenclatureItems.Sandwich });
+			order.AddModifiers(new[] { NomenclatureItems.Salt }, string.Empty);
+			var number = order.Model.Order.Number;
+			order.PayOrderFast();
+			while (CafeSession.CloseCafeSession(Users.Admin).Model.OpenSessionsCount > 0)
+			{
+			}
+			CafeSession.OpenCafeSession(Users.Admin);
+			var cash = TestContext.ReportService.GetCurrentSum();
+
+			var returned = TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().SearchPastOrder(number).OperationWithFoundOrder(number, true);
+			returned.ClickProductItems(new[] { NomenclatureItems.Sandwich }, new[] { true });
+			returned.AddProducts(new[] { NomenclatureItems.Bread }).SetAmount("2");
+			returned.ChangePrice(15).DeleteProductInReturnOrder(new[] { NomenclatureItems.Bread });
+			returned.ChangeDepartment(Sections.Veranda.Name).ChangeOrderType(OrderTypes.SimpleOrder.Name).ChangeTaxationSystem(TaxationSystems.Common.Name);
+			returned.ReturnProducts(Users.Admin);
+			TestContext.ReportService.CheckSumAfterPayment(80m, cash);
+		}
+
+		[Test]
+		public void Stocks_EachStockIsBroughtToZero()
+		{
+			var stocks = TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().NavigateToProductStock();
+			foreach (var product in new[] { NomenclatureItems.Bread, NomenclatureItems.Sausage, NomenclatureItems.Tomato, NomenclatureItems.Salad })
+				stocks.CheckProductAndSetZero(product.Name);
+			CollectionAssert.AreEqual(new[] { 0m, 0m, 0m, 0m }, FrontHost.Running.State.Stocks.Values);
+
+			stocks.ClickProduct(NomenclatureItems.Bread.Name).SetOperationAndValueForProduct("Cook", 5m, "0");
+			stocks.ClickProduct(NomenclatureItems.Bread.Name).SetOperationAndValueForProduct("EditCook", 3m, "5", true);
+			stocks.ClickProduct(NomenclatureItems.Bread.Name).SetOperationAndValueForProduct("Writeoff", 4m, "3");
+			stocks.ClickProduct(NomenclatureItems.Bread.Name).SetOperationAndValueForProduct("EditWriteoff", 1m, "\u22121");
+			Assert.AreEqual(2m, FrontHost.Running.State.Stocks[NomenclatureItems.Bread.Name]);
+			Assert.IsNotNull(stocks.ClickProduct(NomenclatureItems.Bread.Name).TryGoToProductAssemblyChartPopup());
+		}
+
+		[Test]
+		public void GuestCards_NewGuestIsFoundByPartOfTheName()
+		{
+			var additional = PersonalSession.OpenPersonalSession(Users.Admin);
+			var card = additional.TS_CreateNewGuest();
+			card.TS_SetGuestProperties("Олег", "Орлов", "+79990001122", "7788", "постоянный гость", "oleg@mail.ru");
+
+			TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().FindGuestByGuestsList("Олег Орлов", "Оле");
+		}
+	}
+}
