@@ -110,6 +110,17 @@ namespace Brarovo.Front.StandIn
 		public decimal Number => string.IsNullOrEmpty(value) ? 0m : decimal.Parse(("0" + value).Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
 	}
 
+	internal sealed class Calendar : Control, ICalendar
+	{
+		public Calendar(Screen screen, string name) : base(screen, name, null)
+		{
+		}
+
+		public Action<DateTime> OnChanged { get; set; }
+
+		public DateTime Date { set { Do(() => OnChanged?.Invoke(value)); } }
+	}
+
 	internal sealed class ListControl<T> : Control, INamedListBase<T>, IMenuControl
 	{
 		private readonly Func<IEnumerable<T>> items;

@@ -98,6 +98,7 @@ namespace Brarovo.Front.StandIn
 				switch (i.Kind)
 				{
 					case ItemKind.Comment: return Models.Create<IOrderCommentItemModel>(("Name", () => "Комментарий: " + i.Name));
+					case ItemKind.Component: return Models.Create<IOrderComponentModel>(("Name", () => i.Name));
 					case ItemKind.Guest: return Models.Create<IOrderGuestModel>(("Name", () => i.Name));
 					case ItemKind.Modifier: return Models.Create<IOrderModifierModel>(("Name", () => i.Name), ("Amount", () => i.Amount));
 					default: return Models.Create<IOrderProductModel>(("Name", () => i.Name), ("Amount", () => i.Amount));

@@ -77,6 +77,7 @@ namespace Brarovo.Front.StandIn
 		public List<string> Groups { get; set; } = new List<string>();
 		public string Register { get; set; }
 		public bool OpenPrice { get; set; }
+		public bool Compound { get; set; }
 	}
 
 	/// <summary>
@@ -163,6 +164,25 @@ namespace Brarovo.Front.StandIn
 		/// </summary>
 		public Dictionary<string, decimal> Stocks { get; set; }
 		public List<CustomerData> Customers { get; set; }
+		public List<ReserveData> Reserves { get; set; } = new List<ReserveData>();
+		public int LastReserveNumber { get; set; }
+	}
+
+	/// <summary>
+	/// A table reserved for a guest on a day, until it is turned into an order or cancelled.
+	/// </summary>
+	public sealed class ReserveData
+	{
+		public int Number { get; set; }
+		public DateTime Date { get; set; }
+		public int? Table { get; set; }
+		public string CustomerName { get; set; }
+		public string CustomerSurname { get; set; }
+		public string CustomerPhone { get; set; }
+		public string CustomerEmail { get; set; }
+		public string Comments { get; set; }
+		public string ActivityType { get; set; }
+		public bool Closed { get; set; }
 	}
 
 	/// <summary>
@@ -208,7 +228,8 @@ namespace Brarovo.Front.StandIn
 		Product,
 		Modifier,
 		Comment,
-		Guest
+		Guest,
+		Component
 	}
 
 	/// <summary>
@@ -225,7 +246,7 @@ namespace Brarovo.Front.StandIn
 		public int Course { get; set; } = 1;
 		public bool Printed { get; set; }
 		public string Comment { get; set; }
-		public bool BelongsToDish => Kind == ItemKind.Modifier || Kind == ItemKind.Comment;
+		public bool BelongsToDish => Kind == ItemKind.Modifier || Kind == ItemKind.Comment || Kind == ItemKind.Component;
 	}
 
 	/// <summary>

@@ -64,7 +64,10 @@ namespace Brarovo.Front.StandIn
 			Front.Remove(this);
 		}
 
-		private TControl Add<TControl>(string name, TControl control)
+		/// <summary>
+		/// Puts a control of a kind the helpers above do not make.
+		/// </summary>
+		public TControl Add<TControl>(string name, TControl control)
 		{
 			controls[name] = control;
 			return control;

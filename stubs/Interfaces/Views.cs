@@ -590,7 +590,7 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 		IButton btnReady { get; }
 	}
 
-	public interface IReserveEditView : IView
+	public interface IReserveEditView : IView, IWithBackBaseView
 	{
 		IButton btnCustomerAdditionalInfo { get; }
 		IButton btnOrder { get; }

@@ -1,5 +1,6 @@
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Services;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Discounts;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.FastFood;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment;
 using Brarovo.Front.Automation.Tests.Framework.Requirements;
@@ -20,7 +21,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 
 			var order = CafeSession.OpenCafeSessionFastFood(Users.Admin);
 			Assert.AreEqual(150m, order.AddProducts(new[] { NomenclatureItems.Coffee }, "Большой"));
-			order.PayOrderFast(sum: 150m, itemsCount: 1);
+			order.AddDiscounts(new[] { Discounts.DiscountTen });
+			order.PayOrderFast(sum: 135m, itemsCount: 1);
 
 			// The second register's shift, then with none closed the order button.
 			CafeSession.OpenCafeSessionFastFood(Users.Admin);

@@ -130,15 +130,6 @@ namespace Brarovo.Front.StandIn
 		}
 	}
 
-	internal sealed class ReservesScreen : CommonScreen
-	{
-		public ReservesScreen(FrontApp front) : base(front, typeof(IReservesListView))
-		{
-			Button(nameof(IReservesListView.btnSectionSchema), () => front.Navigate(new OrdersScreen(front, typeof(ISectionSchemaView))));
-			List<IReserveModel>(nameof(IReservesListView.lstReserves), null);
-		}
-	}
-
 	internal sealed class DeliveriesScreen : CommonScreen
 	{
 		public DeliveriesScreen(FrontApp front) : base(front, typeof(IDeliveriesListView))

@@ -8,11 +8,11 @@ namespace Brarovo.Front.StandIn
 {
 	/// <summary>
 	/// The guest cards whose name or phone holds the search string; OK hands the selected one on,
-	/// or the first found.
+	/// or the first found. A new card is made here, or where the search was opened from.
 	/// </summary>
 	internal sealed class CustomerSearchPopupScreen : Screen
 	{
-		public CustomerSearchPopupScreen(FrontApp front, Action<CustomerData> chosen) : base(front, typeof(IStringSearchCustomerPopup))
+		public CustomerSearchPopupScreen(FrontApp front, Action<CustomerData> chosen, Action createNew = null) : base(front, typeof(IStringSearchCustomerPopup))
 		{
 			CustomerData selected = null;
 			var search = Text(nameof(IStringSearchCustomerPopup.txtSearchString));
@@ -25,7 +25,7 @@ namespace Brarovo.Front.StandIn
 				Close();
 				chosen?.Invoke(selected ?? found().FirstOrDefault());
 			});
-			Button(nameof(IStringSearchCustomerPopup.btnCreateNew), () => front.Show(new CustomerEditPopupScreen(front, new CustomerData(), customer => front.State.Customers.Add(customer))));
+			Button(nameof(IStringSearchCustomerPopup.btnCreateNew), createNew ?? (() => front.Show(new CustomerEditPopupScreen(front, new CustomerData(), customer => front.State.Customers.Add(customer)))));
 		}
 	}
 

@@ -11,10 +11,14 @@ namespace Brarovo.Front.StandIn
 	/// <summary>
 	/// What to move: the order to a table, the selected dishes to another order of the waiter or
 	/// to a new order of another waiter, or the whole order into another one. Moving printed
-	/// dishes, or to another waiter, needs a permission.
+	/// dishes, or to another waiter, needs a permission; a table with today's banquet asks
+	/// whether to cancel the banquet or ignore it.
 	/// </summary>
 	internal sealed class OrderMovePopupScreen : Screen
 	{
+		private const string CancelBanquet = "Снять банкет (гость не придет)";
+		private const string IgnoreBanquet = "Перенести заказ (игнорировать банкет)";
+
 		public OrderMovePopupScreen(FrontApp front, Screen orderScreen, OrderData order, List<ItemData> dishes) : base(front, typeof(IOrderMovePopup))
 		{
 			void Confirmed(Action move)
@@ -29,7 +33,25 @@ namespace Brarovo.Front.StandIn
 				FrontApp.MoveItems(order, target, dishes);
 				front.CloseTo(orderScreen);
 			}
-			Button(nameof(IOrderMovePopup.btnMoveToAnotherTable), () => front.Show(new TableNumberPopupScreen(front, table => order.Tables = new List<int> { table })));
+			Button(nameof(IOrderMovePopup.btnMoveToAnotherTable), () => front.Show(new TableNumberPopupScreen(front, table =>
+			{
+				void Move() => order.Tables = new List<int> { table };
+				var reserve = front.State.Reserves.FirstOrDefault(r => !r.Closed && r.Table == table && r.Date == DateTime.Today);
+				if (reserve == null)
+					Move();
+				else
+					front.Show(new ChooserScreen(front, new[] { CancelBanquet, IgnoreBanquet }, choice =>
+					{
+						if (choice == IgnoreBanquet)
+							Move();
+						else
+							front.Show(new MessageScreen(front, $"На столе {table} банкет. Укажите причину его снятия.", () => front.Show(new ChooserScreen(front, new[] { "Гость не пришел", "Банкет перенесен" }, _ =>
+							{
+								reserve.Closed = true;
+								Move();
+							}))));
+					}));
+			})));
 			Button(nameof(IOrderMovePopup.btnMoveDishesToOtherOrderOfSameWaiter), () => front.Show(new WaiterOrdersPopupScreen(front, order.Waiter, (slot, target) =>
 			{
 				if (target == order)

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Controls;
 using Brarovo.Front.Automation.Interfaces.Data;
 using Brarovo.Front.Automation.Interfaces.Models;
 using Brarovo.Front.Automation.Interfaces.Views;
@@ -11,7 +12,8 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.StandIn
 {
 	/// <summary>
-	/// Picks tables, one at a time or several in the multiple selection mode, and hands them on.
+	/// Picks tables, one at a time or several in the multiple selection mode, and hands them on;
+	/// the reserves' schema picks one.
 	/// </summary>
 	internal sealed class SectionSchemaPopupScreen : Screen
 	{
@@ -19,7 +21,7 @@ namespace Brarovo.Front.StandIn
 		private SectionData section;
 		private bool multiple;
 
-		public SectionSchemaPopupScreen(FrontApp front, Action<int[]> chosen) : base(front, typeof(ISectionSchemaPopup))
+		public SectionSchemaPopupScreen(FrontApp front, Action<int[]> chosen, Type viewType = null) : base(front, viewType ?? typeof(ISectionSchemaPopup))
 		{
 			section = front.Data.Sections[0];
 			List(nameof(ISectionSchemaPopup.lstSections), () => front.Data.Sections.Select(s => Models.Create<ISectionModel>(("Name", () => s.Name))), s =>
@@ -85,13 +87,14 @@ namespace Brarovo.Front.StandIn
 		private readonly List<ItemData> selected = new List<ItemData>();
 		private ItemData current;
 		private bool courses;
+		private bool prechequeSeen;
 
 		public OrderEditScreen(FrontApp front, OrderData order, Type viewType = null) : base(front, viewType ?? typeof(IOrderEditView))
 		{
 			this.order = order;
 			current = order.Items.LastOrDefault(i => i.Kind == ItemKind.Product);
 			var orderModel = Models.Create<IOrderModel>(("Number", () => order.Number), ("Items", Rows), ("Sum", () => order.Sum));
-			Model = Models.Create<IOrderEditModel>(("Sum", () => order.Sum), ("State", () => order.State), ("Order", () => orderModel), ("Items", Rows),
+			Model = Models.Create<IOrderEditModel>(("Sum", () => order.Sum), ("State", ReadState), ("Order", () => orderModel), ("Items", Rows),
 				("PrepaysSum", () => order.Prepays.Sum(p => p.Sum)));
 			List<IMenuProductModel>(nameof(IOrderEditView.lstProducts), null).OnNamedClick = (group, name) => AddProduct(name);
 			List(nameof(IOrderEditView.lstOrderItems), () => order.Items.Select(front.Row), ClickRow).OnSelect = row =>
@@ -109,10 +112,10 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IOrderEditView.btnDelete), Delete, () => current != null || selected.Count > 0);
 			Button(nameof(IOrderEditView.btnPrint), Print, () => !order.FastCheque && HasDishes);
 			Button(nameof(IOrderEditView.btnPrecheque), () => order.State = TableServiceState.AwaitingPrecheque,
-				() => !order.FastCheque && HasDishes && order.State != TableServiceState.AwaitingPrecheque);
+				() => !order.FastCheque && HasDishes && order.State != TableServiceState.AwaitingPrecheque && order.State != TableServiceState.Check);
 			Button(nameof(IOrderEditView.btnCancelPrecheque), () => front.Show(new PermissionScreen(front,
 				() => order.State = order.Items.Any(i => i.Printed) ? TableServiceState.CookingStarted : TableServiceState.New)),
-				() => order.State == TableServiceState.AwaitingPrecheque);
+				() => order.State == TableServiceState.AwaitingPrecheque || order.State == TableServiceState.Check);
 			Check(nameof(IOrderEditView.chkToggleCourses)).OnChanged = on => courses = on;
 			Button(nameof(IOrderEditView.btnCourseVip), () => SetCourse(1), () => courses);
 			for (var number = 2; number <= 4; number++)
@@ -147,6 +150,7 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IOrderEditView.btnEditProductOpenPrice), () => front.Show(new OpenPricePopupScreen(front, Dish)), () => Dish != null && front.Data.MenuItem(Dish.Name).OpenPrice);
 			foreach (var discounts in new[] { nameof(IOrderEditView.btnDiscounts), nameof(IOrderEditFFView.btnDiscount) })
 				Button(discounts, () => front.Show(new DiscountsPopupScreen(front, order)), () => HasDishes);
+			Button(nameof(IOrderEditView.btnPizzaBuilder), () => front.Show(new CompoundPopupScreen(front, Dish, Attach)), () => Dish != null && front.Data.MenuItem(Dish.Name).Compound);
 			Button(nameof(IOrderEditView.btnMove), () =>
 			{
 				front.Show(new OrderMovePopupScreen(front, this, order, selected.ToList()));
@@ -181,6 +185,18 @@ namespace Brarovo.Front.StandIn
 
 		private object Rows() => order.Items.Select(Front.Row).ToList();
 
+		/// <summary>
+		/// A precheque awaits its printing, which is done by the time the state is read again.
+		/// </summary>
+		private object ReadState()
+		{
+			var state = order.State;
+			if (state == TableServiceState.AwaitingPrecheque && prechequeSeen)
+				order.State = TableServiceState.Check;
+			prechequeSeen = state == TableServiceState.AwaitingPrecheque;
+			return state;
+		}
+
 		private void AddProduct(string name)
 		{
 			var menuItem = Front.Data.MenuItem(name);
@@ -195,11 +211,13 @@ namespace Brarovo.Front.StandIn
 				Front.Show(new ChooserScreen(Front, menuItem.Sizes, Add));
 			else
 				Add(null);
-			// An open-price dish is added at its catalogue price, then asks its price, after
-			// its modifier group when it has one.
+			// A pizza is added at once and then built; an open-price dish is added at its
+			// catalogue price, then asks its price, after its modifier group when it has one.
 			var dish = current;
 			void AskPrice() => Front.Show(new OpenPricePopupScreen(Front, dish));
-			if (menuItem.OpenPrice && menuItem.Groups.Count > 0)
+			if (menuItem.Compound)
+				Front.Show(new CompoundPopupScreen(Front, dish, Attach));
+			else if (menuItem.OpenPrice && menuItem.Groups.Count > 0)
 				Front.Show(new GroupModifierPopupScreen(Front, Front.Data.ModifierGroups.First(g => g.Name == menuItem.Groups[0]), AddModifier, AskPrice));
 			else if (menuItem.OpenPrice)
 				AskPrice();
@@ -493,6 +511,34 @@ namespace Brarovo.Front.StandIn
 			var discount = Front.Data.Discounts.FirstOrDefault(d => d.Cards.Contains(card));
 			if (discount != null && order.Discounts.All(d => d.Name != discount.Name))
 				order.Discounts.Add(discount);
+		}
+	}
+
+	/// <summary>
+	/// Builds a pizza: split into halves, the second replaced by another pizza, and common
+	/// modifiers picked by group and name in either order.
+	/// </summary>
+	internal sealed class CompoundPopupScreen : Screen
+	{
+		public CompoundPopupScreen(FrontApp front, ItemData pizza, Action<ItemData> attach) : base(front, typeof(ICompoundOrderItemEditPopup))
+		{
+			ItemData second = null;
+			Button(nameof(ICompoundOrderItemEditPopup.btnSplit), () =>
+			{
+				attach(new ItemData { Kind = ItemKind.Component, Name = "1/2 " + pizza.Name, Price = 0m });
+				attach(second = new ItemData { Kind = ItemKind.Component, Name = "1/2 " + pizza.Name, Price = 0m });
+			}, () => second == null);
+			var replacements = new ListControl<IMenuProductModel>(this, nameof(ICompoundItemComponentControl.ReplacementProducts), null, null)
+			{
+				OnNamedClick = (kind, name) => second.Name = "1/2 " + name
+			};
+			Add(nameof(ICompoundOrderItemEditPopup.ctlCompoundItemComponentSecond), Models.Create<ICompoundItemComponentControl>((nameof(ICompoundItemComponentControl.ReplacementProducts), () => replacements)));
+			List<ICommonModifierItemModel>(nameof(ICompoundOrderItemEditPopup.lstCommonModifiers), null).OnNamedClick = (first, other) =>
+			{
+				var modifier = front.Data.ModifierGroups.Any(g => g.Name == first) ? other : first;
+				attach(new ItemData { Kind = ItemKind.Modifier, Name = modifier, Price = front.Data.MenuItem(modifier)?.Price ?? 0m });
+			};
+			Button(nameof(ICompoundOrderItemEditPopup.btnOk), Close);
 		}
 	}
 }

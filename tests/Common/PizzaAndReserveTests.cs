@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Views;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Models;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Moving;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.PizzaCommon;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Reserves;
+using Brarovo.Front.Automation.Tests.Framework.Requirements;
+using Brarovo.Front.Automation.Tests.Framework.TestData;
+using Brarovo.Front.StandIn;
+using NUnit.Framework;
+
+namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
+{
+	[TestFixture]
+	public class PizzaAndReserveTests : FrontTestBase
+	{
+		[SetUp]
+		public void OpenShift()
+		{
+			CafeSession.OpenCafeSession(Users.Admin);
+		}
+
+		[Test]
+		public void AddPizza_HalvesAndACommonModifier()
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 29 }, 0);
+
+			Assert.AreEqual(240m, order.AddPizza(NomenclatureItems.VegeterianPizza, split: true, secondPizza: NomenclatureItems.MeatPizza));
+			order.AddPizzaCommonModifiers(new Dictionary<NomenclatureItem, NomenclatureModifiersGroup> { [NomenclatureItems.Onion] = NomenclatureItems.VegeterianPizzaToppings });
+			CollectionAssert.AreEqual(new[] { "1/2 Пицца Вегетарианская", "1/2 Пицца Мясная" }, order.Model.GetAllComponents().Select(c => c.Name));
+			Assert.AreEqual(250m, order.Model.Sum);
+
+			order.AddPizza(NomenclatureItems.PizzaPepperoni, precheque: true);
+			Assert.AreEqual(TableServiceState.Check, order.Model.State);
+		}
+
+		[Test]
+		public void Reserves_TomorrowsIsKeptTodaysBecomesAnOrder()
+		{
+			var list = TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().NavigateToReserveList();
+			list.btnNextDay.Click();
+			list.CreateReserveForNewGuest().SetTable(5, Sections.Hall).GoBack<IReservesListView>();
+			var today = list.CreateReserveForNewGuest().SetTable(6, Sections.Hall);
+			StringAssert.Contains("@mail.ru", FrontHost.Running.State.Reserves.Last().CustomerEmail);
+			today.GoBack<IReservesListView>();
+
+			var reserve = list.lstReserves.Items.Single();
+			list.btnNextDay.Click();
+			var tomorrow = list.lstReserves.Items.Single();
+			list.btnChangeDay.Click();
+			TestContext.ViewManager.WaitForNavigate<IDatePopup>().calDate.Date = DateTime.Today;
+			TestContext.ViewManager.WaitForNavigate<IDatePopup>().btnOk.Click();
+
+			Assert.IsFalse(list.NavigateToReserve(tomorrow, DateTime.Today.AddDays(1)));
+			TestContext.ViewManager.WaitForNavigate<IReserveEditView>().GoBack<IReservesListView>();
+			Assert.IsTrue(list.NavigateToReserve(reserve));
+			TestContext.ViewManager.WaitForNavigate<IReserveEditView>().TransferReserveToOrder();
+			Assert.IsEmpty(TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().NavigateToReserveList().lstReserves.Items);
+		}
+
+		[Test]
+		public void TransferOrder_TableWithABanquetIsFreedOrShared()
+		{
+			var list = TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().NavigateToReserveList();
+			list.CreateReserveForNewGuest().SetTable(12, Sections.Hall).GoBack<IReservesListView>();
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 11 }, 3);
+
+			order.TransferOrder(12, ignoreReserve: true);
+			Assert.AreEqual(1, TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().NavigateToReserveList().lstReserves.Items.Count);
+			TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().GoToOrderByTableNumber(12);
+			TestContext.ViewManager.WaitForNavigate<IOrderEditView>().TransferOrder(12, cancelReserve: true);
+			Assert.IsEmpty(TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().NavigateToReserveList().lstReserves.Items);
+		}
+	}
+}
