@@ -67,12 +67,14 @@ namespace Brarovo.Front.StandIn
 		}
 
 		/// <summary>
-		/// The screen a closed or left order returns to: the orders screen in its last mode, or in
-		/// fast food the counter's order.
+		/// The screen a closed or left order returns to: the orders screen in its last mode, in
+		/// fast food the counter's order, for a delivery the deliveries.
 		/// </summary>
-		internal void ShowPrimaryScreen()
+		internal void ShowPrimaryScreen(OrderData order = null)
 		{
-			if (FastFood)
+			if (order?.Delivery != null)
+				Navigate(new DeliveriesScreen(this));
+			else if (FastFood)
 				ShowFastFoodOrder();
 			else
 				Navigate(new OrdersScreen(this, OrdersMode));
@@ -119,6 +121,8 @@ namespace Brarovo.Front.StandIn
 		{
 			order.InPayment = false;
 			order.Closed = true;
+			if (order.Delivery != null)
+				order.Delivery.Closed = true;
 			order.Register = State.OpenRegisters.FirstOrDefault();
 			State.Orders.Remove(order);
 			State.Orders.Add(order);

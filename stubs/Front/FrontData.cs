@@ -32,6 +32,7 @@ namespace Brarovo.Front.StandIn
 		public List<string> TaxationSystems { get; set; }
 		public Dictionary<string, decimal> Stocks { get; set; }
 		public List<CustomerData> Customers { get; set; }
+		public List<string> Streets { get; set; }
 
 		public MenuItemData MenuItem(string name) => Menu.FirstOrDefault(m => m.Name == name);
 
@@ -41,6 +42,11 @@ namespace Brarovo.Front.StandIn
 		{
 			using (stream)
 				return JsonSerializer.Deserialize<T>(stream, Options);
+		}
+
+		public static T Copy<T>(T value)
+		{
+			return JsonSerializer.Deserialize<T>(JsonSerializer.Serialize(value, Options), Options);
 		}
 
 		public static void Write<T>(string path, T value)
@@ -169,6 +175,37 @@ namespace Brarovo.Front.StandIn
 	}
 
 	/// <summary>
+	/// What a delivery order adds: its type and status, its time, courier, customer and address,
+	/// and whether it is saved, closed or cancelled.
+	/// </summary>
+	public sealed class DeliveryData
+	{
+		public string OrderType { get; set; }
+		public DeliveryStatus Status { get; set; }
+		public DateTime DateTime { get; set; }
+		public bool Saved { get; set; }
+		public bool Closed { get; set; }
+		public bool Cancelled { get; set; }
+		public bool BillPrinted { get; set; }
+		public string Courier { get; set; }
+		public string CustomerName { get; set; }
+		public string CustomerSurname { get; set; }
+		public string CustomerPhone { get; set; }
+		public string CustomerCard { get; set; }
+		public string CustomerComments { get; set; }
+		public string Street { get; set; }
+		public string House { get; set; }
+		public string Flat { get; set; }
+		public string Entrance { get; set; }
+		public string Building { get; set; }
+		public string Floor { get; set; }
+		public string Doorphone { get; set; }
+		public string AddressComments { get; set; }
+		public string Comments { get; set; }
+		public bool InBlackList { get; set; }
+	}
+
+	/// <summary>
 	/// A table reserved for a guest on a day, until it is turned into an order or cancelled.
 	/// </summary>
 	public sealed class ReserveData
@@ -210,6 +247,7 @@ namespace Brarovo.Front.StandIn
 		public bool Storno { get; set; }
 		public string Register { get; set; }
 		public bool ShiftClosed { get; set; }
+		public DeliveryData Delivery { get; set; }
 
 		/// <summary>
 		/// The priced rows, each its price times its amount, changed by the percents of the

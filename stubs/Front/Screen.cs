@@ -59,6 +59,14 @@ namespace Brarovo.Front.StandIn
 			return Add(name, new ListControl<T>(this, name, items, click));
 		}
 
+		/// <summary>
+		/// A control the screen defines, or null.
+		/// </summary>
+		public Control Find(string name)
+		{
+			return controls.TryGetValue(name, out var control) ? control as Control : null;
+		}
+
 		public void Close()
 		{
 			Front.Remove(this);

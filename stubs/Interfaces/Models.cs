@@ -197,6 +197,11 @@ namespace Brarovo.Front.Automation.Interfaces.Models
 	public interface IDeliveryListItemModel
 	{
 		int Number { get; }
+
+		/// <summary>
+		/// Read by a user's test, as the list shows it; the framework reads only the number.
+		/// </summary>
+		DeliveryStatus Status { get; }
 	}
 
 	public interface IDiscountItemModel

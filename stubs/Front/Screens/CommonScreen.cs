@@ -1,5 +1,5 @@
 // Part of the stand-in Front, not the host's own code: a screen with the common controls, and the
-// orders, reserves and deliveries list screens built on it.
+// orders screens built on it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -127,14 +127,6 @@ namespace Brarovo.Front.StandIn
 			var order = Front.NewOrder(waiter, Front.FreeSlot(waiter), Enumerable.Empty<int>(), 1);
 			order.FastCheque = true;
 			Front.OpenOrder(order);
-		}
-	}
-
-	internal sealed class DeliveriesScreen : CommonScreen
-	{
-		public DeliveriesScreen(FrontApp front) : base(front, typeof(IDeliveriesListView))
-		{
-			List<IDeliveryListItemModel>(nameof(IDeliveriesListView.lstDeliveries), null);
 		}
 	}
 }

@@ -78,7 +78,7 @@ namespace Brarovo.Front.StandIn
 	/// last one added or clicked; printing and deleting go to the selected rows, or the current
 	/// one when none is selected.
 	/// </summary>
-	internal sealed class OrderEditScreen : CommonScreen
+	internal class OrderEditScreen : CommonScreen
 	{
 		private const string WholeOrNotMessage = "Распечатать весь заказ или только выделенные блюда?";
 		private const int MaxGuests = 10;
@@ -183,7 +183,7 @@ namespace Brarovo.Front.StandIn
 
 		private List<ItemData> Targets => selected.Count > 0 ? selected.ToList() : new List<ItemData> { current };
 
-		private object Rows() => order.Items.Select(Front.Row).ToList();
+		protected object Rows() => order.Items.Select(Front.Row).ToList();
 
 		/// <summary>
 		/// A precheque awaits its printing, which is done by the time the state is read again.

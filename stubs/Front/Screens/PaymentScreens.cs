@@ -174,9 +174,9 @@ namespace Brarovo.Front.StandIn
 			}
 			Front.CloseOrder(order);
 			if (change > 0)
-				Front.Show(new ChangeScreen(Front, change, Front.ShowPrimaryScreen));
+				Front.Show(new ChangeScreen(Front, change, () => Front.ShowPrimaryScreen(order)));
 			else
-				Front.ShowPrimaryScreen();
+				Front.ShowPrimaryScreen(order);
 		}
 	}
 
@@ -239,7 +239,7 @@ namespace Brarovo.Front.StandIn
 
 	/// <summary>
 	/// Pays a waiter's order to the waiter from the orders screen, who then owes the sum; only
-	/// the waiter's own orders.
+	/// the waiter's own orders. A delivery is prepaid here once a user with the right allows it.
 	/// </summary>
 	internal sealed class PreliminaryPaymentsScreen : Screen
 	{
@@ -258,6 +258,11 @@ namespace Brarovo.Front.StandIn
 				front.State.WaiterDebts[order.Waiter] = front.State.WaiterDebts.GetValueOrDefault(order.Waiter) + sum;
 				Close();
 			});
+			Button(nameof(IPreliminaryPaymentsPopup.btnPreliminaryPaymentsPay), () => front.Show(new PermissionScreen(front, () =>
+			{
+				order.Prepays.Add(new PaymentData { Name = PaymentScreen.CashType, Sum = sum, Fiscal = true });
+				Close();
+			})), () => sum > 0);
 		}
 	}
 
