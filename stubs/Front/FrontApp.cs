@@ -33,6 +33,7 @@ namespace Brarovo.Front.StandIn
 			State = File.Exists(stored) ? FrontData.Read<FrontState>(File.OpenRead(stored)) : new FrontState();
 			State.Stocks = State.Stocks ?? new Dictionary<string, decimal>(Data.Stocks);
 			State.Customers = State.Customers ?? Data.Customers.ToList();
+			State.Streets = State.Streets ?? Data.Streets.ToList();
 			Log("Front started");
 			Show(new LoginScreen(this));
 		}

@@ -33,6 +33,8 @@ namespace Brarovo.Front.StandIn
 		public Dictionary<string, decimal> Stocks { get; set; }
 		public List<CustomerData> Customers { get; set; }
 		public List<string> Streets { get; set; }
+		public List<string> Cities { get; set; }
+		public List<string> CancelCauses { get; set; }
 
 		public MenuItemData MenuItem(string name) => Menu.FirstOrDefault(m => m.Name == name);
 
@@ -171,6 +173,7 @@ namespace Brarovo.Front.StandIn
 		public Dictionary<string, decimal> Stocks { get; set; }
 		public List<CustomerData> Customers { get; set; }
 		public List<ReserveData> Reserves { get; set; } = new List<ReserveData>();
+		public List<string> Streets { get; set; }
 		public int LastReserveNumber { get; set; }
 	}
 
@@ -190,8 +193,9 @@ namespace Brarovo.Front.StandIn
 		public string Courier { get; set; }
 		public string CustomerName { get; set; }
 		public string CustomerSurname { get; set; }
-		public string CustomerPhone { get; set; }
+		public List<string> Phones { get; set; } = new List<string>();
 		public string CustomerCard { get; set; }
+		public string CustomerEmail { get; set; }
 		public string CustomerComments { get; set; }
 		public string Street { get; set; }
 		public string House { get; set; }
@@ -202,7 +206,11 @@ namespace Brarovo.Front.StandIn
 		public string Doorphone { get; set; }
 		public string AddressComments { get; set; }
 		public string Comments { get; set; }
+		public bool Problem { get; set; }
+		public string ProblemComment { get; set; }
 		public bool InBlackList { get; set; }
+		public string BlackListComment { get; set; }
+		public string CancelCause { get; set; }
 	}
 
 	/// <summary>

@@ -27,6 +27,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			var edit = list.CreateDelivery(DeliveryClients.MariyaPavlovna.PhoneNumbers[0], new[] { NomenclatureItems.Buterbrod, NomenclatureItems.Salad });
 			var number = edit.Model.Order.Number;
 			edit.ChoiceDeliveryType(OrderTypes.DeliveryCourier);
+			edit.SetRandomAddress();
 			edit.SaveDelivery();
 			DeliveryStatus Status() => list.lstDeliveries.Items.Single(d => d.Number == number).Status;
 			Assert.AreEqual(DeliveryStatus.NotPrinted, Status());
@@ -67,6 +68,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			list.CheckDeliveryIsNotOpened(number);
 
 			edit = list.CreateDelivery(DeliveryClients.Kseniya.PhoneNumbers[1], new[] { NomenclatureItems.Tomato });
+			edit.SetRandomAddress();
 			edit.AddDeliveryPrepayment(Users.Admin);
 			number = edit.Model.Order.Number;
 			edit.SaveDelivery();

@@ -56,4 +56,26 @@ namespace Brarovo.Front.StandIn
 			}, () => !string.IsNullOrEmpty(name.Text) && !string.IsNullOrEmpty(phone.Text));
 		}
 	}
+
+	internal static class CustomerScreens
+	{
+		/// <summary>
+		/// A customer's e-mail, typed here or on the keyboard popup.
+		/// </summary>
+		public static Screen AdditionalInfoPopup(FrontApp front, Func<string> get, Action<string> set)
+		{
+			var popup = new Screen(front, typeof(ICustomerAdditionalInfoEditPopup));
+			var keyboard = popup.Check(nameof(ICustomerAdditionalInfoEditPopup.chkKeyboard));
+			var email = popup.Text(nameof(ICustomerAdditionalInfoEditPopup.txtCustomerEmail));
+			email.GetText = get;
+			email.OnChanged = set;
+			popup.Button(nameof(ICustomerAdditionalInfoEditPopup.btnCustomerEmail), () =>
+			{
+				if (keyboard.IsChecked)
+					front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => email.Text = text));
+			});
+			popup.Button(nameof(ICustomerAdditionalInfoEditPopup.btnOk), popup.Close);
+			return popup;
+		}
+	}
 }

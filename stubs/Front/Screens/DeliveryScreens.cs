@@ -32,12 +32,13 @@ namespace Brarovo.Front.StandIn
 		}
 
 		/// <summary>
-		/// A delivery on its way or delivered opens on the closed view.
+		/// A delivery that is being prepared opens on the edit view, one further on the closed view.
 		/// </summary>
 		public static void Open(FrontApp front, OrderData order)
 		{
 			var status = order.Delivery.Status;
-			front.Navigate(status == DeliveryStatus.Sent || status == DeliveryStatus.Delivered ? new DeliveryClosedScreen(front, order) : (Screen)new DeliveryEditScreen(front, order));
+			var editable = !order.Delivery.Closed && (status == DeliveryStatus.NotPrinted || status == DeliveryStatus.InProcess || status == DeliveryStatus.Cooked);
+			front.Navigate(editable ? new DeliveryEditScreen(front, order) : (Screen)new DeliveryClosedScreen(front, order));
 		}
 
 		private void Create(string type)
@@ -51,19 +52,317 @@ namespace Brarovo.Front.StandIn
 					DateTime = DateTime.Now.AddMinutes(type == SelfServiceType ? 10 : 60),
 					CustomerName = customer?.Name,
 					CustomerSurname = customer?.Surname,
-					CustomerPhone = customer?.Phones.FirstOrDefault(),
+					Phones = customer?.Phones.ToList() ?? new List<string>(),
 					CustomerCard = customer?.Card,
+					CustomerEmail = customer?.Email,
 					CustomerComments = customer?.Comment
 				};
 				Front.Navigate(new DeliveryEditScreen(Front, order));
 			}
 			Front.Show(new CustomerSearchPopupScreen(Front, Start, () => Start(null)));
 		}
+	}
+
+	/// <summary>
+	/// What the two delivery views share: the customer tab's fields with their keyboard buttons,
+	/// the popups for the address, phones, additional information, problem and black list, and
+	/// the delivery's steps. Each button of the customer tab has a twin on the order tab, named
+	/// with the view's suffix.
+	/// </summary>
+	internal sealed class DeliveryForm
+	{
+		private readonly Screen screen;
+		private readonly FrontApp front;
+		private readonly OrderData order;
+		private readonly string suffix;
+		private readonly Func<bool> dataTab;
+
+		public DeliveryForm(Screen screen, OrderData order, string suffix, Func<bool> dataTab)
+		{
+			this.screen = screen;
+			this.order = order;
+			this.suffix = suffix;
+			this.dataTab = dataTab;
+			front = screen.Front;
+		}
+
+		public Action Changed { get; set; } = () => { };
+
+		private DeliveryData Delivery => order.Delivery;
+
+		public bool Courier => Delivery.OrderType == DeliveriesScreen.CourierType;
+
+		public bool HasDishes => order.Items.Any(i => i.Kind == ItemKind.Product);
+
+		/// <summary>
+		/// What printing, sending and closing need: the customer's name and phone, the address of
+		/// a courier delivery, and dishes.
+		/// </summary>
+		public bool Ready => !string.IsNullOrEmpty(Delivery.CustomerName) && Delivery.Phones.Count > 0 && HasDishes
+			&& (!Courier || !string.IsNullOrEmpty(Delivery.Street) && !string.IsNullOrEmpty(Delivery.House));
+
+		/// <summary>
+		/// A button on the customer tab and its twin on the order tab.
+		/// </summary>
+		public void Twin(string name, Action click, Func<bool> allowed, string twin = null)
+		{
+			screen.Button(name, click, () => dataTab() && allowed());
+			screen.Button(twin ?? name + suffix, click, () => !dataTab() && allowed());
+		}
+
+		/// <summary>
+		/// The customer tab: the customer's fields while the customer may be edited, the address
+		/// of a courier delivery as well, and the order's comment always.
+		/// </summary>
+		public void CustomerTab(Func<bool> editable, bool typeEditable)
+		{
+			bool Customer() => dataTab() && editable();
+			bool Address() => Customer() && Courier;
+			var keyboard = screen.Check(nameof(IDeliveryEditView.chkKeyboard), dataTab);
+			void Field(string name, Func<bool> active, Func<string> get, Action<string> set)
+			{
+				var field = screen.Text("txt" + name, active);
+				field.GetText = get;
+				field.OnChanged = value =>
+				{
+					set(value);
+					Changed();
+				};
+				screen.Button("btn" + name, () =>
+				{
+					if (keyboard.IsChecked)
+						front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => field.Text = text));
+				}, active);
+			}
+			Field("CustomerName", Customer, () => Delivery.CustomerName, v => Delivery.CustomerName = v);
+			Field("CustomerSurname", Customer, () => Delivery.CustomerSurname, v => Delivery.CustomerSurname = v);
+			Field("CustomerCardNumber", Customer, () => Delivery.CustomerCard, v => Delivery.CustomerCard = v);
+			Field("CustomerComments", Customer, () => Delivery.CustomerComments, v => Delivery.CustomerComments = v);
+			Field("House", Address, () => Delivery.House, v => Delivery.House = v);
+			Field("Flat", Address, () => Delivery.Flat, v => Delivery.Flat = v);
+			Field("Entrance", Address, () => Delivery.Entrance, v => Delivery.Entrance = v);
+			Field("Building", Address, () => Delivery.Building, v => Delivery.Building = v);
+			Field("Floor", Address, () => Delivery.Floor, v => Delivery.Floor = v);
+			Field("Doorphone", Address, () => Delivery.Doorphone, v => Delivery.Doorphone = v);
+			Field("AddressComments", Address, () => Delivery.AddressComments, v => Delivery.AddressComments = v);
+			Field("Comments", dataTab, () => Delivery.Comments, v => Delivery.Comments = v);
+
+			// One phone is typed in its field; several are kept in the phones list.
+			var phone = screen.Text(nameof(IDeliveryEditView.txtCustomerPhone), () => Customer() && Delivery.Phones.Count <= 1);
+			phone.GetText = () => Delivery.Phones.FirstOrDefault();
+			phone.OnChanged = value =>
+			{
+				Delivery.Phones = new List<string> { value };
+				Changed();
+			};
+			screen.Button(nameof(IDeliveryEditView.btnCustomerPhone), () => front.Show(PhonePopup(number => phone.Text = number)), Customer);
+			screen.Button(nameof(IDeliveryEditView.btnCustomerPhoneSelect), () => front.Show(PhonesPopup()), Customer);
+			screen.Button(nameof(IDeliveryEditView.btnCustomerAdditionalInfo), () => front.Show(CustomerScreens.AdditionalInfoPopup(front, () => Delivery.CustomerEmail, v => Delivery.CustomerEmail = v)), Customer);
+			screen.Button(nameof(IDeliveryEditView.btnSelectTime), () => front.Show(DateTimePopup(front, () => { })), Customer);
+			screen.Button(nameof(IDeliveryEditView.btnSelectAdvertisement), null, Customer);
+			screen.Button(nameof(IDeliveryEditView.btnSelectRegion), null, Address);
+			screen.Button(nameof(IDeliveryEditView.btnSelectOrderType), () => front.Show(new ChooserScreen(front, new[] { DeliveriesScreen.CourierType, DeliveriesScreen.SelfServiceType },
+				type => Delivery.OrderType = type)), () => Customer() && typeEditable);
+			screen.Button(nameof(IDeliveryEditView.btnCustomerAddressSelect), SelectAddress, Address);
+			screen.Button(nameof(IDeliveryEditView.btnBlackListInfo), () => front.Show(BlackListPopup()), dataTab);
+		}
+
+		/// <summary>
+		/// The delivery's steps shared by both views.
+		/// </summary>
+		public void Steps(Func<bool> cancel, Func<bool> problem, Func<bool> bill)
+		{
+			Twin(nameof(IDeliveryEditView.btnCancelOrder), Cancel, cancel);
+			Twin(nameof(IDeliveryEditView.btnProblem), () => front.Show(ProblemPopup()), problem);
+			Twin(nameof(IDeliveryEditView.btnPrintDeliveryBill), PrintBill, bill);
+			var billButtons = new[] { nameof(IDeliveryEditView.btnPrintDeliveryBill), nameof(IDeliveryEditView.btnPrintDeliveryBill) + suffix };
+			foreach (var name in billButtons)
+				((Button)screen.Find(name)).GetText = () => Delivery.BillPrinted ? "КОПИЯ НАКЛАДНОЙ" : "НАКЛАДНАЯ";
+		}
+
+		/// <summary>
+		/// The bill is printed once freely; printing it again needs a permission.
+		/// </summary>
+		private void PrintBill()
+		{
+			if (Delivery.BillPrinted)
+				front.Show(new PermissionScreen(front, () => front.Log($"Bill of delivery {order.Number} printed again")));
+			Delivery.BillPrinted = true;
+		}
+
+		/// <summary>
+		/// Cancelling asks a confirmation and its cause, and for printed dishes the removal type;
+		/// the prepayments and payments are returned.
+		/// </summary>
+		public void Cancel()
+		{
+			var message = $"Подтвердите удаление доставки № {order.Number}.";
+			if (Delivery.Status != DeliveryStatus.NotPrinted)
+				message += " В процессе удаления заказа будет выполнен возврат оплаты и автоматически удалены все предоплаты.";
+			front.Show(new MessageScreen(front, message, () => front.Show(CancelCausePopup())));
+		}
+
+		public Screen CancelCausePopup()
+		{
+			var popup = new Screen(front, typeof(IChooseCancelCauseTypePopup));
+			string cause = null;
+			popup.List(nameof(IChooseCancelCauseTypePopup.lstRemovalTypes), () => front.Data.CancelCauses.Select(c => Models.Create<IRemovalTypeModel>(("Name", () => c))), c => cause = c.Name);
+			var comment = popup.Text(nameof(IChooseCancelCauseTypePopup.txtComment));
+			popup.Button(nameof(IChooseCancelCauseTypePopup.btnComment), null);
+			popup.Button(nameof(IChooseCancelCauseTypePopup.btnOk), () =>
+			{
+				popup.Close();
+				void Cancelled()
+				{
+					Delivery.CancelCause = cause + (string.IsNullOrEmpty(comment.Text) ? string.Empty : ": " + comment.Text);
+					Delivery.Cancelled = true;
+					order.Prepays.Clear();
+					order.Payments.Clear();
+					front.Navigate(new DeliveriesScreen(front));
+				}
+				if (order.Items.Any(i => i.Printed))
+					front.Show(new RemovalTypePopupScreen(front, Cancelled));
+				else
+					Cancelled();
+			}, () => cause != null);
+			return popup;
+		}
+
+		/// <summary>
+		/// A customer with saved addresses is offered them first; a street is found by part of its
+		/// name or made new, with its city.
+		/// </summary>
+		private void SelectAddress()
+		{
+			if (string.IsNullOrEmpty(Delivery.Street))
+			{
+				front.Show(StreetsPopup());
+				return;
+			}
+			var addresses = new Screen(front, typeof(IStringSearchCustomerAddressPopup));
+			addresses.Button(nameof(IStringSearchCustomerAddressPopup.btnCreateNew), () =>
+			{
+				addresses.Close();
+				front.Show(StreetsPopup());
+			}).GetText = () => "Новый адрес";
+			front.Show(addresses);
+		}
+
+		private Screen StreetsPopup()
+		{
+			var streets = new Screen(front, typeof(IStringSearchStreetPopup));
+			void Chosen(string street)
+			{
+				streets.Close();
+				Delivery.Street = street;
+				Changed();
+			}
+			var search = streets.Text(nameof(IStringSearchStreetPopup.txtSearchString));
+			streets.List(nameof(IStringSearchStreetPopup.lstItems), () => front.State.Streets.Where(n => n.IndexOf(search.Text, StringComparison.OrdinalIgnoreCase) >= 0)
+				.Select(n => Models.Create<IStringSearchItemModel>(("DisplayName", () => n))), street => Chosen(street.DisplayName));
+			streets.Button(nameof(IStringSearchStreetPopup.btnCreateNew), () =>
+			{
+				var edit = new Screen(front, typeof(IStreetEditPopup));
+				var keyboard = edit.Check(nameof(IStreetEditPopup.chkKeyboard));
+				var name = edit.Text(nameof(IStreetEditPopup.txtStreetName));
+				edit.Button(nameof(IStreetEditPopup.btnStreetName), () =>
+				{
+					if (keyboard.IsChecked)
+						front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => name.Text = text));
+				});
+				edit.Button(nameof(IStreetEditPopup.btnStreetCity), () =>
+				{
+					var cities = new Screen(front, typeof(IStringSearchCityPopup));
+					cities.List(nameof(IStringSearchCityPopup.lstItems), () => front.Data.Cities.Select(c => Models.Create<IStringSearchItemModel>(("DisplayName", () => c))), _ => cities.Close());
+					front.Show(cities);
+				});
+				edit.Button(nameof(IStreetEditPopup.btnOk), () =>
+				{
+					edit.Close();
+					front.State.Streets.Add(name.Text);
+					Chosen(name.Text);
+				}, () => !string.IsNullOrEmpty(name.Text));
+				front.Show(edit);
+			});
+			return streets;
+		}
+
+		private Screen PhonePopup(Action<string> done)
+		{
+			var popup = new Screen(front, typeof(IPhoneKeyboardPopup));
+			string number = null;
+			popup.Model = Models.Create<IPhoneKeyboardModel>().OnSet(nameof(IPhoneKeyboardModel.Phone), value => number = (string)value);
+			popup.Button(nameof(IPhoneKeyboardPopup.btnOk), () =>
+			{
+				popup.Close();
+				done(number);
+			});
+			return popup;
+		}
+
+		private Screen PhonesPopup()
+		{
+			var popup = new Screen(front, typeof(IStringListEditPopup));
+			var models = new Dictionary<IStringListItemModel, int>();
+			var phones = popup.List(nameof(IStringListEditPopup.lstItems), () =>
+			{
+				models.Clear();
+				return Delivery.Phones.Select((p, i) =>
+				{
+					var model = Models.Create<IStringListItemModel>(("Value", () => p));
+					models[model] = i;
+					return model;
+				}).ToList();
+			});
+			phones.OnEdit = item => front.Show(PhonePopup(number => Delivery.Phones[models[item]] = number));
+			popup.Button(nameof(IStringListEditPopup.btnAdd), () => front.Show(PhonePopup(number => Delivery.Phones.Add(number))));
+			popup.Button(nameof(IStringListEditPopup.btnClose), popup.Close);
+			return popup;
+		}
+
+		/// <summary>
+		/// A problem is marked on a delivery until it is closed.
+		/// </summary>
+		private Screen ProblemPopup()
+		{
+			var popup = new Screen(front, typeof(IDeliveryProblemPopup));
+			bool Open() => !Delivery.Closed;
+			var check = popup.Check(nameof(IDeliveryProblemPopup.chkProblem), Open);
+			var comment = popup.Text(nameof(IDeliveryProblemPopup.txtComment), Open);
+			popup.Button(nameof(IDeliveryProblemPopup.btnOk), () =>
+			{
+				popup.Close();
+				Delivery.Problem = check.IsChecked;
+				Delivery.ProblemComment = comment.Text;
+			});
+			popup.Button(nameof(IDeliveryProblemPopup.btnCancel), popup.Close);
+			return popup;
+		}
+
+		/// <summary>
+		/// The customer's high-risk mark, kept until the delivery is closed.
+		/// </summary>
+		private Screen BlackListPopup()
+		{
+			var popup = new Screen(front, typeof(ICustomerBlackListInfoEditPopup));
+			bool Open() => !Delivery.Closed;
+			var check = popup.Check(nameof(ICustomerBlackListInfoEditPopup.chkInBlackList), Open);
+			var comment = popup.Text(nameof(ICustomerBlackListInfoEditPopup.txtComment), Open);
+			popup.Button(nameof(ICustomerBlackListInfoEditPopup.btnOk), () =>
+			{
+				popup.Close();
+				if (!Open())
+					return;
+				Delivery.InBlackList = check.IsChecked;
+				Delivery.BlackListComment = comment.Text;
+			});
+			return popup;
+		}
 
 		/// <summary>
 		/// Closing asks the payment of what is not paid yet, else the closing time.
 		/// </summary>
-		public static void CloseDelivery(FrontApp front, OrderData order)
+		public void Close()
 		{
 			if (order.Due > 0)
 			{
@@ -92,7 +391,7 @@ namespace Brarovo.Front.StandIn
 		/// <summary>
 		/// The users that deliver, found by part of the name.
 		/// </summary>
-		public static Screen CourierPopup(FrontApp front, DeliveryData delivery)
+		public Screen CourierPopup()
 		{
 			var popup = new Screen(front, typeof(IStringSearchCourierPopup));
 			var search = popup.Text(nameof(IStringSearchCourierPopup.txtSearchString));
@@ -100,7 +399,7 @@ namespace Brarovo.Front.StandIn
 				.Select(u => Models.Create<IStringSearchItemModel>(("DisplayName", () => u.Name))), courier =>
 				{
 					popup.Close();
-					delivery.Courier = courier.DisplayName;
+					Delivery.Courier = courier.DisplayName;
 				});
 			popup.Button(nameof(IStringSearchCourierPopup.btnCancel), popup.Close);
 			return popup;
@@ -108,10 +407,9 @@ namespace Brarovo.Front.StandIn
 	}
 
 	/// <summary>
-	/// A delivery not yet on its way: the customer tab and the order tab, whose controls are
-	/// active only while it is shown; the buttons of the order tab are the "Opened" twins of those
-	/// of the customer tab. A courier delivery is sent; one picked up is handed out by its close
-	/// button, and both are then closed from the closed view.
+	/// A delivery being prepared: the customer tab and the order tab, whose controls are active
+	/// only while it is shown. A courier delivery is sent; one picked up is handed out by its
+	/// close button, and both are then closed from the closed view.
 	/// </summary>
 	internal sealed class DeliveryEditScreen : OrderEditScreen
 	{
@@ -123,121 +421,70 @@ namespace Brarovo.Front.StandIn
 		};
 
 		private readonly OrderData order;
-		private readonly DeliveryData delivery;
-		private bool orderTab;
-		private bool changed;
+		private readonly DeliveryForm form;
 		private readonly List<ItemData> itemsBefore;
 		private readonly DeliveryData deliveryBefore;
+		private bool orderTab;
+		private bool changed;
 
 		public DeliveryEditScreen(FrontApp front, OrderData order) : base(front, order, typeof(IDeliveryEditView))
 		{
 			this.order = order;
-			delivery = order.Delivery;
 			itemsBefore = order.Items.ToList();
-			deliveryBefore = FrontData.Copy(delivery);
+			deliveryBefore = FrontData.Copy(order.Delivery);
 			foreach (var control in OrderTabControls.Select(Find))
 			{
 				var active = control.Active;
 				control.Active = () => orderTab && active();
 			}
 			var orderModel = Models.Create<IOrderModel>(("Number", () => order.Number), ("Items", Rows), ("Sum", () => order.Sum));
-			Model = Models.Create<IDeliveryEditModel>(("DateTime", () => delivery.DateTime), ("Order", () => orderModel),
-				("Delivery", () => Models.Create<IDeliveryModel>(("Status", () => delivery.Status))),
-				("OrderType", () => Models.Create<IOrderTypeModel>(("Name", () => delivery.OrderType))));
+			Model = Models.Create<IDeliveryEditModel>(("DateTime", () => Delivery.DateTime), ("Order", () => orderModel),
+				("Delivery", () => Models.Create<IDeliveryModel>(("Status", () => Delivery.Status))),
+				("OrderType", () => Models.Create<IOrderTypeModel>(("Name", () => Delivery.OrderType))));
 
-			Check(nameof(IDeliveryEditView.chkKeyboard), () => !orderTab);
-			Field(nameof(IDeliveryEditView.txtCustomerName), () => delivery.CustomerName, v => delivery.CustomerName = v);
-			Field(nameof(IDeliveryEditView.txtCustomerSurname), () => delivery.CustomerSurname, v => delivery.CustomerSurname = v);
-			Field(nameof(IDeliveryEditView.txtCustomerPhone), () => delivery.CustomerPhone, v => delivery.CustomerPhone = v);
-			Field(nameof(IDeliveryEditView.txtCustomerCardNumber), () => delivery.CustomerCard, v => delivery.CustomerCard = v);
-			Field(nameof(IDeliveryEditView.txtCustomerComments), () => delivery.CustomerComments, v => delivery.CustomerComments = v);
-			Field(nameof(IDeliveryEditView.txtHouse), () => delivery.House, v => delivery.House = v);
-			Field(nameof(IDeliveryEditView.txtFlat), () => delivery.Flat, v => delivery.Flat = v);
-			Field(nameof(IDeliveryEditView.txtEntrance), () => delivery.Entrance, v => delivery.Entrance = v);
-			Field(nameof(IDeliveryEditView.txtBuilding), () => delivery.Building, v => delivery.Building = v);
-			Field(nameof(IDeliveryEditView.txtFloor), () => delivery.Floor, v => delivery.Floor = v);
-			Field(nameof(IDeliveryEditView.txtDoorphone), () => delivery.Doorphone, v => delivery.Doorphone = v);
-			Field(nameof(IDeliveryEditView.txtAddressComments), () => delivery.AddressComments, v => delivery.AddressComments = v);
-			Field(nameof(IDeliveryEditView.txtComments), () => delivery.Comments, v => delivery.Comments = v);
-
-			Button(nameof(IDeliveryEditView.btnGoToOrder), () => orderTab = true, () => !orderTab);
-			Button(nameof(IDeliveryEditView.btnSwitchToDeliveryDataEditOpened), () => orderTab = false, () => orderTab);
-			Button(nameof(IDeliveryEditView.btnAdditional), () => front.Navigate(new AdditionalOperationsScreen(front)), () => !orderTab);
-			Button(nameof(IDeliveryEditView.btnAdditionalOrder), () => front.Navigate(new AdditionalOperationsScreen(front)), () => orderTab);
-			Button(nameof(IDeliveryEditView.btnLockUI), front.Lock, () => !orderTab);
-			Button(nameof(IDeliveryEditView.btnLockOrder), front.Lock, () => orderTab);
-			Button(nameof(IDeliveryEditView.btnSelectOrderType), () => front.Show(new ChooserScreen(front, new[] { DeliveriesScreen.CourierType, DeliveriesScreen.SelfServiceType },
-				type => delivery.OrderType = type)), () => !orderTab);
-			Button(nameof(IDeliveryEditView.btnSelectCourier), () => front.Show(DeliveriesScreen.CourierPopup(front, delivery)), () => !orderTab);
-			Button(nameof(IDeliveryEditView.btnCustomerAddressSelect), () =>
+			form = new DeliveryForm(this, order, "Opened", () => !orderTab) { Changed = () => changed = true };
+			form.CustomerTab(() => true, true);
+			form.Twin(nameof(IDeliveryEditView.btnGoToOrder), () => orderTab = true, () => true);
+			form.Twin(nameof(IDeliveryEditView.btnSwitchToDeliveryDataEdit), () => orderTab = false, () => true);
+			form.Twin(nameof(IDeliveryEditView.btnAdditional), () => front.Navigate(new AdditionalOperationsScreen(front)), () => true, nameof(IDeliveryEditView.btnAdditionalOrder));
+			form.Twin(nameof(IDeliveryEditView.btnLockUI), front.Lock, () => true, nameof(IDeliveryEditView.btnLockOrder));
+			form.Twin(nameof(IDeliveryEditView.btnSelectCourier), () => front.Show(form.CourierPopup()), () => form.Courier);
+			form.Steps(() => Delivery.Saved, () => true, () => form.HasDishes);
+			form.Twin(nameof(IDeliveryEditView.btnUnconfirm), () => Step(DeliveryStatus.NotApproved), () => Delivery.Saved, nameof(IDeliveryEditView.btnNotApprovedOpened));
+			form.Twin(nameof(IDeliveryEditView.btnApply), () => Save(true), () => changed || !Delivery.Saved || !order.Items.SequenceEqual(itemsBefore));
+			form.Twin(nameof(IDeliveryEditView.btnCancel), Exit, () => true);
+			form.Twin(nameof(IDeliveryEditView.btnGoBack), Exit, () => true);
+			form.Twin(nameof(IDeliveryEditView.btnPrintOrder), Print, () => Delivery.Status == DeliveryStatus.NotPrinted && form.Ready);
+			form.Twin(nameof(IDeliveryEditView.btnCookedOrder), () => Step(DeliveryStatus.Cooked), () => Delivery.Status == DeliveryStatus.InProcess);
+			form.Twin(nameof(IDeliveryEditView.btnSendDelivery), () =>
 			{
-				var streets = new Screen(front, typeof(IStringSearchStreetPopup));
-				streets.List(nameof(IStringSearchStreetPopup.lstItems), () => front.Data.Streets.Select(n => Models.Create<IStringSearchItemModel>(("DisplayName", () => n))), street =>
-				{
-					streets.Close();
-					delivery.Street = street.DisplayName;
-				});
-				front.Show(streets);
-			}, () => !orderTab && delivery.OrderType == DeliveriesScreen.CourierType);
-
-			Twin(nameof(IDeliveryEditView.btnApply), () => Save(true), () => true);
-			Twin(nameof(IDeliveryEditView.btnCancel), Exit, () => true);
-			Twin(nameof(IDeliveryEditView.btnPrintOrder), Print, () => delivery.Status == DeliveryStatus.NotPrinted && HasDishes);
-			Twin(nameof(IDeliveryEditView.btnCookedOrder), () =>
-			{
-				delivery.Status = DeliveryStatus.Cooked;
-				front.Navigate(new DeliveriesScreen(front));
-			}, () => delivery.Status == DeliveryStatus.InProcess);
-			Twin(nameof(IDeliveryEditView.btnSendDelivery), () =>
-			{
-				delivery.Status = DeliveryStatus.Sent;
-				front.Navigate(new DeliveriesScreen(front));
-				front.Show(DeliveriesScreen.CourierPopup(front, delivery));
-			}, () => Printed && delivery.OrderType == DeliveriesScreen.CourierType);
-			Twin(nameof(IDeliveryEditView.btnClose), () => front.Show(DeliveriesScreen.DateTimePopup(front, () =>
-			{
-				delivery.Status = DeliveryStatus.Sent;
-				front.Navigate(new DeliveriesScreen(front));
-			})), () => Printed && delivery.OrderType == DeliveriesScreen.SelfServiceType);
-			Twin(nameof(IDeliveryEditView.btnPreliminaryPayment), () => front.Show(new PreliminaryPaymentsScreen(front, order)), () => HasDishes && order.Due > 0);
-			Twin(nameof(IDeliveryEditView.btnPrintDeliveryBill), () => PrintBill(front, delivery), () => HasDishes);
+				foreach (var item in order.Items)
+					item.Printed = true;
+				Step(DeliveryStatus.Sent);
+				front.Show(form.CourierPopup());
+			}, () => form.Courier && form.Ready);
+			form.Twin(nameof(IDeliveryEditView.btnDelivered), null, () => false);
+			form.Twin(nameof(IDeliveryEditView.btnClose), () => front.Show(DeliveryForm.DateTimePopup(front, () => Step(DeliveryStatus.Sent))), () => !form.Courier && form.Ready);
+			form.Twin(nameof(IDeliveryEditView.btnPreliminaryPayment), () => front.Show(new PreliminaryPaymentsScreen(front, order)), () => form.HasDishes && order.Due > 0);
 		}
 
-		private bool Printed => delivery.Status == DeliveryStatus.InProcess || delivery.Status == DeliveryStatus.Cooked;
+		private DeliveryData Delivery => order.Delivery;
 
-		private bool HasDishes => order.Items.Any(i => i.Kind == ItemKind.Product);
-
-		/// <summary>
-		/// The bill is printed once freely; printing it again needs a permission.
-		/// </summary>
-		public static void PrintBill(FrontApp front, DeliveryData delivery)
+		private void Step(DeliveryStatus status)
 		{
-			if (delivery.BillPrinted)
-				front.Show(new PermissionScreen(front, () => front.Log("Delivery bill printed again")));
-			delivery.BillPrinted = true;
+			Delivery.Saved = true;
+			Delivery.Status = status;
+			Front.Navigate(new DeliveriesScreen(Front));
 		}
 
 		/// <summary>
-		/// A customer-tab field, bound to the delivery.
+		/// For a delivery, deleting its last printed dish asks whether to cancel it.
 		/// </summary>
-		private void Field(string name, Func<string> get, Action<string> set)
+		protected override void AllDishesRemoved()
 		{
-			var field = Text(name, () => !orderTab);
-			field.GetText = get;
-			field.OnChanged = value =>
-			{
-				set(value);
-				changed = true;
-			};
-		}
-
-		/// <summary>
-		/// A button of the customer tab and its twin on the order tab.
-		/// </summary>
-		private void Twin(string name, Action click, Func<bool> allowed)
-		{
-			Button(name, click, () => !orderTab && allowed());
-			Button(name + "Opened", click, () => orderTab && allowed());
+			Front.Show(new MessageScreen(Front, AllDishesRemovedMessage)
+				.Answer(nameof(IMessagePopup.btnYes), () => Front.Show(form.CancelCausePopup()))
+				.Answer(nameof(IMessagePopup.btnNo), null));
 		}
 
 		/// <summary>
@@ -247,11 +494,11 @@ namespace Brarovo.Front.StandIn
 		{
 			void Saved()
 			{
-				delivery.Saved = true;
+				Delivery.Saved = true;
 				if (toList)
 					Front.Navigate(new DeliveriesScreen(Front));
 			}
-			var discount = Front.Data.Discounts.FirstOrDefault(d => d.Cards.Contains(delivery.CustomerCard ?? string.Empty));
+			var discount = Front.Data.Discounts.FirstOrDefault(d => d.Cards.Contains(Delivery.CustomerCard ?? string.Empty));
 			if (discount != null && order.Discounts.All(d => d.Name != discount.Name))
 				Front.Show(new MessageScreen(Front, $"Применить скидку «{discount.Name}» по карте клиента?", Saved)
 					.Answer(nameof(IMessagePopup.btnYes), () => Front.Show(new PermissionScreen(Front, () =>
@@ -266,20 +513,20 @@ namespace Brarovo.Front.StandIn
 
 		/// <summary>
 		/// Leaving asks whether to keep changes; those not kept are undone, and a new delivery not
-	/// kept is dropped.
+		/// kept is dropped.
 		/// </summary>
 		private void Exit()
 		{
 			void Leave()
 			{
-				if (!delivery.Saved)
+				if (!Delivery.Saved)
 					Front.State.Orders.Remove(order);
 				order.Items.Clear();
 				order.Items.AddRange(itemsBefore);
 				order.Delivery = deliveryBefore;
 				Front.Navigate(new DeliveriesScreen(Front));
 			}
-			if (changed || !delivery.Saved || !order.Items.SequenceEqual(itemsBefore))
+			if (changed || !Delivery.Saved || !order.Items.SequenceEqual(itemsBefore))
 				Front.Show(new MessageScreen(Front, "Сохранить изменения?").Answer(nameof(IMessagePopup.btnYes), () => Save(true)).Answer(nameof(IMessagePopup.btnNo), Leave));
 			else
 				Leave();
@@ -292,21 +539,21 @@ namespace Brarovo.Front.StandIn
 		{
 			foreach (var item in order.Items)
 				item.Printed = true;
-			delivery.Saved = true;
-			delivery.Status = DeliveryStatus.InProcess;
-			Front.Navigate(new DeliveriesScreen(Front));
-			if (!delivery.InBlackList)
+			Step(DeliveryStatus.InProcess);
+			if (!Delivery.InBlackList)
 				return;
 			var warning = new Screen(Front, typeof(ICustomerInBlackListWarningPopup));
-			warning.Text(nameof(ICustomerInBlackListWarningPopup.lblWarningMessage)).GetText = () => $"Клиент «{delivery.CustomerName}» находится в статусе \"высокий риск\".";
+			warning.Text(nameof(ICustomerInBlackListWarningPopup.lblWarningMessage)).GetText = () => $"Клиент «{Delivery.CustomerName}» находится в статусе \"высокий риск\".";
 			warning.Button(nameof(ICustomerInBlackListWarningPopup.btnOk), warning.Close);
 			Front.Show(warning);
 		}
 	}
 
 	/// <summary>
-	/// A delivery on its way or delivered; the buttons of its order tab are the "Closed" twins of
-	/// those of its customer tab.
+	/// A delivery not approved, on its way, delivered or closed; the buttons of its order tab are
+	/// the "Closed" twins of those of its customer tab. Which are active follows its status: a
+	/// delivered one opens on the order tab, where it is closed, and a closed one has its payment
+	/// returned there.
 	/// </summary>
 	internal sealed class DeliveryClosedScreen : Screen
 	{
@@ -315,24 +562,48 @@ namespace Brarovo.Front.StandIn
 		public DeliveryClosedScreen(FrontApp front, OrderData order) : base(front, typeof(IDeliveryOrderClosedView))
 		{
 			var delivery = order.Delivery;
-			Model = Models.Create<IDeliveryOrderClosedModel>(("OrderType", () => Models.Create<IOrderTypeModel>(("Name", () => delivery.OrderType))));
-			void Twin(string name, Action click, Func<bool> allowed)
+			bool Is(DeliveryStatus status) => !delivery.Closed && delivery.Status == status;
+			orderTab = Is(DeliveryStatus.Delivered);
+			Model = Models.Create<IDeliveryOrderClosedModel>(("OrderType", () => Models.Create<IOrderTypeModel>(("Name", () => order.Delivery.OrderType))));
+			var form = new DeliveryForm(this, order, "Closed", () => !orderTab);
+			form.CustomerTab(() => Is(DeliveryStatus.ToConfirm), false);
+			void Step(DeliveryStatus status)
 			{
-				Button(name, click, () => !orderTab && allowed());
-				Button(name + "Closed", click, () => orderTab && allowed());
-			}
-			Button(nameof(IDeliveryOrderClosedView.btnGoToOrder), () => orderTab = true, () => !orderTab);
-			Button(nameof(IDeliveryOrderClosedView.btnSwitchToDeliveryDataEditClosed), () => orderTab = false, () => orderTab);
-			Button(nameof(IDeliveryOrderClosedView.btnLockUI), front.Lock, () => !orderTab);
-			Button(nameof(IDeliveryOrderClosedView.btnLockOrder), front.Lock, () => orderTab);
-			Twin(nameof(IDeliveryOrderClosedView.btnCancel), () => front.Navigate(new DeliveriesScreen(front)), () => true);
-			Twin(nameof(IDeliveryOrderClosedView.btnDelivered), () => front.Show(DeliveriesScreen.DateTimePopup(front, () =>
-			{
-				delivery.Status = DeliveryStatus.Delivered;
+				delivery.Status = status;
 				front.Navigate(new DeliveriesScreen(front));
-			})), () => delivery.Status == DeliveryStatus.Sent);
-			Twin(nameof(IDeliveryOrderClosedView.btnClose), () => DeliveriesScreen.CloseDelivery(front, order), () => delivery.Status == DeliveryStatus.Delivered && !delivery.Closed);
-			Twin(nameof(IDeliveryOrderClosedView.btnPrintDeliveryBill), () => DeliveryEditScreen.PrintBill(front, delivery), () => true);
+			}
+			bool Running() => !delivery.Closed && !Is(DeliveryStatus.Delivered);
+			form.Twin(nameof(IDeliveryOrderClosedView.btnGoToOrder), () => orderTab = true, () => !Is(DeliveryStatus.Delivered));
+			form.Twin(nameof(IDeliveryOrderClosedView.btnSwitchToDeliveryDataEdit), () => orderTab = false, () => true);
+			form.Twin(nameof(IDeliveryOrderClosedView.btnLockUI), front.Lock, () => true, nameof(IDeliveryOrderClosedView.btnLockOrder));
+			form.Steps(Running, () => true, Running);
+			form.Twin(nameof(IDeliveryOrderClosedView.btnUnconfirm), null, () => false, nameof(IDeliveryOrderClosedView.btnNotApprovedClosed));
+			form.Twin(nameof(IDeliveryOrderClosedView.btnPrintOrder), null, () => false);
+			form.Twin(nameof(IDeliveryOrderClosedView.btnSendDelivery), () =>
+			{
+				Step(DeliveryStatus.Sent);
+				front.Show(form.CourierPopup());
+			}, () => Is(DeliveryStatus.ToConfirm) || Is(DeliveryStatus.Cooked) && form.Courier);
+			form.Twin(nameof(IDeliveryOrderClosedView.btnDelivered), () => front.Show(DeliveryForm.DateTimePopup(front, () => Step(DeliveryStatus.Delivered))),
+				() => Is(DeliveryStatus.NotApproved) || Is(DeliveryStatus.Sent));
+			form.Twin(nameof(IDeliveryOrderClosedView.btnNotDelivered), () => Step(DeliveryStatus.Sent), () => Is(DeliveryStatus.Cooked));
+			form.Twin(nameof(IDeliveryOrderClosedView.btnClose), form.Close, () => Is(DeliveryStatus.NotApproved) || Is(DeliveryStatus.Cooked) || Is(DeliveryStatus.Delivered) && orderTab);
+			form.Twin(nameof(IDeliveryOrderClosedView.btnNotClosed), null, () => Is(DeliveryStatus.Sent) && form.Courier);
+			form.Twin(nameof(IDeliveryOrderClosedView.btnGoBack), () => front.Navigate(new DeliveriesScreen(front)), () => true);
+			form.Twin(nameof(IDeliveryOrderClosedView.btnPreliminaryPayment), null, () => false);
+			form.Twin(nameof(IDeliveryOrderClosedView.btnApply), null, () => false);
+			form.Twin(nameof(IDeliveryOrderClosedView.btnCancel), () => front.Navigate(new DeliveriesScreen(front)), () => true);
+			Button(nameof(IDeliveryOrderClosedView.btnPrintCashMemo), () => front.Log($"Cash memo of delivery {order.Number} printed"), () => orderTab && !Is(DeliveryStatus.Delivered));
+			Button(nameof(IDeliveryOrderClosedView.btnPartialStorno), () => front.Show(new MessageScreen(front, $"Доставка № {order.Number} будет возвращена. Хотите вернуть оплату?",
+				() => front.Show(new PermissionScreen(front, () =>
+				{
+					// The payment goes back and the delivery is prepared again.
+					order.Closed = false;
+					order.Payments.Clear();
+					delivery.Closed = false;
+					delivery.Status = DeliveryStatus.InProcess;
+					front.Navigate(new DeliveryEditScreen(front, order));
+				})))), () => orderTab && !Is(DeliveryStatus.Delivered));
 		}
 	}
 }

@@ -82,6 +82,7 @@ namespace Brarovo.Front.StandIn
 	{
 		private const string WholeOrNotMessage = "Распечатать весь заказ или только выделенные блюда?";
 		private const int MaxGuests = 10;
+		protected const string AllDishesRemovedMessage = "Из заказа удалены все блюда. Удалить заказ?";
 
 		private readonly OrderData order;
 		private readonly List<ItemData> selected = new List<ItemData>();
@@ -334,13 +335,21 @@ namespace Brarovo.Front.StandIn
 			}
 			current = order.Items.LastOrDefault(i => i.Kind == ItemKind.Product);
 			if (printed && current == null)
-				Front.Show(new MessageScreen(Front, "Из заказа удалены все блюда. Удалить заказ?")
-					.Answer(nameof(IMessagePopup.btnLeft), () =>
-					{
-						Front.State.Orders.Remove(order);
-						Front.ShowPrimaryScreen();
-					})
-					.Answer(nameof(IMessagePopup.btnRight), null));
+				AllDishesRemoved();
+		}
+
+		/// <summary>
+		/// Once the last printed dish is removed, Front asks whether to delete the order.
+		/// </summary>
+		protected virtual void AllDishesRemoved()
+		{
+			Front.Show(new MessageScreen(Front, AllDishesRemovedMessage)
+				.Answer(nameof(IMessagePopup.btnLeft), () =>
+				{
+					Front.State.Orders.Remove(order);
+					Front.ShowPrimaryScreen();
+				})
+				.Answer(nameof(IMessagePopup.btnRight), null));
 		}
 	}
 

@@ -61,23 +61,7 @@ namespace Brarovo.Front.StandIn
 			Bind(nameof(IReserveEditView.txtCustomerPhone), () => reserve.CustomerPhone, v => reserve.CustomerPhone = v);
 			Bind(nameof(IReserveEditView.txtComments), () => reserve.Comments, v => reserve.Comments = v);
 			Bind(nameof(IReserveEditView.txtActivityType), () => reserve.ActivityType, v => reserve.ActivityType = v);
-			Button(nameof(IReserveEditView.btnCustomerAdditionalInfo), () =>
-			{
-				var popup = new Screen(front, typeof(ICustomerAdditionalInfoEditPopup));
-				var keyboard = popup.Check(nameof(ICustomerAdditionalInfoEditPopup.chkKeyboard));
-				var email = popup.Text(nameof(ICustomerAdditionalInfoEditPopup.txtCustomerEmail));
-				popup.Button(nameof(ICustomerAdditionalInfoEditPopup.btnCustomerEmail), () =>
-				{
-					if (keyboard.IsChecked)
-						front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => email.Text = text));
-				});
-				popup.Button(nameof(ICustomerAdditionalInfoEditPopup.btnOk), () =>
-				{
-					popup.Close();
-					reserve.CustomerEmail = email.Text;
-				});
-				front.Show(popup);
-			});
+			Button(nameof(IReserveEditView.btnCustomerAdditionalInfo), () => front.Show(CustomerScreens.AdditionalInfoPopup(front, () => reserve.CustomerEmail, v => reserve.CustomerEmail = v)));
 			Button(nameof(IReserveEditView.btnSelectTable), () => front.Show(new SectionSchemaPopupScreen(front, tables => reserve.Table = tables[0], typeof(IReservesSectionSchemaPopup))));
 			Button(nameof(IReserveEditView.btnOrder), () => front.Show(new ChooserScreen(front, new[] { "Гости пришли", "Перевести в банкет" }, _ =>
 				front.Show(new MessageScreen(front, "Резерв был изменен. Сохранить изменения?", () =>
