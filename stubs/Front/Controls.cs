@@ -81,9 +81,14 @@ namespace Brarovo.Front.StandIn
 
 		public Action<bool> OnChanged { get; set; }
 
+		/// <summary>
+		/// The state a check box shows from Front's state, in place of its own.
+		/// </summary>
+		public Func<bool> GetChecked { get; set; }
+
 		public bool IsChecked
 		{
-			get { return isChecked; }
+			get { return GetChecked?.Invoke() ?? isChecked; }
 			set { Do(() => { isChecked = value; OnChanged?.Invoke(value); }); }
 		}
 	}

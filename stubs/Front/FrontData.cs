@@ -121,6 +121,7 @@ namespace Brarovo.Front.StandIn
 		public string Card { get; set; }
 		public string Email { get; set; }
 		public string Comment { get; set; }
+		public List<string> Addresses { get; set; } = new List<string>();
 		public string DisplayName => $"{Name} {Surname}".Trim();
 	}
 
@@ -197,6 +198,7 @@ namespace Brarovo.Front.StandIn
 		public string CustomerCard { get; set; }
 		public string CustomerEmail { get; set; }
 		public string CustomerComments { get; set; }
+		public List<string> CustomerAddresses { get; set; } = new List<string>();
 		public string Street { get; set; }
 		public string House { get; set; }
 		public string Flat { get; set; }

@@ -55,7 +55,8 @@ namespace Brarovo.Front.StandIn
 					Phones = customer?.Phones.ToList() ?? new List<string>(),
 					CustomerCard = customer?.Card,
 					CustomerEmail = customer?.Email,
-					CustomerComments = customer?.Comment
+					CustomerComments = customer?.Comment,
+					CustomerAddresses = customer?.Addresses.ToList() ?? new List<string>()
 				};
 				Front.Navigate(new DeliveryEditScreen(Front, order));
 			}
@@ -147,7 +148,8 @@ namespace Brarovo.Front.StandIn
 			Field("AddressComments", Address, () => Delivery.AddressComments, v => Delivery.AddressComments = v);
 			Field("Comments", dataTab, () => Delivery.Comments, v => Delivery.Comments = v);
 
-			// One phone is typed in its field; several are kept in the phones list.
+			// One phone is typed in its field; the phone keyboard adds one, and several are kept
+			// in the phones list.
 			var phone = screen.Text(nameof(IDeliveryEditView.txtCustomerPhone), () => Customer() && Delivery.Phones.Count <= 1);
 			phone.GetText = () => Delivery.Phones.FirstOrDefault();
 			phone.OnChanged = value =>
@@ -155,7 +157,11 @@ namespace Brarovo.Front.StandIn
 				Delivery.Phones = new List<string> { value };
 				Changed();
 			};
-			screen.Button(nameof(IDeliveryEditView.btnCustomerPhone), () => front.Show(PhonePopup(number => phone.Text = number)), Customer);
+			screen.Button(nameof(IDeliveryEditView.btnCustomerPhone), () => front.Show(PhonePopup(number =>
+			{
+				Delivery.Phones.Add(number);
+				Changed();
+			})), Customer);
 			screen.Button(nameof(IDeliveryEditView.btnCustomerPhoneSelect), () => front.Show(PhonesPopup()), Customer);
 			screen.Button(nameof(IDeliveryEditView.btnCustomerAdditionalInfo), () => front.Show(CustomerScreens.AdditionalInfoPopup(front, () => Delivery.CustomerEmail, v => Delivery.CustomerEmail = v)), Customer);
 			screen.Button(nameof(IDeliveryEditView.btnSelectTime), () => front.Show(DateTimePopup(front, () => { })), Customer);
@@ -234,7 +240,7 @@ namespace Brarovo.Front.StandIn
 		/// </summary>
 		private void SelectAddress()
 		{
-			if (string.IsNullOrEmpty(Delivery.Street))
+			if (Delivery.CustomerAddresses.Count == 0)
 			{
 				front.Show(StreetsPopup());
 				return;
@@ -255,6 +261,8 @@ namespace Brarovo.Front.StandIn
 			{
 				streets.Close();
 				Delivery.Street = street;
+				if (!Delivery.CustomerAddresses.Contains(street))
+					Delivery.CustomerAddresses.Add(street);
 				Changed();
 			}
 			var search = streets.Text(nameof(IStringSearchStreetPopup.txtSearchString));
@@ -325,18 +333,11 @@ namespace Brarovo.Front.StandIn
 		/// </summary>
 		private Screen ProblemPopup()
 		{
-			var popup = new Screen(front, typeof(IDeliveryProblemPopup));
-			bool Open() => !Delivery.Closed;
-			var check = popup.Check(nameof(IDeliveryProblemPopup.chkProblem), Open);
-			var comment = popup.Text(nameof(IDeliveryProblemPopup.txtComment), Open);
-			popup.Button(nameof(IDeliveryProblemPopup.btnOk), () =>
+			return MarkPopup(typeof(IDeliveryProblemPopup), nameof(IDeliveryProblemPopup.chkProblem), () => (Delivery.Problem, Delivery.ProblemComment), (on, comment) =>
 			{
-				popup.Close();
-				Delivery.Problem = check.IsChecked;
-				Delivery.ProblemComment = comment.Text;
-			});
-			popup.Button(nameof(IDeliveryProblemPopup.btnCancel), popup.Close);
-			return popup;
+				Delivery.Problem = on;
+				Delivery.ProblemComment = comment;
+			}, nameof(IDeliveryProblemPopup.btnCancel));
 		}
 
 		/// <summary>
@@ -344,18 +345,35 @@ namespace Brarovo.Front.StandIn
 		/// </summary>
 		private Screen BlackListPopup()
 		{
-			var popup = new Screen(front, typeof(ICustomerBlackListInfoEditPopup));
+			return MarkPopup(typeof(ICustomerBlackListInfoEditPopup), nameof(ICustomerBlackListInfoEditPopup.chkInBlackList), () => (Delivery.InBlackList, Delivery.BlackListComment), (on, comment) =>
+			{
+				Delivery.InBlackList = on;
+				Delivery.BlackListComment = comment;
+			}, null);
+		}
+
+		/// <summary>
+		/// A mark with its comment, shown as it is and kept by OK while the delivery is open.
+		/// </summary>
+		private Screen MarkPopup(Type viewType, string checkName, Func<(bool On, string Comment)> get, Action<bool, string> set, string cancelName)
+		{
+			var popup = new Screen(front, viewType);
 			bool Open() => !Delivery.Closed;
-			var check = popup.Check(nameof(ICustomerBlackListInfoEditPopup.chkInBlackList), Open);
-			var comment = popup.Text(nameof(ICustomerBlackListInfoEditPopup.txtComment), Open);
-			popup.Button(nameof(ICustomerBlackListInfoEditPopup.btnOk), () =>
+			var (on, comment) = get();
+			var check = popup.Check(checkName, Open);
+			check.GetChecked = () => on;
+			check.OnChanged = value => on = value;
+			var text = popup.Text(nameof(IDeliveryProblemPopup.txtComment), Open);
+			text.GetText = () => comment;
+			text.OnChanged = value => comment = value;
+			popup.Button(nameof(IDeliveryProblemPopup.btnOk), () =>
 			{
 				popup.Close();
-				if (!Open())
-					return;
-				Delivery.InBlackList = check.IsChecked;
-				Delivery.BlackListComment = comment.Text;
+				if (Open())
+					set(on, comment);
 			});
+			if (cancelName != null)
+				popup.Button(cancelName, popup.Close);
 			return popup;
 		}
 

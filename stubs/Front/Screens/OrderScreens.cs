@@ -489,7 +489,7 @@ namespace Brarovo.Front.StandIn
 
 	/// <summary>
 	/// Turns the order's discounts and increases on and off; a flyer asks its count, and a
-	/// discount card swiped here applies its discount.
+	/// discount card swiped here applies its discount. A delivery gets another guest here.
 	/// </summary>
 	internal sealed class DiscountsPopupScreen : Screen
 	{
@@ -512,6 +512,7 @@ namespace Brarovo.Front.StandIn
 				else
 					order.Discounts.Add(discount);
 			});
+			Button(nameof(IDiscountsPopup.btnAddDeliveryGuest), () => FrontApp.SetGuests(order, order.Guests + 1), () => order.Delivery != null);
 			Button(nameof(IDiscountsPopup.btnOK), Close);
 		}
 
