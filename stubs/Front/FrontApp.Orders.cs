@@ -1,5 +1,6 @@
 // Part of the stand-in Front, not the host's own code: the orders Front keeps, opening them on their
 // screens, their rows as list items, and closing a paid order into its register's shift.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -100,6 +101,7 @@ namespace Brarovo.Front.StandIn
 				switch (i.Kind)
 				{
 					case ItemKind.Comment: return Models.Create<IOrderCommentItemModel>(("Name", () => "Комментарий: " + i.Name));
+					case ItemKind.Product when i.TimePay: return Models.Create<IOrderTimePayServiceModel>(("Name", () => i.Name));
 					case ItemKind.Component: return Models.Create<IOrderComponentModel>(("Name", () => i.Name));
 					case ItemKind.Guest: return Models.Create<IOrderGuestModel>(("Name", () => i.Name));
 					case ItemKind.Modifier: return Models.Create<IOrderModifierModel>(("Name", () => i.Name), ("Amount", () => i.Amount));
@@ -127,6 +129,24 @@ namespace Brarovo.Front.StandIn
 			State.Orders.Remove(order);
 			State.Orders.Add(order);
 			Log($"Order {order.Number} closed, {order.Sum:F2} paid");
+		}
+
+		/// <summary>
+		/// Moving or removing a running time service asks to stop its charging first.
+		/// </summary>
+		internal void StopTimePay(IEnumerable<ItemData> items, Action then)
+		{
+			var running = items.Where(i => i.TimePay && !i.TimePayStopped).ToList();
+			if (running.Count == 0)
+			{
+				then();
+				return;
+			}
+			Show(new MessageScreen(this, "Повременная услуга запущена. Остановить тарификацию?", () =>
+			{
+				running.ForEach(i => i.TimePayStopped = true);
+				then();
+			}));
 		}
 
 		/// <summary>

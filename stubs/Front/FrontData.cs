@@ -86,6 +86,7 @@ namespace Brarovo.Front.StandIn
 		public string Register { get; set; }
 		public bool OpenPrice { get; set; }
 		public bool Compound { get; set; }
+		public bool TimePay { get; set; }
 	}
 
 	/// <summary>
@@ -140,7 +141,8 @@ namespace Brarovo.Front.StandIn
 	/// <summary>
 	/// A payment type, the button whose chooser lists it, whether it can give change and whether
 	/// it brings cash into the register; what it asks when chosen (a customer, a voucher count, a
-	/// comment, a transaction type); whether it takes no other type beside it.
+	/// comment, a transaction type); whether it takes no other type beside it, and whether it is
+	/// taken as a discount.
 	/// </summary>
 	public sealed class PaymentTypeData
 	{
@@ -153,6 +155,7 @@ namespace Brarovo.Front.StandIn
 		public bool AsksComment { get; set; }
 		public List<string> TransactionTypes { get; set; } = new List<string>();
 		public bool Uncombinable { get; set; }
+		public bool AsDiscount { get; set; }
 	}
 
 	public sealed class FrontState
@@ -294,6 +297,8 @@ namespace Brarovo.Front.StandIn
 		public int Course { get; set; } = 1;
 		public bool Printed { get; set; }
 		public string Comment { get; set; }
+		public bool TimePay { get; set; }
+		public bool TimePayStopped { get; set; }
 		public bool BelongsToDish => Kind == ItemKind.Modifier || Kind == ItemKind.Comment || Kind == ItemKind.Component;
 	}
 

@@ -1,6 +1,7 @@
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Models;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Moving;
 using Brarovo.Front.Automation.Tests.Framework.Requirements;
@@ -51,13 +52,15 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			ordersView.CreateOrder(new[] { 26 }, 2).AddProducts(new[] { NomenclatureItems.Salad });
 			var other = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 27 }, 3);
 			other.AddProducts(new[] { NomenclatureItems.Bread });
+			other.AddProducts(new[] { NomenclatureItems.TimeService }, noCheckSum: true, print: true);
 
 			other.MoveOrderItemsToAnotherOrderOfSameWaiter(new[] { other.Model.Order.Items[0] });
 			TestContext.ViewManager.WaitForNavigate<IWaiterOrdersPopup>().btnCancel.Click();
 			TestContext.ViewManager.WaitForNavigate<IOrderMovePopup>().btnClose.Click();
-			other.MergeOrders(Users.Admin.Name, 2);
+			other.MergeOrders(Users.Admin.Name, 2, Users.Admin, true, true);
 			var merged = TestContext.ViewManager.WaitForNavigate<IOrderEditView>();
-			CollectionAssert.AreEqual(new[] { NomenclatureItems.Salad.Name, NomenclatureItems.Bread.Name }, merged.Model.Order.Items.Select(i => i.Name));
+			CollectionAssert.AreEqual(new[] { NomenclatureItems.Salad.Name, NomenclatureItems.Bread.Name, NomenclatureItems.TimeService.Name }, merged.Model.Order.Items.Select(i => i.Name));
+			Assert.AreEqual(1, merged.Model.GetTimePayServices().Count);
 
 			merged.ChangeOrderWaiter(Waiter);
 			ordersView = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();

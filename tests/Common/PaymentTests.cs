@@ -103,6 +103,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			payment.SelectPaymentType(PaymentType.Cash, "Наличные (€)");
 			payment.PayOrder(true, 100m, condition: PaymentConditions.SeveralChangePaymentTypes);
 			CollectionAssert.AreEqual(new[] { "Наличные", "Наличные (€)" }, payment.lstPayments.Items.Select(p => p.Name));
+			payment = payment.ReturnToOrderFromPaymentViewWithPaymentRemoval().GoToPaymentView();
+			payment.SelectPaymentType(PaymentType.NonCash, "Плас-тек как скидка");
+			payment.PayOrder(true, condition: PaymentConditions.ZeroPaymentAsDiscount, paymentName: "Плас-тек как скидка");
 			payment.ReturnToOrderFromPaymentViewWithPaymentRemoval();
 		}
 
@@ -120,6 +123,23 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			Assert.AreEqual(30m, order.Model.PrepaysSum);
 
 			order.PayOrderFast(sum: 120m, itemsCount: 1);
+		}
+
+		[Test]
+		public void ExceedingPrepayment_IsKeptOrDeletedBeforeTheOrderIsPaid()
+		{
+			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 13 }, 1);
+			order.AddProducts(new[] { NomenclatureItems.Salad, NomenclatureItems.Bread });
+			order.AddPrepayment(PaymentType.BankCard, "Visa", printCheque: true);
+			order.DeleteOrderItem();
+
+			var payment = order.GoToPaymentView();
+			payment.PayOrder(false, condition: PaymentConditions.CancelIfExceedingPrepayment);
+			TestContext.ViewManager.WaitForNavigate<IMessagePopup>().btnYes.Click();
+			payment = order.GoToPaymentView();
+			payment.PayOrder(false, condition: PaymentConditions.DeleteExceedingPrepaymet);
+			TestContext.ViewManager.WaitForNavigate<IOrdersByWaiterView>();
+			Assert.AreEqual(120m, TestContext.ReportService.GetLastOrder().Sum);
 		}
 
 		[Test]

@@ -101,7 +101,7 @@ namespace Brarovo.Front.StandIn
 
 		/// <summary>
 		/// In the merge mode a taken slot takes in the order being merged, after a permission
-		/// when one of its dishes is printed.
+		/// when one of its dishes is printed and the stop of its running time service.
 		/// </summary>
 		private void Merge(OrderData target)
 		{
@@ -113,10 +113,11 @@ namespace Brarovo.Front.StandIn
 				Front.State.Orders.Remove(source);
 				Front.OpenOrder(target);
 			}
+			void Stop() => Front.StopTimePay(source.Items, Join);
 			if (source.Items.Any(i => i.Printed))
-				Front.Show(new PermissionScreen(Front, Join));
+				Front.Show(new PermissionScreen(Front, Stop));
 			else
-				Join();
+				Stop();
 		}
 
 		/// <summary>

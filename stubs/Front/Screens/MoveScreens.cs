@@ -11,8 +11,8 @@ namespace Brarovo.Front.StandIn
 	/// <summary>
 	/// What to move: the order to a table, the selected dishes to another order of the waiter or
 	/// to a new order of another waiter, or the whole order into another one. Moving printed
-	/// dishes, or to another waiter, needs a permission; a table with today's banquet asks
-	/// whether to cancel the banquet or ignore it.
+	/// dishes, or to another waiter, needs a permission, and a running time service is stopped
+	/// first; a table with today's banquet asks whether to cancel the banquet or ignore it.
 	/// </summary>
 	internal sealed class OrderMovePopupScreen : Screen
 	{
@@ -23,10 +23,11 @@ namespace Brarovo.Front.StandIn
 		{
 			void Confirmed(Action move)
 			{
+				void Stop() => front.StopTimePay(dishes, move);
 				if (dishes.Any(d => d.Printed))
-					front.Show(new PermissionScreen(front, move));
+					front.Show(new PermissionScreen(front, Stop));
 				else
-					move();
+					Stop();
 			}
 			void MoveTo(OrderData target)
 			{
@@ -35,7 +36,7 @@ namespace Brarovo.Front.StandIn
 			}
 			Button(nameof(IOrderMovePopup.btnMoveToAnotherTable), () => front.Show(new TableNumberPopupScreen(front, table =>
 			{
-				void Move() => order.Tables = new List<int> { table };
+				void Move() => front.StopTimePay(order.Items, () => order.Tables = new List<int> { table });
 				var reserve = front.State.Reserves.FirstOrDefault(r => !r.Closed && r.Table == table && r.Date == DateTime.Today);
 				if (reserve == null)
 					Move();

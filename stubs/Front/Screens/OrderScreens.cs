@@ -205,7 +205,7 @@ namespace Brarovo.Front.StandIn
 				return;
 			void Add(string size)
 			{
-				current = new ItemData { Kind = ItemKind.Product, Name = name, Price = menuItem.Price, Size = size };
+				current = new ItemData { Kind = ItemKind.Product, Name = name, Price = menuItem.Price, Size = size, TimePay = menuItem.TimePay };
 				order.Items.Add(current);
 			}
 			if (menuItem.Sizes.Count > 0)
@@ -320,7 +320,7 @@ namespace Brarovo.Front.StandIn
 			var targets = Targets;
 			selected.Clear();
 			if (targets.Any(t => t.Printed))
-				Front.Show(new RemovalTypePopupScreen(Front, () => Remove(targets, true)));
+				Front.Show(new RemovalTypePopupScreen(Front, () => Front.StopTimePay(targets, () => Remove(targets, true))));
 			else
 				Remove(targets, false);
 		}

@@ -144,6 +144,13 @@ namespace Brarovo.Front.StandIn
 				Front.Show(new MessageScreen(Front, incompatible));
 				return;
 			}
+			// A payment taken as a discount cannot close the order at a zero sum.
+			var asDiscount = Rows.FirstOrDefault(p => Front.Data.PaymentType(p.Name).AsDiscount);
+			if (asDiscount != null && asDiscount.Sum >= Due)
+			{
+				Front.Show(new MessageScreen(Front, $"Оплата «{asDiscount.Name}» проводится как скидка.{Environment.NewLine}Закрыть заказ на нулевую сумму такой оплатой невозможно."));
+				return;
+			}
 			var change = Rows.Sum(p => p.Sum) - Due;
 			var changeTypes = Rows.Where(p => Front.Data.PaymentType(p.Name).AllowsChange).Select(p => p.Name).Distinct().ToList();
 			if (change > 0 && changeTypes.Count == 0)
