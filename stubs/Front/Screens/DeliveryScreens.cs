@@ -164,7 +164,7 @@ namespace Brarovo.Front.StandIn
 			})), Customer);
 			screen.Button(nameof(IDeliveryEditView.btnCustomerPhoneSelect), () => front.Show(PhonesPopup()), Customer);
 			screen.Button(nameof(IDeliveryEditView.btnCustomerAdditionalInfo), () => front.Show(CustomerScreens.AdditionalInfoPopup(front, () => Delivery.CustomerEmail, v => Delivery.CustomerEmail = v)), Customer);
-			screen.Button(nameof(IDeliveryEditView.btnSelectTime), () => front.Show(DateTimePopup(front, () => { })), Customer);
+			screen.Button(nameof(IDeliveryEditView.btnSelectTime), null, Customer);
 			screen.Button(nameof(IDeliveryEditView.btnSelectAdvertisement), null, Customer);
 			screen.Button(nameof(IDeliveryEditView.btnSelectRegion), null, Address);
 			screen.Button(nameof(IDeliveryEditView.btnSelectOrderType), () => front.Show(new ChooserScreen(front, new[] { DeliveriesScreen.CourierType, DeliveriesScreen.SelfServiceType },
@@ -604,14 +604,14 @@ namespace Brarovo.Front.StandIn
 			}, () => Is(DeliveryStatus.ToConfirm) || Is(DeliveryStatus.Cooked) && form.Courier);
 			form.Twin(nameof(IDeliveryOrderClosedView.btnDelivered), () => front.Show(DeliveryForm.DateTimePopup(front, () => Step(DeliveryStatus.Delivered))),
 				() => Is(DeliveryStatus.NotApproved) || Is(DeliveryStatus.Sent));
-			form.Twin(nameof(IDeliveryOrderClosedView.btnNotDelivered), () => Step(DeliveryStatus.Sent), () => Is(DeliveryStatus.Cooked));
+			form.Twin(nameof(IDeliveryOrderClosedView.btnNotDelivered), null, () => Is(DeliveryStatus.Cooked));
 			form.Twin(nameof(IDeliveryOrderClosedView.btnClose), form.Close, () => Is(DeliveryStatus.NotApproved) || Is(DeliveryStatus.Cooked) || Is(DeliveryStatus.Delivered) && orderTab);
 			form.Twin(nameof(IDeliveryOrderClosedView.btnNotClosed), null, () => Is(DeliveryStatus.Sent) && form.Courier);
 			form.Twin(nameof(IDeliveryOrderClosedView.btnGoBack), () => front.Navigate(new DeliveriesScreen(front)), () => true);
 			form.Twin(nameof(IDeliveryOrderClosedView.btnPreliminaryPayment), null, () => false);
 			form.Twin(nameof(IDeliveryOrderClosedView.btnApply), null, () => false);
 			form.Twin(nameof(IDeliveryOrderClosedView.btnCancel), () => front.Navigate(new DeliveriesScreen(front)), () => true);
-			Button(nameof(IDeliveryOrderClosedView.btnPrintCashMemo), () => front.Log($"Cash memo of delivery {order.Number} printed"), () => orderTab && !Is(DeliveryStatus.Delivered));
+			Button(nameof(IDeliveryOrderClosedView.btnPrintCashMemo), null, () => orderTab && !Is(DeliveryStatus.Delivered));
 			Button(nameof(IDeliveryOrderClosedView.btnPartialStorno), () => front.Show(new MessageScreen(front, $"Доставка № {order.Number} будет возвращена. Хотите вернуть оплату?",
 				() => front.Show(new PermissionScreen(front, () =>
 				{
