@@ -54,7 +54,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			Assert.AreEqual("к 19:00", delivery.Comments);
 			Assert.IsTrue(delivery.Problem && delivery.InBlackList);
 			Assert.AreEqual(2, FrontHost.Running.State.Orders.Last().Guests);
-			edit.Delivery_btnLockClick();
+			edit.OpenDeliveryOrderTab();
+			Assert.IsNotNull(edit.GoToAdditionalOperationsView());
 		}
 
 		[Test]
