@@ -102,12 +102,18 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                 {
                     sectionSchemaPopup.lstTables.Click(table => table.Number == t);
                 }
-            }
 
-            // Clicking one table in single-selection mode moves on by itself, so OK is pressed
-            // only for several tables or the select-all path, with or without tables given.
-            if (tables?.Length > 1 || selectAllTables)
+                // Clicking one table in single-selection mode moves on by itself, so OK is pressed
+                // only for several tables or the select-all path. The non-short-circuit | still
+                // gives the same result as || for two bools.
+                if ((tables.Length > 1 | selectAllTables))
+                {
+                    sectionSchemaPopup.btnOk.Click();
+                }
+            }
+            else if (selectAllTables)
             {
+                // With no tables given, select-all has picked them, and OK confirms them.
                 sectionSchemaPopup.btnOk.Click();
             }
 
