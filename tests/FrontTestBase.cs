@@ -1,4 +1,6 @@
 using Brarovo.Front.Automation.Tests.Core;
+using Brarovo.Front.Automation.Tests.Framework.Requirements;
+using Brarovo.Front.Automation.Tests.Framework.TestData;
 using NUnit.Framework;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Tests
@@ -9,12 +11,29 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests
 	/// </summary>
 	public abstract class FrontTestBase : AutotestBase
 	{
+		/// <summary>
+		/// A user of the front's data without the admin's rights, such as opening a shift.
+		/// </summary>
+		protected static readonly User Waiter = new User("Официант Иванов", "200300", "2222");
+
 		[OneTimeSetUp]
 		public void StartFromBaseline()
 		{
 			var launcher = new FrontLaucherClient();
 			launcher.KillFront();
 			launcher.DeleteItem("EntitiesStorage");
+		}
+	}
+
+	/// <summary>
+	/// Fixtures whose tests start with every register's shift open.
+	/// </summary>
+	public abstract class ShiftTestBase : FrontTestBase
+	{
+		[SetUp]
+		public void OpenShift()
+		{
+			CafeSession.OpenCafeSession(Users.Admin);
 		}
 	}
 }

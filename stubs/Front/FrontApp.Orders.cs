@@ -29,13 +29,10 @@ namespace Brarovo.Front.StandIn
 		/// </summary>
 		internal static void MoveItems(OrderData from, OrderData to, IEnumerable<ItemData> dishes)
 		{
-			foreach (var dish in dishes.Where(from.Items.Contains).ToList())
+			foreach (var row in dishes.Where(from.Items.Contains).SelectMany(from.Block).ToList())
 			{
-				var index = from.Items.IndexOf(dish);
-				var next = dish.Kind == ItemKind.Product ? from.Items.FindIndex(index + 1, i => !i.BelongsToDish) : index + 1;
-				var rows = from.Items.GetRange(index, (next < 0 ? from.Items.Count : next) - index);
-				from.Items.RemoveRange(index, rows.Count);
-				to.Items.AddRange(rows);
+				from.Items.Remove(row);
+				to.Items.Add(row);
 			}
 		}
 

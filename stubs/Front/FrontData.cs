@@ -176,6 +176,11 @@ namespace Brarovo.Front.StandIn
 		/// </summary>
 		public Dictionary<string, decimal> Stocks { get; set; }
 		public List<CustomerData> Customers { get; set; }
+
+		/// <summary>
+		/// The last amount cooked or written off, by operation and product, that an edit corrects.
+		/// </summary>
+		public Dictionary<string, decimal> LastStockAmounts { get; set; } = new Dictionary<string, decimal>();
 		public List<ReserveData> Reserves { get; set; } = new List<ReserveData>();
 		public List<string> Streets { get; set; }
 		public int LastReserveNumber { get; set; }
@@ -267,6 +272,16 @@ namespace Brarovo.Front.StandIn
 		/// discounts and increases.
 		/// </summary>
 		public decimal Sum => Math.Max(0m, Math.Round(Items.Sum(i => i.Price * i.Amount) * (100m + Discounts.Sum(d => d.Percent)) / 100m, 2));
+
+		/// <summary>
+		/// A row with the rows that belong to it: a dish's modifiers, comments and components.
+		/// </summary>
+		public List<ItemData> Block(ItemData row)
+		{
+			var index = Items.IndexOf(row);
+			var next = row.Kind == ItemKind.Product ? Items.FindIndex(index + 1, i => !i.BelongsToDish) : index + 1;
+			return Items.GetRange(index, (next < 0 ? Items.Count : next) - index);
+		}
 
 		/// <summary>
 		/// What is left to pay once the prepayments are taken off.

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Brarovo.Front.Automation.Interfaces.Controls;
+using Brarovo.Front.Automation.Interfaces.Views;
 
 namespace Brarovo.Front.StandIn
 {
@@ -42,6 +43,29 @@ namespace Brarovo.Front.StandIn
 		public TextBox Text(string name, Func<bool> active = null)
 		{
 			return Add(name, new TextBox(this, name, active));
+		}
+
+		/// <summary>
+		/// A text box that shows and keeps a value of Front's state.
+		/// </summary>
+		public TextBox Text(string name, Func<string> get, Action<string> set, Func<bool> active = null)
+		{
+			var text = Text(name, active);
+			text.GetText = get;
+			text.OnChanged = set;
+			return text;
+		}
+
+		/// <summary>
+		/// A button that, while the keyboard check box is on, types a field on the keyboard popup.
+		/// </summary>
+		public Button KeyboardButton(string name, CheckBox keyboard, TextBox field, Func<bool> active = null)
+		{
+			return Button(name, () =>
+			{
+				if (keyboard.IsChecked)
+					Front.Show(InputScreen.Text(Front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => field.Text = text));
+			}, active);
 		}
 
 		public CheckBox Check(string name, Func<bool> active = null)

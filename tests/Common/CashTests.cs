@@ -5,7 +5,6 @@ using Brarovo.Front.Automation.Tests.Framework.Extensions.Services;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.MultiFr;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment;
-using Brarovo.Front.Automation.Tests.Framework.Requirements;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
 using NUnit.Framework;
 
@@ -16,16 +15,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 	/// register's cash sum follows each of them.
 	/// </summary>
 	[TestFixture]
-	public class CashTests : FrontTestBase
+	public class CashTests : ShiftTestBase
 	{
-		private static readonly User Waiter = new User("Официант Иванов", "200300", string.Empty);
-
-		[SetUp]
-		public void OpenShift()
-		{
-			CafeSession.OpenCafeSession(Users.Admin);
-		}
-
 		[Test]
 		public void ClosedOrders_PaymentTypeChangeAndStornoMoveTheCashSum()
 		{

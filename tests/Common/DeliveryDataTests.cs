@@ -5,7 +5,6 @@ using Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment;
-using Brarovo.Front.Automation.Tests.Framework.Requirements;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
 using Brarovo.Front.StandIn;
 using NUnit.Framework;
@@ -17,14 +16,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 	/// and buttons its state and status allow.
 	/// </summary>
 	[TestFixture]
-	public class DeliveryDataTests : FrontTestBase
+	public class DeliveryDataTests : ShiftTestBase
 	{
-		[SetUp]
-		public void OpenShift()
-		{
-			CafeSession.OpenCafeSession(Users.Admin);
-		}
-
 		[Test]
 		public void CustomerData_IsTypedPickedAndKept()
 		{

@@ -5,21 +5,14 @@ using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Services;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment;
-using Brarovo.Front.Automation.Tests.Framework.Requirements;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
 using NUnit.Framework;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 {
 	[TestFixture]
-	public class DeliveryTests : FrontTestBase
+	public class DeliveryTests : ShiftTestBase
 	{
-		[SetUp]
-		public void OpenShift()
-		{
-			CafeSession.OpenCafeSession(Users.Admin);
-		}
-
 		[Test]
 		public void CourierDelivery_MovesThroughEachStatusAndIsPaidAtTheClose()
 		{

@@ -4,23 +4,14 @@ using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Models;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Moving;
-using Brarovo.Front.Automation.Tests.Framework.Requirements;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
 using NUnit.Framework;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 {
 	[TestFixture]
-	public class MovingTests : FrontTestBase
+	public class MovingTests : ShiftTestBase
 	{
-		private static readonly User Waiter = new User("Официант Иванов", "200300", "2222");
-
-		[SetUp]
-		public void OpenShift()
-		{
-			CafeSession.OpenCafeSession(Users.Admin);
-		}
-
 		[Test]
 		public void TransferAndMoveDishes_OrderAndItsDishesChangePlaces()
 		{

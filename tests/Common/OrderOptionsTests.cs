@@ -17,16 +17,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 	/// Guests, order types, time limits, price lists, open prices and discounts of an order.
 	/// </summary>
 	[TestFixture]
-	public class OrderOptionsTests : FrontTestBase
+	public class OrderOptionsTests : ShiftTestBase
 	{
-		private static readonly User Waiter = new User("Официант Иванов", "200300", "2222");
-
-		[SetUp]
-		public void OpenShift()
-		{
-			CafeSession.OpenCafeSession(Users.Admin);
-		}
-
 		[Test]
 		public void GuestsTypeLimitAndPriceLists_ChangeTheOrder()
 		{

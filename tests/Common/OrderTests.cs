@@ -15,16 +15,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 	/// Restaurant orders on the admin's slots; each test leaves its slots empty for the next.
 	/// </summary>
 	[TestFixture]
-	public class OrderTests : FrontTestBase
+	public class OrderTests : ShiftTestBase
 	{
-		private static readonly User Waiter = new User("Официант Иванов", "200300", string.Empty);
-
-		[SetUp]
-		public void OpenShift()
-		{
-			CafeSession.OpenCafeSession(Users.Admin);
-		}
-
 		[Test]
 		public void CreateOrder_OnAllTablesThenAdditionalOrder_BothOpenFromTheirSlots()
 		{

@@ -16,16 +16,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 	/// Paying orders in the first register's shift; the report service follows each payment.
 	/// </summary>
 	[TestFixture]
-	public class PaymentTests : FrontTestBase
+	public class PaymentTests : ShiftTestBase
 	{
-		private static readonly User Waiter = new User("Официант Иванов", "200300", string.Empty);
-
-		[SetUp]
-		public void OpenShift()
-		{
-			CafeSession.OpenCafeSession(Users.Admin);
-		}
-
 		[Test]
 		public void PayOrderFast_FastChequeReachesTheReport()
 		{

@@ -9,7 +9,6 @@ using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Moving;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.PizzaCommon;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Reserves;
-using Brarovo.Front.Automation.Tests.Framework.Requirements;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
 using Brarovo.Front.StandIn;
 using NUnit.Framework;
@@ -17,14 +16,8 @@ using NUnit.Framework;
 namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 {
 	[TestFixture]
-	public class PizzaAndReserveTests : FrontTestBase
+	public class PizzaAndReserveTests : ShiftTestBase
 	{
-		[SetUp]
-		public void OpenShift()
-		{
-			CafeSession.OpenCafeSession(Users.Admin);
-		}
-
 		[Test]
 		public void AddPizza_HalvesAndACommonModifier()
 		{

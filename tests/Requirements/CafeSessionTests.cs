@@ -11,11 +11,6 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Requirements
 	[TestFixture]
 	public class CafeSessionTests : FrontTestBase
 	{
-		/// <summary>
-		/// A user of the front's data without the right to open a shift.
-		/// </summary>
-		private static readonly User Waiter = new User("Официант Иванов", "200300", string.Empty);
-
 		[Test]
 		public void OpenAndCloseCafeSession_CountsFollowEachRegister()
 		{

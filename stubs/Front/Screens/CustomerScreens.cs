@@ -66,14 +66,8 @@ namespace Brarovo.Front.StandIn
 		{
 			var popup = new Screen(front, typeof(ICustomerAdditionalInfoEditPopup));
 			var keyboard = popup.Check(nameof(ICustomerAdditionalInfoEditPopup.chkKeyboard));
-			var email = popup.Text(nameof(ICustomerAdditionalInfoEditPopup.txtCustomerEmail));
-			email.GetText = get;
-			email.OnChanged = set;
-			popup.Button(nameof(ICustomerAdditionalInfoEditPopup.btnCustomerEmail), () =>
-			{
-				if (keyboard.IsChecked)
-					front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => email.Text = text));
-			});
+			var email = popup.Text(nameof(ICustomerAdditionalInfoEditPopup.txtCustomerEmail), get, set);
+			popup.KeyboardButton(nameof(ICustomerAdditionalInfoEditPopup.btnCustomerEmail), keyboard, email);
 			popup.Button(nameof(ICustomerAdditionalInfoEditPopup.btnOk), popup.Close);
 			return popup;
 		}

@@ -122,18 +122,12 @@ namespace Brarovo.Front.StandIn
 			var keyboard = screen.Check(nameof(IDeliveryEditView.chkKeyboard), dataTab);
 			void Field(string name, Func<bool> active, Func<string> get, Action<string> set)
 			{
-				var field = screen.Text("txt" + name, active);
-				field.GetText = get;
-				field.OnChanged = value =>
+				var field = screen.Text("txt" + name, get, value =>
 				{
 					set(value);
 					Changed();
-				};
-				screen.Button("btn" + name, () =>
-				{
-					if (keyboard.IsChecked)
-						front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => field.Text = text));
 				}, active);
+				screen.KeyboardButton("btn" + name, keyboard, field, active);
 			}
 			Field("CustomerName", Customer, () => Delivery.CustomerName, v => Delivery.CustomerName = v);
 			Field("CustomerSurname", Customer, () => Delivery.CustomerSurname, v => Delivery.CustomerSurname = v);
@@ -150,13 +144,11 @@ namespace Brarovo.Front.StandIn
 
 			// One phone is typed in its field; the phone keyboard adds one, and several are kept
 			// in the phones list.
-			var phone = screen.Text(nameof(IDeliveryEditView.txtCustomerPhone), () => Customer() && Delivery.Phones.Count <= 1);
-			phone.GetText = () => Delivery.Phones.FirstOrDefault();
-			phone.OnChanged = value =>
+			screen.Text(nameof(IDeliveryEditView.txtCustomerPhone), () => Delivery.Phones.FirstOrDefault(), value =>
 			{
 				Delivery.Phones = new List<string> { value };
 				Changed();
-			};
+			}, () => Customer() && Delivery.Phones.Count <= 1);
 			screen.Button(nameof(IDeliveryEditView.btnCustomerPhone), () => front.Show(PhonePopup(number =>
 			{
 				Delivery.Phones.Add(number);
@@ -273,11 +265,7 @@ namespace Brarovo.Front.StandIn
 				var edit = new Screen(front, typeof(IStreetEditPopup));
 				var keyboard = edit.Check(nameof(IStreetEditPopup.chkKeyboard));
 				var name = edit.Text(nameof(IStreetEditPopup.txtStreetName));
-				edit.Button(nameof(IStreetEditPopup.btnStreetName), () =>
-				{
-					if (keyboard.IsChecked)
-						front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => name.Text = text));
-				});
+				edit.KeyboardButton(nameof(IStreetEditPopup.btnStreetName), keyboard, name);
 				edit.Button(nameof(IStreetEditPopup.btnStreetCity), () =>
 				{
 					var cities = new Screen(front, typeof(IStringSearchCityPopup));
@@ -363,9 +351,7 @@ namespace Brarovo.Front.StandIn
 			var check = popup.Check(checkName, Open);
 			check.GetChecked = () => on;
 			check.OnChanged = value => on = value;
-			var text = popup.Text(nameof(IDeliveryProblemPopup.txtComment), Open);
-			text.GetText = () => comment;
-			text.OnChanged = value => comment = value;
+			popup.Text(nameof(IDeliveryProblemPopup.txtComment), () => comment, value => comment = value, Open);
 			popup.Button(nameof(IDeliveryProblemPopup.btnOk), () =>
 			{
 				popup.Close();

@@ -255,9 +255,7 @@ namespace Brarovo.Front.StandIn
 		/// </summary>
 		private void Attach(ItemData item)
 		{
-			var dish = order.Items.IndexOf(Dish);
-			var next = order.Items.FindIndex(dish + 1, i => !i.BelongsToDish);
-			order.Items.Insert(next < 0 ? order.Items.Count : next, item);
+			order.Items.Insert(order.Items.IndexOf(order.Block(Dish).Last()) + 1, item);
 		}
 
 		private void AddModifier(string name)
@@ -327,12 +325,8 @@ namespace Brarovo.Front.StandIn
 
 		private void Remove(List<ItemData> targets, bool printed)
 		{
-			foreach (var target in targets.Where(order.Items.Contains))
-			{
-				var index = order.Items.IndexOf(target);
-				var next = target.Kind == ItemKind.Product ? order.Items.FindIndex(index + 1, i => !i.BelongsToDish) : index + 1;
-				order.Items.RemoveRange(index, (next < 0 ? order.Items.Count : next) - index);
-			}
+			foreach (var row in targets.Where(order.Items.Contains).SelectMany(order.Block).ToList())
+				order.Items.Remove(row);
 			current = order.Items.LastOrDefault(i => i.Kind == ItemKind.Product);
 			if (printed && current == null)
 				AllDishesRemoved();
@@ -406,12 +400,7 @@ namespace Brarovo.Front.StandIn
 			string type = null;
 			List(nameof(IChooseRemovalTypePopup.lstRemovalTypes), () => front.Data.RemovalTypes.Select(t => Models.Create<IRemovalTypeModel>(("Name", () => t))), t => type = t.Name);
 			var keyboard = Check(nameof(IChooseRemovalTypePopup.chkKeyboard));
-			var comment = Text(nameof(IChooseRemovalTypePopup.txtComment));
-			Button(nameof(IChooseRemovalTypePopup.btnComment), () =>
-			{
-				if (keyboard.IsChecked)
-					front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => comment.Text = text));
-			});
+			KeyboardButton(nameof(IChooseRemovalTypePopup.btnComment), keyboard, Text(nameof(IChooseRemovalTypePopup.txtComment)));
 			Button(nameof(IChooseRemovalTypePopup.btnOk), () =>
 			{
 				Close();
@@ -447,11 +436,7 @@ namespace Brarovo.Front.StandIn
 			var price = Numpad(nameof(IOpenPriceEditPopup.numPrice));
 			var keyboard = Check(nameof(IOpenPriceEditPopup.chkKeyboard));
 			var comment = Text(nameof(IOpenPriceEditPopup.txtComment));
-			Button(nameof(IOpenPriceEditPopup.btnComment), () =>
-			{
-				if (keyboard.IsChecked)
-					front.Show(InputScreen.Text(front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), text => comment.Text = text));
-			});
+			KeyboardButton(nameof(IOpenPriceEditPopup.btnComment), keyboard, comment);
 			Button(nameof(IOpenPriceEditPopup.btnDelete), () =>
 			{
 				dish.Comment = null;

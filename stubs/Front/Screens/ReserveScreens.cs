@@ -49,18 +49,12 @@ namespace Brarovo.Front.StandIn
 	{
 		public ReserveEditScreen(FrontApp front, ReserveData reserve) : base(front, typeof(IReserveEditView))
 		{
-			void Bind(string name, Func<string> get, Action<string> set)
-			{
-				var text = Text(name);
-				text.GetText = get;
-				text.OnChanged = set;
-			}
 			Check(nameof(IReserveEditView.chkKeyboard));
-			Bind(nameof(IReserveEditView.txtCustomerName), () => reserve.CustomerName, v => reserve.CustomerName = v);
-			Bind(nameof(IReserveEditView.txtCustomerSurname), () => reserve.CustomerSurname, v => reserve.CustomerSurname = v);
-			Bind(nameof(IReserveEditView.txtCustomerPhone), () => reserve.CustomerPhone, v => reserve.CustomerPhone = v);
-			Bind(nameof(IReserveEditView.txtComments), () => reserve.Comments, v => reserve.Comments = v);
-			Bind(nameof(IReserveEditView.txtActivityType), () => reserve.ActivityType, v => reserve.ActivityType = v);
+			Text(nameof(IReserveEditView.txtCustomerName), () => reserve.CustomerName, v => reserve.CustomerName = v);
+			Text(nameof(IReserveEditView.txtCustomerSurname), () => reserve.CustomerSurname, v => reserve.CustomerSurname = v);
+			Text(nameof(IReserveEditView.txtCustomerPhone), () => reserve.CustomerPhone, v => reserve.CustomerPhone = v);
+			Text(nameof(IReserveEditView.txtComments), () => reserve.Comments, v => reserve.Comments = v);
+			Text(nameof(IReserveEditView.txtActivityType), () => reserve.ActivityType, v => reserve.ActivityType = v);
 			Button(nameof(IReserveEditView.btnCustomerAdditionalInfo), () => front.Show(CustomerScreens.AdditionalInfoPopup(front, () => reserve.CustomerEmail, v => reserve.CustomerEmail = v)));
 			Button(nameof(IReserveEditView.btnSelectTable), () => front.Show(new SectionSchemaPopupScreen(front, tables => reserve.Table = tables[0], typeof(IReservesSectionSchemaPopup))));
 			Button(nameof(IReserveEditView.btnOrder), () => front.Show(new ChooserScreen(front, new[] { "Гости пришли", "Перевести в банкет" }, _ =>

@@ -39,8 +39,6 @@ namespace Brarovo.Front.StandIn
 	/// </summary>
 	internal sealed class ProductStockActionPopupScreen : Screen
 	{
-		private static readonly Dictionary<string, decimal> LastAmounts = new Dictionary<string, decimal>();
-
 		public ProductStockActionPopupScreen(FrontApp front, string product) : base(front, typeof(IProductStockActionPopup))
 		{
 			string operation = null;
@@ -51,8 +49,9 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IProductStockActionPopup.btnOk), () =>
 			{
 				var key = operation.Replace("Edit", string.Empty) + product;
-				var change = amount.Number - (operation.StartsWith("Edit") ? LastAmounts.GetValueOrDefault(key) : 0m);
-				LastAmounts[key] = amount.Number;
+				var lastAmounts = front.State.LastStockAmounts;
+				var change = amount.Number - (operation.StartsWith("Edit") ? lastAmounts.GetValueOrDefault(key) : 0m);
+				lastAmounts[key] = amount.Number;
 				front.State.Stocks[product] += operation.EndsWith("Cook") ? change : -change;
 				Close();
 			}, () => operation != null);
