@@ -57,11 +57,13 @@ namespace Brarovo.Front.StandIn
 		}
 
 		/// <summary>
-		/// An order in payment opens on the payment screen, any other on the order screen.
+		/// An order in payment opens on the payment screen, any other on its order screen: the
+		/// counter's for a fast-food order.
 		/// </summary>
 		internal void OpenOrder(OrderData order)
 		{
-			Navigate(order.InPayment ? new PaymentScreen(this, order) : (Screen)new OrderEditScreen(this, order));
+			var view = order.Slot == FastFoodSlot ? typeof(IOrderEditFFView) : typeof(IOrderEditView);
+			Navigate(order.InPayment ? new PaymentScreen(this, order) : (Screen)new OrderEditScreen(this, order, view));
 		}
 
 		/// <summary>
@@ -84,7 +86,7 @@ namespace Brarovo.Front.StandIn
 		internal void ShowFastFoodOrder()
 		{
 			var order = OpenOrders.FirstOrDefault(o => o.Waiter == User.Name && o.Slot == FastFoodSlot) ?? NewOrder(User.Name, FastFoodSlot, Enumerable.Empty<int>(), 1);
-			Navigate(order.InPayment ? new PaymentScreen(this, order) : (Screen)new OrderEditScreen(this, order, typeof(IOrderEditFFView)));
+			OpenOrder(order);
 		}
 
 		/// <summary>

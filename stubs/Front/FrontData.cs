@@ -273,6 +273,8 @@ namespace Brarovo.Front.StandIn
 		/// </summary>
 		public decimal Sum => Math.Max(0m, Math.Round(Items.Sum(i => i.Price * i.Amount) * (100m + Discounts.Sum(d => d.Percent)) / 100m, 2));
 
+		public bool HasDishes => Items.Any(i => i.Kind == ItemKind.Product);
+
 		/// <summary>
 		/// A row with the rows that belong to it: a dish's modifiers, comments and components.
 		/// </summary>

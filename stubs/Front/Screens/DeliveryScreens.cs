@@ -93,13 +93,11 @@ namespace Brarovo.Front.StandIn
 
 		public bool Courier => Delivery.OrderType == DeliveriesScreen.CourierType;
 
-		public bool HasDishes => order.Items.Any(i => i.Kind == ItemKind.Product);
-
 		/// <summary>
 		/// What printing, sending and closing need: the customer's name and phone, the address of
 		/// a courier delivery, and dishes.
 		/// </summary>
-		public bool Ready => !string.IsNullOrEmpty(Delivery.CustomerName) && Delivery.Phones.Count > 0 && HasDishes
+		public bool Ready => !string.IsNullOrEmpty(Delivery.CustomerName) && Delivery.Phones.Count > 0 && order.HasDishes
 			&& (!Courier || !string.IsNullOrEmpty(Delivery.Street) && !string.IsNullOrEmpty(Delivery.House));
 
 		/// <summary>
@@ -381,16 +379,7 @@ namespace Brarovo.Front.StandIn
 				}));
 		}
 
-		public static Screen DateTimePopup(FrontApp front, Action ok)
-		{
-			var popup = new Screen(front, typeof(IDateTimePopup));
-			popup.Button(nameof(IDateTimePopup.btnOk), () =>
-			{
-				popup.Close();
-				ok();
-			});
-			return popup;
-		}
+		public static Screen DateTimePopup(FrontApp front, Action ok) => new ClosingPopupScreen(front, typeof(IDateTimePopup), nameof(IDateTimePopup.btnOk), ok);
 
 		/// <summary>
 		/// The users that deliver, found by part of the name.
@@ -453,7 +442,7 @@ namespace Brarovo.Front.StandIn
 			form.Twin(nameof(IDeliveryEditView.btnAdditional), () => front.Navigate(new AdditionalOperationsScreen(front)), () => true, nameof(IDeliveryEditView.btnAdditionalOrder));
 			form.Twin(nameof(IDeliveryEditView.btnLockUI), front.Lock, () => true, nameof(IDeliveryEditView.btnLockOrder));
 			form.Twin(nameof(IDeliveryEditView.btnSelectCourier), () => front.Show(form.CourierPopup()), () => form.Courier);
-			form.Steps(() => Delivery.Saved, () => true, () => form.HasDishes);
+			form.Steps(() => Delivery.Saved, () => true, () => order.HasDishes);
 			form.Twin(nameof(IDeliveryEditView.btnUnconfirm), () => Step(DeliveryStatus.NotApproved), () => Delivery.Saved, nameof(IDeliveryEditView.btnNotApprovedOpened));
 			form.Twin(nameof(IDeliveryEditView.btnApply), () => Save(true), () => changed || !Delivery.Saved || !order.Items.SequenceEqual(itemsBefore));
 			form.Twin(nameof(IDeliveryEditView.btnCancel), Exit, () => true);
@@ -469,7 +458,7 @@ namespace Brarovo.Front.StandIn
 			}, () => form.Courier && form.Ready);
 			form.Twin(nameof(IDeliveryEditView.btnDelivered), null, () => false);
 			form.Twin(nameof(IDeliveryEditView.btnClose), () => front.Show(DeliveryForm.DateTimePopup(front, () => Step(DeliveryStatus.Sent))), () => !form.Courier && form.Ready);
-			form.Twin(nameof(IDeliveryEditView.btnPreliminaryPayment), () => front.Show(new PreliminaryPaymentsScreen(front, order)), () => form.HasDishes && order.Due > 0);
+			form.Twin(nameof(IDeliveryEditView.btnPreliminaryPayment), () => front.Show(new PreliminaryPaymentsScreen(front, order)), () => order.HasDishes && order.Due > 0);
 		}
 
 		private DeliveryData Delivery => order.Delivery;

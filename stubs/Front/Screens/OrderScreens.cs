@@ -111,9 +111,9 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IOrderEditView.btnEditProductComment), () => front.Show(InputScreen.Text(front, typeof(IOrderItemProductCommentEditPopup),
 				nameof(IOrderItemProductCommentEditPopup.txtComment), AddComment)), () => Dish != null);
 			Button(nameof(IOrderEditView.btnDelete), Delete, () => current != null || selected.Count > 0);
-			Button(nameof(IOrderEditView.btnPrint), Print, () => !order.FastCheque && HasDishes);
+			Button(nameof(IOrderEditView.btnPrint), Print, () => !order.FastCheque && order.HasDishes);
 			Button(nameof(IOrderEditView.btnPrecheque), () => order.State = TableServiceState.AwaitingPrecheque,
-				() => !order.FastCheque && HasDishes && order.State != TableServiceState.AwaitingPrecheque && order.State != TableServiceState.Check);
+				() => !order.FastCheque && order.HasDishes && order.State != TableServiceState.AwaitingPrecheque && order.State != TableServiceState.Check);
 			Button(nameof(IOrderEditView.btnCancelPrecheque), () => front.Show(new PermissionScreen(front,
 				() => order.State = order.Items.Any(i => i.Printed) ? TableServiceState.CookingStarted : TableServiceState.New)),
 				() => order.State == TableServiceState.AwaitingPrecheque || order.State == TableServiceState.Check);
@@ -145,12 +145,12 @@ namespace Brarovo.Front.StandIn
 				front.Show(limit);
 			});
 			Button(nameof(IOrderEditView.btnSelectAdditionalInactivePriceListDocument), () => front.Show(new PriceListPopupScreen(front, list => ApplyPrices(list, order.Items))),
-				() => HasDishes);
+				() => order.HasDishes);
 			Button(nameof(IOrderEditView.btnChangePriceListDocument), () => front.Show(new PriceListPopupScreen(front, list => ApplyPrices(list, new[] { current }))),
 				() => current != null);
 			Button(nameof(IOrderEditView.btnEditProductOpenPrice), () => front.Show(new OpenPricePopupScreen(front, Dish)), () => Dish != null && front.Data.MenuItem(Dish.Name).OpenPrice);
 			foreach (var discounts in new[] { nameof(IOrderEditView.btnDiscounts), nameof(IOrderEditFFView.btnDiscount) })
-				Button(discounts, () => front.Show(new DiscountsPopupScreen(front, order)), () => HasDishes);
+				Button(discounts, () => front.Show(new DiscountsPopupScreen(front, order)), () => order.HasDishes);
 			Button(nameof(IOrderEditView.btnPizzaBuilder), () => front.Show(new CompoundPopupScreen(front, Dish, Attach)), () => Dish != null && front.Data.MenuItem(Dish.Name).Compound);
 			Button(nameof(IOrderEditView.btnMove), () =>
 			{
@@ -162,7 +162,7 @@ namespace Brarovo.Front.StandIn
 				order.Slot = front.FreeSlot(waiter);
 				order.Waiter = waiter;
 			})))));
-			Button(nameof(IOrderEditView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)), () => HasDishes);
+			Button(nameof(IOrderEditView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)), () => order.HasDishes);
 			Button(nameof(IOrderEditView.btnCash), () =>
 			{
 				if (front.RegistersOf(order).Count > 1)
@@ -172,15 +172,13 @@ namespace Brarovo.Front.StandIn
 					order.InPayment = true;
 					front.OpenOrder(order);
 				}
-			}, () => HasDishes);
+			}, () => order.HasDishes);
 		}
 
 		/// <summary>
 		/// The current row's dish: the row itself, or the dish a modifier or comment belongs to.
 		/// </summary>
 		private ItemData Dish => current == null ? null : order.Items.Take(order.Items.IndexOf(current) + 1).LastOrDefault(i => i.Kind == ItemKind.Product);
-
-		private bool HasDishes => order.Items.Any(i => i.Kind == ItemKind.Product);
 
 		private List<ItemData> Targets => selected.Count > 0 ? selected.ToList() : new List<ItemData> { current };
 

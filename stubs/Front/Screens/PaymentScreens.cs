@@ -218,8 +218,9 @@ namespace Brarovo.Front.StandIn
 					Close();
 				}
 				var registers = front.RegistersOf(order);
-				if (FrontApp.Incompatibility(order, prepay.Name) != null)
-					front.Show(new MessageScreen(front, FrontApp.Incompatibility(order, prepay.Name)));
+				var incompatible = FrontApp.Incompatibility(order, prepay.Name);
+				if (incompatible != null)
+					front.Show(new MessageScreen(front, incompatible));
 				else if (registers.Count > 1)
 					front.Show(new ChooserScreen(front, registers, register => { prepay.Register = register; Add(); }));
 				else

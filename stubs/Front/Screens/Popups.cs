@@ -122,13 +122,18 @@ namespace Brarovo.Front.StandIn
 	}
 
 	/// <summary>
-	/// A popup that only closes, as the report settings popup does with its Ready button.
+	/// A popup that only closes, as the report settings popup does with its Ready button, and
+	/// then goes on.
 	/// </summary>
 	internal sealed class ClosingPopupScreen : Screen
 	{
-		public ClosingPopupScreen(FrontApp front, Type viewType, string closeButton) : base(front, viewType)
+		public ClosingPopupScreen(FrontApp front, Type viewType, string closeButton, Action then = null) : base(front, viewType)
 		{
-			Button(closeButton, Close);
+			Button(closeButton, () =>
+			{
+				Close();
+				then?.Invoke();
+			});
 		}
 	}
 }
