@@ -25,6 +25,7 @@ namespace Brarovo.Front.StandIn
 		private TimeSpan controlIsActiveCheckInterval = TimeSpan.FromMilliseconds(100);
 		private int viewChangeDelay;
 		private int buttonClickDelay;
+		private Screen shownNext;
 
 		public FrontApp(string folder)
 		{
@@ -86,10 +87,21 @@ namespace Brarovo.Front.StandIn
 		internal Screen Previous { get; private set; }
 
 		/// <summary>
-		/// Shows a screen in place of all that is shown.
+		/// Shows a popup once the screen under it has been seen, as Front does with a popup it opens
+		/// after loading that screen.
+		/// </summary>
+		internal void ShowNext(Screen popup)
+		{
+			shownNext = popup;
+		}
+
+		/// <summary>
+		/// Shows a screen in place of all that is shown. Leaving the orders screens ends the merge mode.
 		/// </summary>
 		internal void Navigate(Screen screen)
 		{
+			if (!(screen is OrdersScreen))
+				MergeSource = null;
 			Previous = screens.FirstOrDefault();
 			screens.Clear();
 			Show(screen);
@@ -155,8 +167,10 @@ namespace Brarovo.Front.StandIn
 		IView IViewManager.WaitForView(Type[] viewTypes, TimeSpan timeout)
 		{
 			IView found = null;
-			WaitFor(() => (found = screens.AsEnumerable().Reverse().Select(s => s.View).OfType<IView>()
-				.FirstOrDefault(v => viewTypes.Any(t => t.IsInstanceOfType(v)))) != null, timeout);
+			WaitFor(() => (found = screens.LastOrDefault()?.View is IView view && viewTypes.Any(t => t.IsInstanceOfType(view)) ? view : null) != null, timeout);
+			if (shownNext != null)
+				Show(shownNext);
+			shownNext = null;
 			return found;
 		}
 

@@ -1,3 +1,4 @@
+using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Services;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
@@ -45,7 +46,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 		[Test]
 		public void Stocks_EachStockIsBroughtToZero()
 		{
-			var stocks = TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().NavigateToProductStock();
+			var stocks = PersonalSession.OpenPersonalSession(Users.Admin).NavigateToProductStock();
 			foreach (var product in new[] { NomenclatureItems.Bread, NomenclatureItems.Sausage, NomenclatureItems.Tomato, NomenclatureItems.Salad })
 				stocks.CheckProductAndSetZero(product.Name);
 			CollectionAssert.AreEqual(new[] { 0m, 0m, 0m, 0m }, FrontHost.Running.State.Stocks.Values);
@@ -66,6 +67,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			card.TS_SetGuestProperties("Олег", "Орлов", "+79990001122", "7788", "постоянный гость", "oleg@mail.ru");
 
 			TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().FindGuestByGuestsList("Олег Орлов", "Оле");
+			TestContext.ViewManager.WaitForNavigate<IStringSearchCustomerPopup>().btnOk.Click();
 		}
 	}
 }

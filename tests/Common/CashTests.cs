@@ -40,8 +40,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 		{
 			var cash = TestContext.ReportService.GetCurrentSum();
 
-			TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().PayInOut("Оплата поставщику", "счет 15", 300, Users.Admin);
-			TestContext.ReportService.CheckSumAfterPayment(300m, cash);
+			var additional = TestContext.ViewManager.ForceNavigateToAdditionalOperationsView();
+			Assert.Throws<AssertionException>(() => additional.PayInOut("Оплата поставщику", "счет 15", 300, Waiter), "the waiter's card is refused");
+			Assert.AreEqual(cash, TestContext.ReportService.GetCurrentSum());
+
+			TestContext.SlideCardService.Auth(Users.Admin.Card);
+			TestContext.ViewManager.WaitForNavigate<IAdditionalOperationsView>().PayInOut("Оплата поставщику", "счет 15", 300, Users.Admin);
+			Assert.AreEqual(cash - 600m, TestContext.ReportService.GetCurrentSum());
 		}
 
 		[Test]

@@ -54,9 +54,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			Assert.AreEqual(1, merged.Model.GetTimePayServices().Count);
 
 			merged.ChangeOrderWaiter(Waiter);
-			ordersView = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
-			ordersView.lstSlots.Click(ordersView.lstSlots.Items[2]);
-			Assert.IsNotNull(TestContext.ViewManager.WaitForNavigate<ISectionSchemaPopup>(), "the admin's slot is free");
+			// The admin's slot is free: a new order is created in it.
+			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 28 }, 2);
 			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().DeleteOrderFromOrdersByWaiter(0, Waiter.Name);
 		}
 	}

@@ -33,8 +33,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			var ordersView = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
 			ordersView.DeleteOrderFromOrdersByWaiter(0);
 			ordersView.DeleteOrderFromOrdersByWaiter(1);
-			ordersView.lstSlots.Click(ordersView.lstSlots.Items[0]);
-			Assert.IsNotNull(TestContext.ViewManager.WaitForNavigate<ISectionSchemaPopup>());
+			// Slot 0 is free and table 25 has no order left: a first order is created there.
+			ordersView.CreateOrder(new[] { 25 }, 0, firstOrder: true);
 		}
 
 		[Test]

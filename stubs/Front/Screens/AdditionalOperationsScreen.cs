@@ -45,7 +45,8 @@ namespace Brarovo.Front.StandIn
 		}
 
 		/// <summary>
-		/// With several open registers a chooser on top of the wizard asks which one to close.
+		/// With several open registers a chooser on top of the wizard, once it is seen, asks which one
+		/// to close.
 		/// </summary>
 		private void CloseCafeSession()
 		{
@@ -53,7 +54,7 @@ namespace Brarovo.Front.StandIn
 			var wizard = new CloseCafeSessionScreen(Front, open[0]);
 			Front.Navigate(wizard);
 			if (open.Length > 1)
-				Front.Show(new ChooserScreen(Front, open, register => wizard.Register = register));
+				Front.ShowNext(new ChooserScreen(Front, open, register => wizard.Register = register));
 		}
 	}
 }

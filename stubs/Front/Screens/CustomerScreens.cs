@@ -8,7 +8,8 @@ namespace Brarovo.Front.StandIn
 {
 	/// <summary>
 	/// The guest cards whose name or phone holds the search string; OK hands the selected one on,
-	/// or the first found. A new card is made here, or where the search was opened from.
+	/// or the first found. A new card is made here, which
+	/// closes the search, or where the search was opened from.
 	/// </summary>
 	internal sealed class CustomerSearchPopupScreen : Screen
 	{
@@ -25,7 +26,11 @@ namespace Brarovo.Front.StandIn
 				Close();
 				chosen?.Invoke(selected ?? found().FirstOrDefault());
 			});
-			Button(nameof(IStringSearchCustomerPopup.btnCreateNew), createNew ?? (() => front.Show(new CustomerEditPopupScreen(front, new CustomerData(), customer => front.State.Customers.Add(customer)))));
+			Button(nameof(IStringSearchCustomerPopup.btnCreateNew), createNew ?? (() => front.Show(new CustomerEditPopupScreen(front, new CustomerData(), customer =>
+			{
+				front.State.Customers.Add(customer);
+				Close();
+			}))));
 		}
 	}
 
