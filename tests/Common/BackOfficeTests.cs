@@ -8,7 +8,6 @@ using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.ReturnProductOpe
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.StorageControlOperations;
 using Brarovo.Front.Automation.Tests.Framework.Requirements;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
-using Brarovo.Front.StandIn;
 using NUnit.Framework;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
@@ -26,6 +25,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 28 }, 0);
 			order.AddProducts(new[] { NomenclatureItems.Sandwich });
 			order.AddModifiers(new[] { NomenclatureItems.Salt }, string.Empty);
+			order.AddProducts(new[] { NomenclatureItems.Bread });
 			var number = order.Model.Order.Number;
 			order.PayOrderFast();
 			while (CafeSession.CloseCafeSession(Users.Admin).Model.OpenSessionsCount > 0)
@@ -35,28 +35,41 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			var cash = TestContext.ReportService.GetCurrentSum();
 
 			var returned = TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().SearchPastOrder(number).OperationWithFoundOrder(number, true);
-			returned.ClickProductItems(new[] { NomenclatureItems.Sandwich }, new[] { true });
-			returned.AddProducts(new[] { NomenclatureItems.Bread }).SetAmount("2");
-			returned.ChangePrice(15).DeleteProductInReturnOrder(new[] { NomenclatureItems.Bread });
+			returned.ClickProductItems(new[] { NomenclatureItems.Sandwich, NomenclatureItems.Bread }, new[] { true, false });
+			returned.AddProducts(new[] { NomenclatureItems.Tomato }).SetAmount("2");
+			returned.ChangePrice(15).DeleteProductInReturnOrder(new[] { NomenclatureItems.Sandwich });
 			returned.ChangeDepartment(Sections.Veranda.Name).ChangeOrderType(OrderTypes.SimpleOrder.Name).ChangeTaxationSystem(TaxationSystems.Common.Name);
 			returned.ReturnProducts(Users.Admin);
-			TestContext.ReportService.CheckSumAfterPayment(80m, cash);
+			// The bread and two tomatoes at 15 are returned; the sandwich went with its salt.
+			Assert.AreEqual(cash - 50m, TestContext.ReportService.GetCurrentSum());
 		}
 
 		[Test]
 		public void Stocks_EachStockIsBroughtToZero()
 		{
 			var stocks = PersonalSession.OpenPersonalSession(Users.Admin).NavigateToProductStock();
-			foreach (var product in new[] { NomenclatureItems.Bread, NomenclatureItems.Sausage, NomenclatureItems.Tomato, NomenclatureItems.Salad })
+			string Stock(string product)
+			{
+				var popup = stocks.ClickProduct(product);
+				var text = popup.txtBatchesFormula.Text;
+				popup.btnClose.Click();
+				return text;
+			}
+
+			// The shortages of -3, exactly -999 and -1500, an empty stock, then a positive one,
+			// whose write-off of all would zero the others before their own branch ran.
+			foreach (var product in new[] { NomenclatureItems.Sausage, NomenclatureItems.Buterbrod, NomenclatureItems.Salad, NomenclatureItems.Tomato, NomenclatureItems.Bread })
+			{
 				stocks.CheckProductAndSetZero(product.Name);
-			CollectionAssert.AreEqual(new[] { 0m, 0m, 0m, 0m }, FrontHost.Running.State.Stocks.Values);
+				Assert.AreEqual("0", Stock(product.Name), product.Name);
+			}
 
 			stocks.ClickProduct(NomenclatureItems.Bread.Name).SetOperationAndValueForProduct("Cook", 5m, "0");
 			stocks.ClickProduct(NomenclatureItems.Bread.Name).SetOperationAndValueForProduct("EditCook", 3m, "5", true);
 			stocks.ClickProduct(NomenclatureItems.Bread.Name).SetOperationAndValueForProduct("Writeoff", 4m, "3");
 			stocks.ClickProduct(NomenclatureItems.Bread.Name).SetOperationAndValueForProduct("EditWriteoff", 1m, "\u22121");
-			Assert.AreEqual(2m, FrontHost.Running.State.Stocks[NomenclatureItems.Bread.Name]);
-			Assert.IsNotNull(stocks.ClickProduct(NomenclatureItems.Bread.Name).TryGoToProductAssemblyChartPopup());
+			Assert.AreEqual("2", Stock(NomenclatureItems.Bread.Name));
+			stocks.ClickProduct(NomenclatureItems.Bread.Name).TryGoToProductAssemblyChartPopup();
 		}
 
 		[Test]

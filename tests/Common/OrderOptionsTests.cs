@@ -7,6 +7,7 @@ using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Discounts;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.OpenPrice;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Prepayment;
 using Brarovo.Front.Automation.Tests.Framework.Requirements;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
 using NUnit.Framework;
@@ -43,8 +44,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			PersonalSession.OpenPersonalSession(Waiter);
 			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 22 }, 0);
 
-			order.ChangeGuestCount(12, Users.Admin);
-			Assert.AreEqual(12, order.Model.GetAllGuests().Count);
+			order.ChangeGuestCount(9, Users.Admin);
+			Assert.AreEqual(9, order.Model.GetAllGuests().Count);
 		}
 
 		[Test]
@@ -82,6 +83,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			payment.SelectPaymentType(PaymentType.BankCard, "MasterCard");
 			payment.PayOrder(true, condition: PaymentConditions.IncompatibleDiscountExists, paymentName: "MasterCard", discountType: "Скидка 15");
 			Assert.AreEqual(270m, TestContext.ViewManager.WaitForNavigate<IOrderEditView>().Model.Sum);
+			order.AddPrepayment(PaymentType.BankCard, "MasterCard", incompatibleDiscount: true, discountName: "Скидка 15");
+			Assert.AreEqual(0m, order.Model.PrepaysSum);
 		}
 	}
 }

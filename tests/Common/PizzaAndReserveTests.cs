@@ -38,7 +38,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			var list = TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().NavigateToReserveList();
 			list.btnNextDay.Click();
 			list.CreateReserveForNewGuest().SetTable(5, Sections.Hall).GoBack<IReservesListView>();
-			var today = list.CreateReserveForNewGuest().SetTable(6, Sections.Hall);
+			var today = list.CreateReserveForNewGuest().SetTable(6);
 			StringAssert.Contains("@mail.ru", FrontHost.Running.State.Reserves.Last().CustomerEmail);
 			today.GoBack<IReservesListView>();
 

@@ -231,10 +231,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.ReservesCommon
             reserveEditView.btnSelectTable.Click();            
             var reservesSectionSchema = TestContext.ViewManager.WaitForNavigate<IReservesSectionSchemaPopup>();
 
-            // With a null section the predicate matches nothing, so the section shown at the time
-            // is kept.
-            reservesSectionSchema.lstSections
-                .Click(s => section != null && s.Name == section.Name);                               
+            // With a null section the section shown at the time is kept.
+            if (section != null)
+                reservesSectionSchema.lstSections
+                    .Click(s => s.Name == section.Name);                               
 
             reservesSectionSchema.lstTables.Click(t => t.Number == table);
 

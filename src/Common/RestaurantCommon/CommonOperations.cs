@@ -1045,9 +1045,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             }
 
             var countPopup = TestContext.ViewManager.WaitForNavigate<ICountPopup>();
-            // Counts above 9 go through the numpad. For exactly 9, 0, or a negative count no
-            // button is clicked and the popup stays open.
-            if (guestCount > 9)
+            // Counts above 8 go through the numpad. For 0 or a negative count no button is
+            // clicked and the popup stays open.
+            if (guestCount > 8)
             {
                 countPopup.btnMore.Click();
                 var numpadPopup = TestContext.ViewManager.WaitForNavigate<INumpadPopup>();

@@ -120,9 +120,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                     "Проверка сообщения о том, что тип оплаты и тип скидки несовместимы.");
                 messagePopup.btnOK.Click();
                 // After an incompatible-discount warning the prepay is not applied and the popup
-                // is closed, so PrepaysSum stays unchanged and the final wait does not see a
-                // change.
+                // is closed, so PrepaysSum stays unchanged and there is no change to wait for.
                 prepaysPopup.btnClose.Click();
+                return;
             }
 
             if (customerName != null)

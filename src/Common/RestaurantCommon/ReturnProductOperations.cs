@@ -108,20 +108,17 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             // Выбор блюда
             if (products != null)
             {
-                foreach (var product in products)
+                for (var i = 0; i < products.Length; i++)
                 {
+                    var product = products[i];
                     returnProductsView.lstProducts.Click(p => p.Name == product.Name);
 
-                    if (hasMod != null)
+                    // The Mod button is awaited only after a product that has a modifier.
+                    if (hasMod != null && hasMod[i])
                     {
-                        // The values in hasMod are not read; its length only sets how many times
-                        // the wait for the enabled Mod button repeats after each product.
-                        foreach (var t in hasMod)
-                        {
-                            WaitHelper.WaitForState(
-                                () => returnProductsView.btnModifier.IsEnabled,
-                                "Доступна кнопка Мод [экран возврата товаров]", nameof(ClickProductItems));
-                        }
+                        WaitHelper.WaitForState(
+                            () => returnProductsView.btnModifier.IsEnabled,
+                            "Доступна кнопка Мод [экран возврата товаров]", nameof(ClickProductItems));
                     }
                 }
             }

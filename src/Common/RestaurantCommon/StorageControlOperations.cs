@@ -114,9 +114,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                 WriteOffAllProducts(productActionPopup);
             }
 
-            // Exactly -999 matches none of these branches, so the product is left unchanged and
-            // the popup stays open.
-            if (formula < 0 && formula > -999)
+            if (formula < 0 && formula >= -999)
             {
                 productActionPopup.SetOperationAndValueForProduct("Cook", Math.Abs(formula));
             }
