@@ -87,6 +87,11 @@ namespace Brarovo.Front.StandIn
 		public bool OpenPrice { get; set; }
 		public bool Compound { get; set; }
 		public bool TimePay { get; set; }
+
+		/// <summary>
+		/// A dish sold by weight, whose amount is its weight.
+		/// </summary>
+		public bool Weight { get; set; }
 	}
 
 	/// <summary>
@@ -99,13 +104,15 @@ namespace Brarovo.Front.StandIn
 	}
 
 	/// <summary>
-	/// A discount, less than zero percent, or an increase; a flyer asks how many were handed in.
-	/// A discount can come with the cards that apply it and the payment types it does not allow.
+	/// A discount, less than zero percent or a negative amount, or an increase; a flyer asks how
+	/// many were handed in. A discount can come with the cards that apply it and the payment types
+	/// it does not allow.
 	/// </summary>
 	public sealed class DiscountData
 	{
 		public string Name { get; set; }
 		public decimal Percent { get; set; }
+		public decimal Amount { get; set; }
 		public bool Flyer { get; set; }
 		public List<string> Cards { get; set; } = new List<string>();
 		public List<string> IncompatiblePaymentTypes { get; set; } = new List<string>();
@@ -268,10 +275,10 @@ namespace Brarovo.Front.StandIn
 		public DeliveryData Delivery { get; set; }
 
 		/// <summary>
-		/// The priced rows, each its price times its amount, changed by the percents of the
-		/// discounts and increases.
+		/// The priced rows, each its price times its amount, changed by the percents and then the
+		/// amounts of the discounts and increases.
 		/// </summary>
-		public decimal Sum => Math.Max(0m, Math.Round(Items.Sum(i => i.Price * i.Amount) * (100m + Discounts.Sum(d => d.Percent)) / 100m, 2));
+		public decimal Sum => Math.Max(0m, Math.Round(Items.Sum(i => i.Price * i.Amount) * (100m + Discounts.Sum(d => d.Percent)) / 100m + Discounts.Sum(d => d.Amount), 2));
 
 		public bool HasDishes => Items.Any(i => i.Kind == ItemKind.Product);
 

@@ -62,6 +62,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			order.AddOpenPriceProduct(new List<NomenclatureItem> { NomenclatureItems.OpenPriceDishAutoPrint }, new List<NomenclatureItem> { NomenclatureItems.Ketchup })
 				.EditOpenPrice(30m);
 			Assert.AreEqual(80m, order.Model.Sum);
+
+			var weighed = order.AddOpenPriceProduct(new List<NomenclatureItem> { NomenclatureItems.WeightDishOpenPrice }, weight: 0.5m, noCheckSum: true);
+			Assert.AreEqual(86m, order.Model.Sum, "half a kilo at 12");
+			weighed.EditOpenPrice(30m);
+			Assert.AreEqual(95m, order.Model.Sum);
 		}
 
 		[Test]
@@ -78,11 +83,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			Assert.AreEqual(300m, order.Model.Sum);
 			order.AddDiscounts(new[] { Discounts.Flyer }, countFlyer: 3, card: "99");
 			Assert.AreEqual(270m, order.Model.Sum);
+			order.AddDiscounts(new[] { Discounts.FixedDiscountFifty }, card: Discounts.DiscountFifty.Cards[3].Number);
+			Assert.AreEqual(120m, order.Model.Sum, "15 % off with the card's 50 %, then 50 off");
 
 			var payment = order.GoToPaymentView();
 			payment.SelectPaymentType(PaymentType.BankCard, "MasterCard");
 			payment.PayOrder(true, condition: PaymentConditions.IncompatibleDiscountExists, paymentName: "MasterCard", discountType: "Скидка 15");
-			Assert.AreEqual(270m, TestContext.ViewManager.WaitForNavigate<IOrderEditView>().Model.Sum);
+			Assert.AreEqual(120m, TestContext.ViewManager.WaitForNavigate<IOrderEditView>().Model.Sum);
 			order.AddPrepayment(PaymentType.BankCard, "MasterCard", incompatibleDiscount: true, discountName: "Скидка 15");
 			Assert.AreEqual(0m, order.Model.PrepaysSum);
 		}

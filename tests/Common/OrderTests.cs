@@ -42,26 +42,26 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 		{
 			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 7 }, 2);
 
-			Assert.AreEqual(130m, order.AddProducts(new[] { NomenclatureItems.Buterbrod, NomenclatureItems.Baguette }));
-			order.AddModifiers(new[] { NomenclatureItems.Salt }, "Модификаторы", closePopup: true);
+			Assert.AreEqual(105m, order.AddProducts(new[] { NomenclatureItems.Buterbrod, NomenclatureItems.FrenchFries }));
+			order.AddModifiers(new[] { NomenclatureItems.TarTarSauce }, "Соусы", closePopup: true);
 			order.AddModifiers(new[] { NomenclatureItems.Mayonnaise }, string.Empty);
-			Assert.AreEqual(150m, order.Model.Sum);
+			Assert.AreEqual(120m, order.Model.Sum);
 			order.AddProductComment("без лука");
 			order.EditProductComment(0, "с луком");
 			Assert.AreEqual("Комментарий: с луком", order.Model.GetAllComments()[0].Name);
 
 			order.SetAmount("2");
-			Assert.AreEqual(230m, order.Model.Sum, "the baguette counts twice, its modifiers once");
-			order.AddProducts(new[] { NomenclatureItems.Coffee }, "Большой");
+			Assert.AreEqual(175m, order.Model.Sum, "the fries count twice, their modifiers once");
+			order.AddProducts(new[] { NomenclatureItems.MulledWine }, "Большой 1л");
 			order.SplitProduct(3);
-			Assert.AreEqual(3, order.Model.GetAllProducts().Count(p => p.Name == NomenclatureItems.Coffee.Name));
-			Assert.AreEqual(380m, order.Model.Sum);
+			Assert.AreEqual(3, order.Model.GetAllProducts().Count(p => p.Name == NomenclatureItems.MulledWine.Name));
+			Assert.AreEqual(345m, order.Model.Sum);
 
-			order.DeleteModifiers(new[] { NomenclatureItems.Salt, NomenclatureItems.Mayonnaise });
-			Assert.AreEqual(360m, order.Model.Sum);
+			order.DeleteModifiers(new[] { NomenclatureItems.TarTarSauce, NomenclatureItems.Mayonnaise });
+			Assert.AreEqual(330m, order.Model.Sum);
 			Assert.IsEmpty(order.Model.GetAllModifiers());
 
-			order.AddProducts(new[] { NomenclatureItems.Bread }, precheque: true);
+			order.AddProducts(new[] { NomenclatureItems.Tea }, precheque: true);
 			order.CancelPrecheque(Users.Admin);
 			Assert.AreEqual(TableServiceState.New, order.Model.State);
 			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().DeleteOrderFromOrdersByWaiter(2);

@@ -206,18 +206,25 @@ namespace Brarovo.Front.StandIn
 				current = new ItemData { Kind = ItemKind.Product, Name = name, Price = menuItem.Price, Size = size, TimePay = menuItem.TimePay };
 				order.Items.Add(current);
 			}
-			if (menuItem.Sizes.Count > 0)
+			// A pizza's size is set in its builder.
+			if (menuItem.Sizes.Count > 0 && !menuItem.Compound)
 				Front.Show(new ChooserScreen(Front, menuItem.Sizes, Add));
 			else
 				Add(null);
 			// A pizza is added at once and then built; an open-price dish is added at its
-			// catalogue price, then asks its price, after its modifier group when it has one.
+			// catalogue price, then asks its price, after its modifier group or its weight.
 			var dish = current;
 			void AskPrice() => Front.Show(new OpenPricePopupScreen(Front, dish));
 			if (menuItem.Compound)
 				Front.Show(new CompoundPopupScreen(Front, dish, Attach));
 			else if (menuItem.OpenPrice && menuItem.Groups.Count > 0)
 				Front.Show(new GroupModifierPopupScreen(Front, Front.Data.ModifierGroups.First(g => g.Name == menuItem.Groups[0]), AddModifier, AskPrice));
+			else if (menuItem.OpenPrice && menuItem.Weight)
+				Front.Show(InputScreen.Number(Front, typeof(IAmountPopup), nameof(IAmountPopup.numAmount), weight =>
+				{
+					dish.Amount = weight;
+					AskPrice();
+				}));
 			else if (menuItem.OpenPrice)
 				AskPrice();
 		}
