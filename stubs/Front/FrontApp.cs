@@ -33,7 +33,7 @@ namespace Brarovo.Front.StandIn
 			var stored = Path.Combine(StorageFolder, "state.json");
 			State = File.Exists(stored) ? FrontData.Read<FrontState>(File.OpenRead(stored)) : new FrontState();
 			State.Stocks = State.Stocks ?? new Dictionary<string, decimal>(Data.Stocks);
-			State.Customers = State.Customers ?? Data.Customers.ToList();
+			State.Customers = State.Customers ?? FrontData.Copy(Data.Customers);
 			State.Streets = State.Streets ?? Data.Streets.ToList();
 			Log("Front started");
 			Show(new LoginScreen(this));
@@ -46,9 +46,13 @@ namespace Brarovo.Front.StandIn
 
 		/// <summary>
 		/// Whether Front serves a fast-food restaurant, whose orders are taken at the counter; the
-		/// data file's restaurant serves tables.
+		/// data file's restaurant serves tables. Kept in the stored state.
 		/// </summary>
-		public bool FastFood { get; set; }
+		public bool FastFood
+		{
+			get { return State.FastFood; }
+			set { State.FastFood = value; }
+		}
 		public bool HighlightActiveControl { get; private set; }
 		public bool LoginWithInactiveApplication { get; private set; }
 		internal IReadOnlyList<Screen> Screens => screens;

@@ -167,6 +167,7 @@ namespace Brarovo.Front.StandIn
 
 	public sealed class FrontState
 	{
+		public bool FastFood { get; set; }
 		public List<string> OpenRegisters { get; set; } = new List<string>();
 		public List<string> PersonalShifts { get; set; } = new List<string>();
 		public List<OrderData> Orders { get; set; } = new List<OrderData>();

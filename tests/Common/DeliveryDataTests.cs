@@ -1,5 +1,6 @@
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Models;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
@@ -21,7 +22,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 		[Test]
 		public void CustomerData_IsTypedPickedAndKept()
 		{
-			var edit = TestContext.ViewManager.NavigateToDeliveriesListView().CreateDelivery();
+			var list = TestContext.ViewManager.NavigateToDeliveriesListView();
+			var edit = list.CreateDelivery();
 			edit.CheckDeliveryActiveFields(NewDeliveryState.DeliveryNotSavedAndEmpty);
 			edit.FillDeliveryClientInfo("Анна", "Смирнова", "+79990000001", "555", "постоянный гость", "anna@mail.ru");
 			edit.CreateNewStreet("Садовая", Cities.Kazan.Name);
@@ -39,16 +41,35 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			edit.CheckProblemFields();
 			edit.CheckBlackListFiels();
 
-			var delivery = FrontHost.Running.State.Orders.Last().Delivery;
-			Assert.AreEqual("Анна Мария", delivery.CustomerName);
-			CollectionAssert.AreEqual(new[] { "+79990000001", "+79990000003", "+79990000004" }, delivery.Phones);
-			Assert.AreEqual("Ленина", delivery.Street);
-			Assert.AreEqual("12", delivery.Flat);
-			Assert.AreEqual("к 19:00", delivery.Comments);
-			Assert.IsTrue(delivery.Problem && delivery.InBlackList);
-			Assert.AreEqual(2, FrontHost.Running.State.Orders.Last().Guests);
+			Assert.AreEqual("Анна Мария", edit.txtCustomerName.Text);
+			Assert.AreEqual("12", edit.txtFlat.Text);
+			Assert.AreEqual("к 19:00", edit.txtComments.Text);
+			Assert.AreEqual("Ленина", FrontHost.Running.State.Orders.Last().Delivery.Street, "the street has no control");
+			edit.btnCustomerPhoneSelect.Click();
+			var phones = TestContext.ViewManager.WaitForNavigate<IStringListEditPopup>();
+			CollectionAssert.AreEqual(new[] { "+79990000001", "+79990000003", "+79990000004" }, phones.lstItems.Items.Select(p => p.Value));
+			phones.btnClose.Click();
+			edit.btnProblem.Click();
+			var problem = TestContext.ViewManager.WaitForNavigate<IDeliveryProblemPopup>();
+			Assert.IsTrue(problem.chkProblem.IsChecked);
+			problem.btnCancel.Click();
+			edit.btnBlackListInfo.Click();
+			var blackList = TestContext.ViewManager.WaitForNavigate<ICustomerBlackListInfoEditPopup>();
+			Assert.IsTrue(blackList.chkInBlackList.IsChecked);
+			blackList.btnOk.Click();
+			Assert.AreEqual(2, edit.Model.Order.Items.OfType<IOrderGuestModel>().Count());
+
+			// Saved, the customer's card is kept; a phone added alone is a change, also on the card.
+			var number = edit.Model.Order.Number;
+			edit.SaveDelivery();
+			list.OpenDelivery(number);
+			edit = TestContext.ViewManager.WaitForNavigate<IDeliveryEditView>();
+			edit.AddPhone("+79990000005");
+			edit.SaveDelivery();
+			edit = list.CreateDelivery("+79990000005");
+			Assert.AreEqual("Анна Мария", edit.txtCustomerName.Text);
 			edit.OpenDeliveryOrderTab();
-			Assert.IsNotNull(edit.GoToAdditionalOperationsView());
+			edit.GoToAdditionalOperationsView();
 		}
 
 		[Test]
@@ -67,6 +88,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			edit.CheckDeliveryActiveFields(NewDeliveryState.DeliveryTimeToCook);
 			edit.CheckDeliveryBillButton();
 			edit.PrintDeliveryBill();
+			edit.ExitFromDelivery(false);
+			list.OpenDelivery(number);
+			edit = TestContext.ViewManager.WaitForNavigate<IDeliveryEditView>();
 			edit.CheckDeliveryBillButton(isCopy: true);
 			edit.SetDelivery_BlackList();
 			edit.PrintDelivery();

@@ -18,6 +18,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 		{
 			// As a restaurant configured for fast food.
 			FrontHost.Running.FastFood = true;
+			RestartFront();
 
 			var order = CafeSession.OpenCafeSessionFastFood(Users.Admin);
 			Assert.AreEqual(150m, order.AddProducts(new[] { NomenclatureItems.Coffee }, "Большой"));

@@ -109,7 +109,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 
 			order.AddPrepayment(PaymentType.Cash, "Наличные", sum: 50m);
 			order.DeletePrepayment(closeNonFiscalMessage: true);
-			order.AddPrepayment(PaymentType.BankCard, "Visa", printCheque: true);
+			order.AddPrepayment(PaymentType.NonCash, "braratroCard фискальный", printCheque: true, customerName: "Иван");
 			Assert.AreEqual(120m, order.Model.PrepaysSum);
 			order.AddPrepayment(PaymentType.Cash, "Наличные", deletePreviousPrepay: true, sum: 30m);
 			Assert.AreEqual(30m, order.Model.PrepaysSum);
@@ -127,7 +127,6 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 
 			var payment = order.GoToPaymentView();
 			payment.PayOrder(false, condition: PaymentConditions.CancelIfExceedingPrepayment);
-			TestContext.ViewManager.WaitForNavigate<IMessagePopup>().btnYes.Click();
 			payment = order.GoToPaymentView();
 			payment.PayOrder(false, condition: PaymentConditions.DeleteExceedingPrepaymet);
 			TestContext.ViewManager.WaitForNavigate<IOrdersByWaiterView>();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Exceptions;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Models;
@@ -27,6 +28,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			order.AddPizzaCommonModifiers(new Dictionary<NomenclatureItem, NomenclatureModifiersGroup> { [NomenclatureItems.Onion] = NomenclatureItems.VegeterianPizzaToppings });
 			CollectionAssert.AreEqual(new[] { "1/2 Пицца Вегетарианская", "1/2 Пицца Мясная" }, order.Model.GetAllComponents().Select(c => c.Name));
 			Assert.AreEqual(250m, order.Model.Sum);
+			var pineapple = new NomenclatureItem("Ананас", 0m, "0000", 0);
+			Assert.Throws<UnexpectedBehaviorException>(() => order.AddPizzaCommonModifiers(new Dictionary<NomenclatureItem, NomenclatureModifiersGroup> { [pineapple] = NomenclatureItems.VegeterianPizzaToppings }),
+				"a modifier not on the menu is not found");
+			TestContext.ViewManager.WaitForNavigate<ICompoundOrderItemEditPopup>().btnOk.Click();
 
 			order.AddPizza(NomenclatureItems.PizzaPepperoni, precheque: true);
 			Assert.AreEqual(TableServiceState.Check, order.Model.State);

@@ -153,7 +153,11 @@ namespace Brarovo.Front.StandIn
 				Changed();
 			})), Customer);
 			screen.Button(nameof(IDeliveryEditView.btnCustomerPhoneSelect), () => front.Show(PhonesPopup()), Customer);
-			screen.Button(nameof(IDeliveryEditView.btnCustomerAdditionalInfo), () => front.Show(CustomerScreens.AdditionalInfoPopup(front, () => Delivery.CustomerEmail, v => Delivery.CustomerEmail = v)), Customer);
+			screen.Button(nameof(IDeliveryEditView.btnCustomerAdditionalInfo), () => front.Show(CustomerScreens.AdditionalInfoPopup(front, () => Delivery.CustomerEmail, v =>
+			{
+				Delivery.CustomerEmail = v;
+				Changed();
+			})), Customer);
 			screen.Button(nameof(IDeliveryEditView.btnSelectTime), null, Customer);
 			screen.Button(nameof(IDeliveryEditView.btnSelectAdvertisement), null, Customer);
 			screen.Button(nameof(IDeliveryEditView.btnSelectRegion), null, Address);
@@ -308,8 +312,16 @@ namespace Brarovo.Front.StandIn
 					return model;
 				}).ToList();
 			});
-			phones.OnEdit = item => front.Show(PhonePopup(number => Delivery.Phones[models[item]] = number));
-			popup.Button(nameof(IStringListEditPopup.btnAdd), () => front.Show(PhonePopup(number => Delivery.Phones.Add(number))));
+			phones.OnEdit = item => front.Show(PhonePopup(number =>
+			{
+				Delivery.Phones[models[item]] = number;
+				Changed();
+			}));
+			popup.Button(nameof(IStringListEditPopup.btnAdd), () => front.Show(PhonePopup(number =>
+			{
+				Delivery.Phones.Add(number);
+				Changed();
+			})));
 			popup.Button(nameof(IStringListEditPopup.btnClose), popup.Close);
 			return popup;
 		}
@@ -353,8 +365,10 @@ namespace Brarovo.Front.StandIn
 			popup.Button(nameof(IDeliveryProblemPopup.btnOk), () =>
 			{
 				popup.Close();
-				if (Open())
-					set(on, comment);
+				if (!Open())
+					return;
+				set(on, comment);
+				Changed();
 			});
 			if (cancelName != null)
 				popup.Button(cancelName, popup.Close);
@@ -416,7 +430,9 @@ namespace Brarovo.Front.StandIn
 		private readonly OrderData order;
 		private readonly DeliveryForm form;
 		private readonly List<ItemData> itemsBefore;
+		private readonly List<DiscountData> discountsBefore;
 		private readonly DeliveryData deliveryBefore;
+		private CustomerData customer;
 		private bool orderTab;
 		private bool changed;
 
@@ -424,7 +440,9 @@ namespace Brarovo.Front.StandIn
 		{
 			this.order = order;
 			itemsBefore = order.Items.ToList();
+			discountsBefore = order.Discounts.ToList();
 			deliveryBefore = FrontData.Copy(order.Delivery);
+			customer = front.State.Customers.FirstOrDefault(c => c.Name == Delivery.CustomerName && c.Surname == Delivery.CustomerSurname);
 			foreach (var control in OrderTabControls.Select(Find))
 			{
 				var active = control.Active;
@@ -444,7 +462,7 @@ namespace Brarovo.Front.StandIn
 			form.Twin(nameof(IDeliveryEditView.btnSelectCourier), () => front.Show(form.CourierPopup()), () => form.Courier);
 			form.Steps(() => Delivery.Saved, () => true, () => order.HasDishes);
 			form.Twin(nameof(IDeliveryEditView.btnUnconfirm), () => Step(DeliveryStatus.NotApproved), () => Delivery.Saved, nameof(IDeliveryEditView.btnNotApprovedOpened));
-			form.Twin(nameof(IDeliveryEditView.btnApply), () => Save(true), () => changed || !Delivery.Saved || !order.Items.SequenceEqual(itemsBefore));
+			form.Twin(nameof(IDeliveryEditView.btnApply), () => Save(true), () => Edited);
 			form.Twin(nameof(IDeliveryEditView.btnCancel), Exit, () => true);
 			form.Twin(nameof(IDeliveryEditView.btnGoBack), Exit, () => true);
 			form.Twin(nameof(IDeliveryEditView.btnPrintOrder), Print, () => Delivery.Status == DeliveryStatus.NotPrinted && form.Ready);
@@ -462,6 +480,8 @@ namespace Brarovo.Front.StandIn
 		}
 
 		private DeliveryData Delivery => order.Delivery;
+
+		private bool Edited => changed || !Delivery.Saved || !order.Items.SequenceEqual(itemsBefore) || !order.Discounts.SequenceEqual(discountsBefore);
 
 		private void Step(DeliveryStatus status)
 		{
@@ -481,13 +501,26 @@ namespace Brarovo.Front.StandIn
 		}
 
 		/// <summary>
-		/// Saving asks whether to apply the discount of the customer's card, if it has one.
+		/// Saving asks whether to apply the discount of the customer's card, if it has one, and
+		/// keeps the customer's card: a new one for a customer typed in.
 		/// </summary>
 		private void Save(bool toList)
 		{
 			void Saved()
 			{
 				Delivery.Saved = true;
+				if (!string.IsNullOrEmpty(Delivery.CustomerName))
+				{
+					if (customer == null)
+						Front.State.Customers.Add(customer = new CustomerData());
+					customer.Name = Delivery.CustomerName;
+					customer.Surname = Delivery.CustomerSurname;
+					customer.Phones = Delivery.Phones.ToList();
+					customer.Card = Delivery.CustomerCard;
+					customer.Email = Delivery.CustomerEmail;
+					customer.Comment = Delivery.CustomerComments;
+					customer.Addresses = Delivery.CustomerAddresses.ToList();
+				}
 				if (toList)
 					Front.Navigate(new DeliveriesScreen(Front));
 			}
@@ -506,7 +539,7 @@ namespace Brarovo.Front.StandIn
 
 		/// <summary>
 		/// Leaving asks whether to keep changes; those not kept are undone, and a new delivery not
-		/// kept is dropped.
+		/// kept is dropped. A printed bill stays printed.
 		/// </summary>
 		private void Exit()
 		{
@@ -516,10 +549,12 @@ namespace Brarovo.Front.StandIn
 					Front.State.Orders.Remove(order);
 				order.Items.Clear();
 				order.Items.AddRange(itemsBefore);
+				order.Discounts = discountsBefore;
+				deliveryBefore.BillPrinted = Delivery.BillPrinted;
 				order.Delivery = deliveryBefore;
 				Front.Navigate(new DeliveriesScreen(Front));
 			}
-			if (changed || !Delivery.Saved || !order.Items.SequenceEqual(itemsBefore))
+			if (Edited)
 				Front.Show(new MessageScreen(Front, "Сохранить изменения?").Answer(nameof(IMessagePopup.btnYes), () => Save(true)).Answer(nameof(IMessagePopup.btnNo), Leave));
 			else
 				Leave();

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Controls;
 using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Exceptions;
 using Brarovo.Front.Automation.Interfaces.Models;
 using Brarovo.Front.Automation.Interfaces.Views;
 
@@ -536,7 +537,8 @@ namespace Brarovo.Front.StandIn
 			List<ICommonModifierItemModel>(nameof(ICompoundOrderItemEditPopup.lstCommonModifiers), null).OnNamedClick = (first, other) =>
 			{
 				var modifier = front.Data.ModifierGroups.Any(g => g.Name == first) ? other : first;
-				attach(new ItemData { Kind = ItemKind.Modifier, Name = modifier, Price = front.Data.MenuItem(modifier)?.Price ?? 0m });
+				var menuItem = front.Data.MenuItem(modifier) ?? throw new UnexpectedBehaviorException("Item not found");
+				attach(new ItemData { Kind = ItemKind.Modifier, Name = modifier, Price = menuItem.Price });
 			};
 			Button(nameof(ICompoundOrderItemEditPopup.btnOk), Close);
 		}

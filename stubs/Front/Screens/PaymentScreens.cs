@@ -37,15 +37,17 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IPaymentView.btnPay), Pay, () => Rows.Count == 0 || Rows.Any(p => p.Sum == 0) || Rows.Sum(p => p.Sum) >= Due);
 			Button(nameof(IPaymentView.btnPrepay), () => front.Show(new PrepaysScreen(front, order)));
 			Button(nameof(IPaymentView.btnOrder), () =>
-			{
-				void Back()
-				{
-					order.Payments.RemoveAll(p => p.Register == register);
-					order.InPayment = false;
-					front.OpenOrder(order);
-				}
-				front.Show(new MessageScreen(front, "Будут удалены все непроведенные оплаты.").Answer(nameof(IMessagePopup.btnLeft), Back).Answer(nameof(IMessagePopup.btnYes), Back));
-			});
+				front.Show(new MessageScreen(front, "Будут удалены все непроведенные оплаты.").Answer(nameof(IMessagePopup.btnLeft), Back).Answer(nameof(IMessagePopup.btnYes), Back)));
+		}
+
+		/// <summary>
+		/// Returns to the order, its payments not made here deleted.
+		/// </summary>
+		private void Back()
+		{
+			order.Payments.RemoveAll(p => p.Register == register);
+			order.InPayment = false;
+			Front.OpenOrder(order);
 		}
 
 		/// <summary>
@@ -81,10 +83,7 @@ namespace Brarovo.Front.StandIn
 			order.Payments.Add(payment);
 			if (type.TransactionTypes.Count > 0)
 				Front.Show(new ChooserScreen(Front, type.TransactionTypes, _ => { }));
-			if (type.AsksCustomer)
-				Front.Show(new ClosingPopupScreen(Front, typeof(IStringSearchUserSelectionPopup), nameof(IStringSearchUserSelectionPopup.btnOk)));
-			if (type.AsksVouchers)
-				Front.Show(InputScreen.Number(Front, typeof(IVoucherPaymentPopup), nameof(IVoucherPaymentPopup.numVoucherCount), _ => { }));
+			AskCustomerAndVouchers(Front, type, () => { });
 			if (type.AsksComment)
 				Front.Show(InputScreen.Text(Front, typeof(IKeyboardPopup), nameof(IKeyboardPopup.txtInput), comment =>
 				{
@@ -93,6 +92,25 @@ namespace Brarovo.Front.StandIn
 					order.Payments.Remove(payment);
 					Front.Show(new MessageScreen(Front, "Не введен обязательный комментарий."));
 				}));
+		}
+
+		/// <summary>
+		/// What a type asks when a payment or a prepayment of it is added: the customer, then the
+		/// voucher count.
+		/// </summary>
+		public static void AskCustomerAndVouchers(FrontApp front, PaymentTypeData type, Action then)
+		{
+			void Vouchers()
+			{
+				if (type.AsksVouchers)
+					front.Show(InputScreen.Number(front, typeof(IVoucherPaymentPopup), nameof(IVoucherPaymentPopup.numVoucherCount), _ => then()));
+				else
+					then();
+			}
+			if (type.AsksCustomer)
+				front.Show(new ClosingPopupScreen(front, typeof(IStringSearchUserSelectionPopup), nameof(IStringSearchUserSelectionPopup.btnOk), Vouchers));
+			else
+				Vouchers();
 		}
 
 		private PaymentData LastPayment
@@ -111,7 +129,7 @@ namespace Brarovo.Front.StandIn
 			{
 				Front.Show(new MessageScreen(Front, "Сумма предоплат превышает сумму заказа.")
 					.Answer(nameof(IMessagePopup.btnLeft), () => Front.Show(new PrepaysScreen(Front, order)))
-					.Answer(nameof(IMessagePopup.btnMiddle), null));
+					.Answer(nameof(IMessagePopup.btnMiddle), Back));
 				return;
 			}
 			if (Rows.Count == 0 && Due == 0)
@@ -128,8 +146,8 @@ namespace Brarovo.Front.StandIn
 				Front.Show(new MessageScreen(Front, $"Оплата «{zero.Name}» имеет нулевую сумму. Оплатить заказ?", () => { Delete(); Pay(); })
 					.Answer(nameof(IMessagePopup.btnLeft), () => { Delete(); Pay(); })
 					.Answer(nameof(IMessagePopup.btnMiddle), Delete)
-					.Answer(nameof(IMessagePopup.btnCancel), null)
-					.Answer(nameof(IMessagePopup.btnRetry), null));
+					.Answer(nameof(IMessagePopup.btnCancel), Back)
+					.Answer(nameof(IMessagePopup.btnRetry), Back));
 				return;
 			}
 			var uncombinable = order.Prepays.FirstOrDefault(p => Front.Data.PaymentType(p.Name).Uncombinable);
@@ -212,11 +230,11 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IPrepaysPopup.btnCheque), () => prepay.Fiscal = true);
 			Button(nameof(IPrepaysPopup.btnAddPrepay), () =>
 			{
-				void Add()
+				void Add() => PaymentScreen.AskCustomerAndVouchers(front, front.Data.PaymentType(prepay.Name), () =>
 				{
 					order.Prepays.Add(prepay);
 					Close();
-				}
+				});
 				var registers = front.RegistersOf(order);
 				var incompatible = FrontApp.Incompatibility(order, prepay.Name);
 				if (incompatible != null)
