@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using Brarovo.Front.Automation.Interfaces.Views;
+using Brarovo.Front.Automation.Tests.Core;
 using Brarovo.Front.Automation.Tests.Framework.Attributes;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Requirements;
@@ -44,6 +45,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests
 		[Test]
 		public void CheckUploadQueue_StoresEntitiesAfterPassedTest()
 		{
+			new FrontLaucherClient().DeleteItem("EntitiesStorage");
 			var result = LifecycleTests.RunExplicitFixture(typeof(PassingFixture));
 
 			Assert.AreEqual(TestStatus.Passed, result.ResultState.Status);
@@ -56,7 +58,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests
 			var watch = Stopwatch.StartNew();
 			view.btnDelivery.Click();
 			Assert.That(watch.ElapsedMilliseconds, Is.GreaterThanOrEqualTo(300));
-			Assert.NotNull(TestContext.ViewManager.WaitForNavigate<IDeliveriesListView>());
+			TestContext.ViewManager.WaitForNavigate<IDeliveriesListView>();
 		}
 
 		[Explicit("Run by CheckUploadQueue_StoresEntitiesAfterPassedTest")]

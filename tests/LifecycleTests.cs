@@ -21,7 +21,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests
 		[Test]
 		public void SetUp_StartsFrontWithLoginScreenAndServesTestContext()
 		{
-			Assert.NotNull(TestContext.ViewManager.WaitForNavigate<ILoginView>());
+			TestContext.ViewManager.WaitForNavigate<ILoginView>();
 			StringAssert.Contains($"Test session '{nameof(SetUp_StartsFrontWithLoginScreenAndServesTestContext)}'",
 				File.ReadAllText(Path.Combine(FrontHost.CashServerFolder, "Logs", "front.log")));
 		}
@@ -29,14 +29,14 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests
 		[Test]
 		public void RestartFront_KeepsStateAndRefusesTestContextWhileDown()
 		{
+			// The shift is stored only by Front's own close.
 			PersonalSession.OpenPersonalSession(Users.Admin);
-			SystemService.WaitForEntitiesSend();
 
 			StopFront();
 			Assert.Throws<InvalidOperationException>(() => TestContext.ViewManager.GetCurrentView<IView>());
 			StartFront(Guid.Empty);
 
-			Assert.NotNull(TestContext.ViewManager.WaitForNavigate<ILoginView>());
+			TestContext.ViewManager.WaitForNavigate<ILoginView>();
 			CollectionAssert.Contains(FrontHost.Running.State.PersonalShifts, Users.Admin.Name);
 		}
 

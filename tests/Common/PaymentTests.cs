@@ -43,7 +43,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			payment.PayOrder(true, 100m, payOrder: false);
 			payment.PayOrderWithChange();
 
-			TestContext.ReportService.CheckSumAfterPayment(100m, cashBefore, 30m);
+			Assert.AreEqual(cashBefore + 70m, TestContext.ReportService.GetCurrentSum(), "the cash less the change");
 			var report = TestContext.ReportService.GetOrderByNumber(number, 10);
 			Assert.AreEqual(170m, report.Sum);
 			CollectionAssert.AreEqual(new[] { NomenclatureItems.Buterbrod.Name, NomenclatureItems.Salad.Name }, report.Items);

@@ -11,7 +11,6 @@ using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Moving;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.PizzaCommon;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Reserves;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
-using Brarovo.Front.StandIn;
 using NUnit.Framework;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
@@ -44,7 +43,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			list.btnNextDay.Click();
 			list.CreateReserveForNewGuest().SetTable(5, Sections.Hall).GoBack<IReservesListView>();
 			var today = list.CreateReserveForNewGuest().SetTable(6);
-			StringAssert.Contains("@mail.ru", FrontHost.Running.State.Reserves.Last().CustomerEmail);
+			today.btnCustomerAdditionalInfo.Click();
+			var info = TestContext.ViewManager.WaitForNavigate<ICustomerAdditionalInfoEditPopup>();
+			StringAssert.Contains("@mail.ru", info.txtCustomerEmail.Text);
+			info.btnOk.Click();
 			today.GoBack<IReservesListView>();
 
 			var reserve = list.lstReserves.Items.Single();

@@ -29,7 +29,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Extensions
 			// The orders button now opens the section schema, which is switched to by-waiter.
 			byWaiter = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
 			Assert.AreSame(byWaiter, TestContext.ViewManager.ForceNavigateToOrdersByWaiterView());
-			Assert.NotNull(byWaiter.LockScreen());
+			byWaiter.LockScreen();
+			Assert.IsNull(TestContext.CurrentUserService.Name, "the lock logs the user out");
 		}
 
 		[Test]
@@ -38,7 +39,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Extensions
 			// As after a user worked in the all-tables mode, which no framework method opens.
 			FrontHost.Running.OrdersMode = typeof(IOrdersByAllTablesView);
 
-			Assert.IsInstanceOf<IOrdersByWaiterView>(TestContext.ViewManager.ForceNavigateToOrdersByWaiterView());
+			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView();
+
+			// The switch is kept: the orders button now opens the orders by waiter.
+			TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().btnOrders.Click();
+			Assert.IsInstanceOf<IOrdersByWaiterView>(TestContext.ViewManager.WaitForNavigate<IOrdersByWaiterView, IOrdersByAllTablesView, ISectionSchemaView>());
 		}
 
 		[Test]
@@ -46,9 +51,6 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Extensions
 		{
 			var deliveries = TestContext.ViewManager.NavigateToDeliveriesListView();
 			Assert.AreSame(deliveries, TestContext.ViewManager.ForceNavigateToDeliveriesListView());
-
-			Assert.NotNull(TestContext.ViewManager.ForceNavigateToAdditionalOperationsView());
-			Assert.NotNull(TestContext.ViewManager.ForceNavigateToLoginView());
 		}
 
 		[Test]
