@@ -8,8 +8,8 @@ namespace Brarovo.Front.StandIn
 {
 	/// <summary>
 	/// The guest cards whose name or phone holds the search string; OK hands the selected one on,
-	/// or the first found. A new card is made here, which
-	/// closes the search, or where the search was opened from.
+	/// or the first found. A new card is made here, which closes the search, or where the search
+	/// was opened from.
 	/// </summary>
 	internal sealed class CustomerSearchPopupScreen : Screen
 	{
