@@ -149,6 +149,19 @@ namespace Brarovo.Front.StandIn
 		}
 
 		/// <summary>
+		/// Moving rows to another order asks a permission when one of them is printed, then the
+		/// stop of a running time service.
+		/// </summary>
+		internal void ConfirmMove(IEnumerable<ItemData> items, Action move)
+		{
+			void Stop() => StopTimePay(items, move);
+			if (items.Any(i => i.Printed))
+				Show(new PermissionScreen(this, Stop));
+			else
+				Stop();
+		}
+
+		/// <summary>
 		/// Front's message when a discount of the order does not allow a payment type, or null.
 		/// </summary>
 		internal static string Incompatibility(OrderData order, string paymentType)

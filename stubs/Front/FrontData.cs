@@ -40,6 +40,8 @@ namespace Brarovo.Front.StandIn
 
 		public PaymentTypeData PaymentType(string name) => PaymentTypes.First(t => t.Name == name);
 
+		public DiscountData CardDiscount(string card) => Discounts.FirstOrDefault(d => d.Cards.Contains(card));
+
 		public static T Read<T>(Stream stream)
 		{
 			using (stream)
@@ -286,11 +288,13 @@ namespace Brarovo.Front.StandIn
 		/// <summary>
 		/// A row with the rows that belong to it: a dish's modifiers, comments and components.
 		/// </summary>
-		public List<ItemData> Block(ItemData row)
+		public List<ItemData> Block(ItemData row) => Block(Items, row);
+
+		public static List<ItemData> Block(List<ItemData> items, ItemData row)
 		{
-			var index = Items.IndexOf(row);
-			var next = row.Kind == ItemKind.Product ? Items.FindIndex(index + 1, i => !i.BelongsToDish) : index + 1;
-			return Items.GetRange(index, (next < 0 ? Items.Count : next) - index);
+			var index = items.IndexOf(row);
+			var next = row.Kind == ItemKind.Product ? items.FindIndex(index + 1, i => !i.BelongsToDish) : index + 1;
+			return items.GetRange(index, (next < 0 ? items.Count : next) - index);
 		}
 
 		/// <summary>

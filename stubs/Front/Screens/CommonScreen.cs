@@ -113,11 +113,7 @@ namespace Brarovo.Front.StandIn
 				Front.State.Orders.Remove(source);
 				Front.OpenOrder(target);
 			}
-			void Stop() => Front.StopTimePay(source.Items, Join);
-			if (source.Items.Any(i => i.Printed))
-				Front.Show(new PermissionScreen(Front, Stop));
-			else
-				Stop();
+			Front.ConfirmMove(source.Items, Join);
 		}
 
 		/// <summary>

@@ -524,7 +524,7 @@ namespace Brarovo.Front.StandIn
 				if (toList)
 					Front.Navigate(new DeliveriesScreen(Front));
 			}
-			var discount = Front.Data.Discounts.FirstOrDefault(d => d.Cards.Contains(Delivery.CustomerCard ?? string.Empty));
+			var discount = Front.Data.CardDiscount(Delivery.CustomerCard ?? string.Empty);
 			if (discount != null && order.Discounts.All(d => d.Name != discount.Name))
 				Front.Show(new MessageScreen(Front, $"Применить скидку «{discount.Name}» по карте клиента?", Saved)
 					.Answer(nameof(IMessagePopup.btnYes), () => Front.Show(new PermissionScreen(Front, () =>

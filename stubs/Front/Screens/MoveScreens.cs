@@ -21,14 +21,6 @@ namespace Brarovo.Front.StandIn
 
 		public OrderMovePopupScreen(FrontApp front, Screen orderScreen, OrderData order, List<ItemData> dishes) : base(front, typeof(IOrderMovePopup))
 		{
-			void Confirmed(Action move)
-			{
-				void Stop() => front.StopTimePay(dishes, move);
-				if (dishes.Any(d => d.Printed))
-					front.Show(new PermissionScreen(front, Stop));
-				else
-					Stop();
-			}
 			void MoveTo(OrderData target)
 			{
 				FrontApp.MoveItems(order, target, dishes);
@@ -58,9 +50,9 @@ namespace Brarovo.Front.StandIn
 				if (target == order)
 					front.Show(new MessageScreen(front, "Блюда уже находятся в этом заказе."));
 				else if (target != null)
-					Confirmed(() => MoveTo(target));
+					front.ConfirmMove(dishes, () => MoveTo(target));
 				else
-					front.Show(new TableNumberPopupScreen(front, table => Confirmed(() => MoveTo(front.NewOrder(order.Waiter, slot, new[] { table }, 1)))));
+					front.Show(new TableNumberPopupScreen(front, table => front.ConfirmMove(dishes, () => MoveTo(front.NewOrder(order.Waiter, slot, new[] { table }, 1)))));
 			})), () => dishes.Count > 0);
 			Button(nameof(IOrderMovePopup.btnMoveDishesToNewOrderOfOtherWaiter), () => front.Show(new WaiterSearchPopupScreen(front, order.Waiter, waiter =>
 				front.Show(new PermissionScreen(front, () =>

@@ -509,7 +509,7 @@ namespace Brarovo.Front.StandIn
 
 		public override void OnCard(string card)
 		{
-			var discount = Front.Data.Discounts.FirstOrDefault(d => d.Cards.Contains(card));
+			var discount = Front.Data.CardDiscount(card);
 			if (discount != null && order.Discounts.All(d => d.Name != discount.Name))
 				order.Discounts.Add(discount);
 		}

@@ -54,9 +54,9 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IReturnProductsView.btnModifier), null, () => selected != null && items.ElementAtOrDefault(items.IndexOf(selected) + 1)?.Kind == ItemKind.Modifier);
 			Button(nameof(IReturnProductsView.btnDelete), () =>
 			{
-				// A product's modifiers, the rows after it, go with it.
-				var index = items.IndexOf(selected);
-				items.RemoveRange(index, 1 + items.Skip(index + 1).TakeWhile(i => i.Kind == ItemKind.Modifier).Count());
+				// A product's modifiers go with it.
+				foreach (var row in OrderData.Block(items, selected))
+					items.Remove(row);
 				selected = null;
 			}, () => selected != null);
 			Button(nameof(IReturnProductsView.btnAmount), () => front.Show(InputScreen.Number(front, typeof(IAmountPopup), nameof(IAmountPopup.numAmount), amount => selected.Amount = amount)), () => selected != null);
