@@ -59,8 +59,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			TestContext.ViewManager.ForceNavigateToAdditionalOperationsView().btnWaiterDebts.Click();
 			var debts = TestContext.ViewManager.WaitForNavigate<IWaiterDebtListView>();
 			debts.DebtVerification(Waiter);
+			var cash = TestContext.ReportService.GetCurrentSum();
 			debts.IntroductionDebts(0, 1, Users.Admin.Name);
 			Assert.IsEmpty(debts.lstDebts.Items);
+			TestContext.ReportService.CheckSumAfterPayment(20m, cash);
 			debts.DebtVerification(Users.Admin);
 		}
 
@@ -74,11 +76,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			order.PayOrderFastMultiFr(sum: 120m, splitOrder: true);
 			Assert.AreEqual(40m + 60m, TestContext.ReportService.GetCurrentSessionsCalculatedCashSum()[1]);
 
+			var cash = TestContext.ReportService.GetCurrentSessionsCalculatedCashSum();
 			order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 19 }, 3);
 			order.AddProducts(new[] { NomenclatureItems.Salad, NomenclatureItems.Hamburger });
-			order.PayOrderFixedSumMFR();
+			order.PayOrderFixedSumMFR(splitOrder: true);
 			TestContext.ViewManager.WaitForNavigate<IOrdersByWaiterView>();
 			Assert.AreEqual(220m, TestContext.ReportService.GetLastOrder().Sum);
+			Assert.AreEqual(new[] { cash[0] + 120m, cash[1] + 100m }, TestContext.ReportService.GetCurrentSessionsCalculatedCashSum());
 		}
 
 		private static int PaidOrder(int table, int slot)

@@ -59,7 +59,7 @@ namespace Brarovo.Front.StandIn
 
 	/// <summary>
 	/// Puts cash into the first open register or takes it out, once a user with the right allows
-	/// it; for a waiter's debt, the cash the waiter hands in.
+	/// it; for a waiter's debt, puts in the cash the waiter hands in.
 	/// </summary>
 	internal sealed class PayInOutScreen : Screen
 	{
@@ -83,6 +83,7 @@ namespace Brarovo.Front.StandIn
 			{
 				Close();
 				front.State.WaiterDebts[waiter] = debt - Sum;
+				front.State.CashOperations.Add(new CashOperationData { Register = front.State.OpenRegisters[0], Type = "Долг", Sum = Sum, Comment = Comment });
 			})));
 		}
 

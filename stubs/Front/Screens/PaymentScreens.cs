@@ -134,10 +134,11 @@ namespace Brarovo.Front.StandIn
 			}
 			if (Rows.Count == 0 && Due == 0)
 			{
-				Front.Show(new MessageScreen(Front, "Заказ полностью оплачен предоплатой. Закрыть заказ?").Answer(nameof(IMessagePopup.btnYes), () => Close(0m)));
+				Front.Show(new MessageScreen(Front, "Заказ полностью оплачен предоплатой. Закрыть заказ?").Answer(nameof(IMessagePopup.btnYes), () => Close(0m, false)));
 				return;
 			}
-			if (Rows.Count == 0)
+			var entered = Rows.Count > 0;
+			if (!entered)
 				order.Payments.Add(new PaymentData { Name = CashType, Sum = Due, Register = register });
 			var zero = Rows.FirstOrDefault(p => p.Sum == 0);
 			if (zero != null)
@@ -180,21 +181,22 @@ namespace Brarovo.Front.StandIn
 				// The change is given back in the type that allows it, as a payment less.
 				if (change > 0)
 					order.Payments.Add(new PaymentData { Name = changeTypes[0], Sum = -change, Register = register });
-				Close(change);
+				Close(change, entered);
 			}
 		}
 
 		/// <summary>
 		/// Closes the order, or with a register left to pay moves on to its screen, under the
-		/// change popup.
+		/// change popup when a sum was entered.
 		/// </summary>
-		private void Close(decimal change)
+		private void Close(decimal change, bool entered)
 		{
 			var next = register == null ? null : Front.RegistersOf(order).SkipWhile(r => r != register).Skip(1).FirstOrDefault();
 			if (next != null)
 			{
 				Front.Navigate(new PaymentScreen(Front, order, next));
-				Front.Show(new ChangeScreen(Front, change, null));
+				if (entered)
+					Front.Show(new ChangeScreen(Front, change, null));
 				return;
 			}
 			Front.CloseOrder(order);
