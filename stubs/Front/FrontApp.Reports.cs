@@ -21,6 +21,12 @@ namespace Brarovo.Front.StandIn
 				.Where(p => Data.PaymentType(p.Name).IsCash).Sum(p => p.Sum)
 			+ State.CashOperations.Where(c => c.Register == register && !c.ShiftClosed).Sum(c => c.Sum);
 
+		/// <summary>
+		/// Cash put into the first open register, or taken out of it with a sum below zero.
+		/// </summary>
+		internal void AddCash(string type, decimal sum, string comment) =>
+			State.CashOperations.Add(new CashOperationData { Register = State.OpenRegisters[0], Type = type, Sum = sum, Comment = comment });
+
 		ReportOrder IReportService.GetOrderByNumber(int number) => ((IReportService)this).GetOrderByNumber(number, 0);
 
 		ReportOrder IReportService.GetOrderByNumber(int number, int delay)

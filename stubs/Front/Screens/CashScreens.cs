@@ -71,7 +71,7 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IPayInOutPopup.btnDo), () => front.Show(new PermissionScreen(front, () =>
 			{
 				Close();
-				front.State.CashOperations.Add(new CashOperationData { Register = front.State.OpenRegisters[0], Type = type.Name, Sum = type.PayIn ? Sum : -Sum, Comment = Comment });
+				front.AddCash(type.Name, type.PayIn ? Sum : -Sum, Comment);
 				front.Navigate(new AdditionalOperationsScreen(front));
 			})));
 		}
@@ -83,7 +83,7 @@ namespace Brarovo.Front.StandIn
 			{
 				Close();
 				front.State.WaiterDebts[waiter] = debt - Sum;
-				front.State.CashOperations.Add(new CashOperationData { Register = front.State.OpenRegisters[0], Type = "Долг", Sum = Sum, Comment = Comment });
+				front.AddCash("Долг", Sum, Comment);
 			})));
 		}
 

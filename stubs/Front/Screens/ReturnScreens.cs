@@ -65,7 +65,7 @@ namespace Brarovo.Front.StandIn
 			Button(nameof(IReturnProductsView.btnReturnProducts), () => front.Show(new PermissionScreen(front, () =>
 			{
 				var total = items.Sum(i => i.Price * i.Amount);
-				front.State.CashOperations.Add(new CashOperationData { Register = front.State.OpenRegisters[0], Type = "Возврат", Sum = -total, Comment = $"Заказ № {order.Number}" });
+				front.AddCash("Возврат", -total, $"Заказ № {order.Number}");
 				front.Log($"Products of order {order.Number} returned, {total:F2}");
 				items.Clear();
 				selected = null;
