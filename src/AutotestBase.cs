@@ -134,7 +134,8 @@ namespace Brarovo.Front.Automation.Tests.Framework
         }
 
         /// <summary>
-        /// No Front shutdown happens here; fixture teardown is left entirely to the attributes.
+        /// No Front shutdown happens here; fixture teardown is left to the attributes, and then the
+        /// last client is disposed.
         /// </summary>
         [OneTimeTearDown]
         public void TearDown()
@@ -142,6 +143,7 @@ namespace Brarovo.Front.Automation.Tests.Framework
             ProcessAttributes(TestAttributeProcessStage.BeforeFixtureTearDown);
 
             ProcessAttributes(TestAttributeProcessStage.AfterFixtureTearDown);
+            client?.Dispose();
         }
 
         protected void RestartFront()
@@ -195,6 +197,9 @@ namespace Brarovo.Front.Automation.Tests.Framework
         [SetUp]
         public void TestInitialize()
         {
+            // Cleared so that a set-up failing before the session opens is not taken for the
+            // previous test's session in TestCleanup.
+            session = null;
             // Attributes get the previous test's client here, since the new one is created below.
             ProcessAttributes(TestAttributeProcessStage.BeforeSetUp);
 
@@ -202,6 +207,7 @@ namespace Brarovo.Front.Automation.Tests.Framework
             frontLauncher.StartFront(FrontLauncherTimeout);
             // The client is created only after the launcher start call returns; the session open
             // then waits up to FrontStartTimeout for Front to answer.
+            client?.Dispose();
             client = new AutomationClient();
             session = client.OpenTestSession(NUnit.Framework.TestContext.CurrentContext.Test.Name, FrontStartTimeout);
             // Static helpers such as CafeSession go through TestContext, so it must be initialised

@@ -60,6 +60,19 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests
 			Assert.Null(frontAfterFailure);
 		}
 
+		[Test]
+		public void SetUpFailingBeforeItsSession_KillsFrontWithoutThePreviousTestsSession()
+		{
+			var result = RunExplicitFixture(typeof(SecondSetUpFailsFixture));
+			var frontAfterFailure = FrontHost.Running;
+			new FrontLaucherClient().StartFront(TimeSpan.FromSeconds(1));
+
+			Assert.AreEqual(TestStatus.Failed, result.ResultState.Status);
+			Assert.Null(frontAfterFailure);
+			// Nothing is collected under the session of the test that passed before.
+			Assert.IsEmpty(Directory.GetDirectories(FrontHost.LauncherFolder, nameof(SecondSetUpFailsFixture.Passes) + " (*)"));
+		}
+
 		internal static ITestResult RunExplicitFixture(Type fixture)
 		{
 			var runner = new NUnitTestAssemblyRunner(new DefaultTestAssemblyBuilder());
@@ -76,6 +89,32 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests
 			{
 				PersonalSession.OpenPersonalSession(Users.Admin);
 				Assert.Fail("fails on purpose");
+			}
+		}
+
+		[Explicit("Run by SetUpFailingBeforeItsSession_KillsFrontWithoutThePreviousTestsSession")]
+		[SecondSetUpFails]
+		public class SecondSetUpFailsFixture : AutotestBase
+		{
+			[Test]
+			public void Passes()
+			{
+			}
+
+			[Test]
+			public void SetUpFails()
+			{
+			}
+		}
+
+		private sealed class SecondSetUpFailsAttribute : TestParameterAttribute
+		{
+			private static int setUps;
+
+			public override void Process(TestAttributeProcessStage stage, FrontLaucherClient launcher, AutomationClient service, ScriptRunner scriptRunner)
+			{
+				if (stage == TestAttributeProcessStage.BeforeSetUp && ++setUps == 2)
+					throw new InvalidOperationException("the set-up fails before its session opens");
 			}
 		}
 	}

@@ -15,13 +15,12 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
         #region Модификаторы
 
         /// <summary>
-        /// Static fields initialize in the order they are written. Ketchup, Mayonnaise, WarmUp and
-        /// Salt are declared further down, so they are still null when this list is built. Moving
-        /// either the group or its items changes what the group holds. The same applies to every
-        /// group in this region.
+        /// Ketchup, Mayonnaise, WarmUp and Salt are declared further down, so the list is built only
+        /// when the group's items are first read, once every field is assigned. The same applies
+        /// to every group in this region.
         /// </summary>
         public static readonly NomenclatureModifiersGroup ModGroupModifiers = new NomenclatureModifiersGroup("Модификаторы", "0001", 1,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 Ketchup,
                 Mayonnaise,
@@ -30,19 +29,18 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
             });
 
         /// <summary>
-        /// The members are declared below, so this list is built before they are assigned. The
-        /// group's third argument (23) is one less than FriedWings' number (24), so a renumbering
-        /// on either side should be checked against the other.
+        /// The group's third argument (23) is one less than FriedWings' number (24), so a
+        /// renumbering on either side should be checked against the other.
         /// </summary>
         public static readonly NomenclatureModifiersGroup ModGroupModNotDependOnQuantity = new NomenclatureModifiersGroup("Модификаторы не зависят от кол", "0002", 23,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 PaperNapkin,
                 WetNapkin,
             });
 
         public static readonly NomenclatureModifiersGroup ModGroupSauces = new NomenclatureModifiersGroup("Соусы", "0006", 57,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 TarTarSauce,
                 ThousandIslandsSauce,
@@ -50,7 +48,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
             });
 
         public static readonly NomenclatureModifiersGroup ModGroupAdditionalIngredients = new NomenclatureModifiersGroup("Дополнительные ингредиенты", "0005", 41,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 AdditionalSausage,
                 AdditionalCutlet,
@@ -58,7 +56,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
             });
 
         public static readonly NomenclatureModifiersGroup ModGroupMainIngredients = new NomenclatureModifiersGroup("Основные ингредиенты", "0004", 40,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 SausageAsMod,
                 CutletAsMod,
@@ -70,7 +68,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
         /// so adding or removing one here means updating Pancakes as well.
         /// </summary>
         public static readonly NomenclatureModifiersGroup SweetFilling = new NomenclatureModifiersGroup("Сладкая начинка", "0102", 118,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 ApricotJam,
                 Oranges,
@@ -98,7 +96,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
         /// item array.
         /// </summary>
         public static readonly NomenclatureModifiersGroup NotSweetFilling = new NomenclatureModifiersGroup("Несладкая начинка", "0103", 138,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 AvocadoAndEgg,
                 EggplantTomatoesAndGarlic,
@@ -122,14 +120,14 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
             });
 
         public static readonly NomenclatureModifiersGroup HookanModifiers = new NomenclatureModifiersGroup("Модификаторы для кальяна", "0003", 32,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 BananaTobacco,
                 StrawberryTobacco
             });
 
         public static readonly NomenclatureModifiersGroup Cheese = new NomenclatureModifiersGroup("Сыр", "0009", 90,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 WithoutCheese,
                 DoubleCheese,
@@ -137,7 +135,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
             });
 
         public static readonly NomenclatureModifiersGroup VegeterianPizzaToppings = new NomenclatureModifiersGroup("Топпинги пиццы вегетарианские", "0008", 83,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 Onion,
                 Olives,
@@ -148,7 +146,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
             });
 
         public static readonly NomenclatureModifiersGroup MeatPizzaToppings = new NomenclatureModifiersGroup("Топпинги пиццы мясные", "0007", 76,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 Bacon,
                 Beef,
@@ -159,7 +157,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
             });
 
         public static readonly NomenclatureModifiersGroup Dough = new NomenclatureModifiersGroup("Тесто", "0010", 99,
-            new List<NomenclatureItem>
+            () => new List<NomenclatureItem>
             {
                 WithoutGluten,
                 WithBran,

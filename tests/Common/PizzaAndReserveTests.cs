@@ -24,6 +24,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			var order = TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 29 }, 0);
 
 			Assert.AreEqual(240m, order.AddPizza(NomenclatureItems.VegeterianPizza, split: true, secondPizza: NomenclatureItems.MeatPizza));
+			Assert.False(NomenclatureItems.NomenclatureModifiersGroupValues.Any(g => g.Items.Contains(null)), "each preset group holds its items");
 			order.AddPizzaCommonModifiers(new Dictionary<NomenclatureItem, NomenclatureModifiersGroup> { [NomenclatureItems.Onion] = NomenclatureItems.VegeterianPizzaToppings });
 			CollectionAssert.AreEqual(new[] { "1/2 Пицца Вегетарианская", "1/2 Пицца Мясная" }, order.Model.GetAllComponents().Select(c => c.Name));
 			Assert.AreEqual(250m, order.Model.Sum);

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Brarovo.Front.Automation.Interfaces.Exceptions;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
@@ -58,6 +59,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Extensions
 		{
 			var error = Assert.Throws<AssertionException>(() => TestContext.ViewManager.WaitForNavigate<IPaymentView>(TimeSpan.FromMilliseconds(200)));
 			StringAssert.Contains("View with type 'IPaymentView' expected. Actual type: 'null'", error.Message);
+
+			// With a skip list, the retries end at the timeout too.
+			var skipping = Task.Run(() => Assert.Throws<AssertionException>(() => TestContext.ViewManager.WaitForNavigate<IPaymentView>(TimeSpan.FromMilliseconds(200), new Type[0])));
+			Assert.True(skipping.Wait(TimeSpan.FromSeconds(5)), "the wait with a skip list ended");
+			StringAssert.Contains("Actual type: 'null'", skipping.Result.Message);
 		}
 
 		[Test]

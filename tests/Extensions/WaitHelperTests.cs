@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using NUnit.Framework;
 
@@ -16,6 +17,23 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Extensions
 
 			var error = Assert.Throws<TimeoutException>(() => WaitHelper.WaitForState(() => false, TimeSpan.FromMilliseconds(300), "never"));
 			StringAssert.Contains("State 'never' failed from", error.Message);
+		}
+
+		[Test]
+		public void WaitForState_RunsASlowCheckOnceAtATimeAndNotAfterItReturns()
+		{
+			var running = 0;
+			var overlapped = false;
+			Assert.Throws<TimeoutException>(() => WaitHelper.WaitForState(() =>
+			{
+				overlapped |= Interlocked.Increment(ref running) > 1;
+				Thread.Sleep(400);
+				Interlocked.Decrement(ref running);
+				return false;
+			}, TimeSpan.FromMilliseconds(600), "slow check"));
+
+			Assert.AreEqual(0, running, "no check runs after the wait");
+			Assert.False(overlapped);
 		}
 
 		[Test]

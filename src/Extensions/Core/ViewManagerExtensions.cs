@@ -52,12 +52,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Core
             // The name is wrapped in quotes so an empty or odd type name still stands out in the
             // assertion message.
             var expectedType = $"'{typeof(TView).Name}'";
-            // With no timeout given, each wait uses the 30-second NavigationTimeout; the same span
-            // applies again on every retry, so the total wait can exceed it.
+            // With no timeout given, each wait uses the 30-second NavigationTimeout; retries stop
+            // once the stopwatch passes the same span.
             var timeoutToUse = timeout ?? NavigationTimeout;
 
-            // The stopwatch is started and stopped but its reading is never used, so removing it
-            // changes no behaviour.
             var stopwatch = new Stopwatch();
             stopwatch.Start();
 
@@ -70,11 +68,14 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Core
                 // cast unchanged and is caught by the assertion below.
                 currentView = (TView)viewManager.WaitForView(new[] { typeof(TView) }, timeoutToUse);
             }
-            while (viewsToSkip is not null && (currentView is null || viewsToSkip.Contains(currentView.GetType())));
+            while (viewsToSkip is not null && (currentView is null || viewsToSkip.Contains(currentView.GetType())) && stopwatch.Elapsed < timeoutToUse);
 
             // GetViewType reports "null" when no view arrived, so the message stays readable on
             // timeout.
             var actualType = $"'{currentView.GetViewType()}'";
+            // A skipped view still shown at the timeout fails the assertion below.
+            if (currentView is not null && viewsToSkip?.Contains(currentView.GetType()) == true)
+                currentView = default;
 
             stopwatch.Stop();
 

@@ -90,17 +90,24 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Core
 
 			var waitTimeout = timeout ?? DefaultTimeout;
 			
-			// Captured by the condition; the message string is built before polling starts, so it
-			// shows this default value, not the last read one.
+			// Captured by the condition; the message is built after polling, so it shows the last
+			// read value.
 			T lastValue = default;
-			WaitForState(
+			Func<string> stateName = () => $"{comment}. Expected value: '{expectedValue}'. Last value = '{lastValue}'";
+			if (!WaitForStateCore(
 				() =>
 				{
 					lastValue = getter();
 					return Equals(lastValue, expectedValue);
 				},
 				waitTimeout,
-				$"{comment}. Expected value: '{expectedValue}'. Last value = '{lastValue}'");
+				null,
+				stateName,
+				caller ?? string.Empty))
+			{
+				throw new TimeoutException(
+					$"State '{stateName()}' failed from '{caller}'.{Environment.NewLine}StackTrace = {new StackTrace()}");
+			}
 		}
 		
 		/// <summary>
@@ -118,7 +125,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Core
 					lastValueB = getterB();
 					return Equals(lastValueA, lastValueB);
 				},
-				() => comment != null ? $"{comment}. Equals assert fail. ValueA: '{lastValueA}'. ValueB = '{lastValueB}'" : $"Equals assert fail. ValueA: '{lastValueA}'. ValueB = '{lastValueB}'");
+				() => comment != null ? $"{comment}. Equals assert fail. ValueA: '{lastValueA}'. ValueB = '{lastValueB}'" : $"Equals assert fail. ValueA: '{lastValueA}'. ValueB = '{lastValueB}'",
+				caller);
 		}
 
 		internal static bool WaitForStateInternal<T>(T obj, Func<T, bool> check, TimeSpan interval, TimeSpan timeout)
@@ -126,21 +134,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Core
 			if(check == null)
 				throw new ArgumentNullException(nameof(check));
 			
-			// The timer fires immediately and then every interval on a thread-pool thread; the
-			// handle is set when check first succeeds.
-			using(var waitHandle = new ManualResetEventSlim())
-			using(new Timer(
-				o =>
-				{
-					if(check((T)o))
-						waitHandle.Set();
-				},
-				obj,
-				TimeSpan.Zero,
-				interval))
-			{
-				return waitHandle.Wait(timeout);
-			}
+			// The check runs at once and then every interval on the calling thread, so no two
+			// checks overlap and none runs after the wait returns.
+			var watch = Stopwatch.StartNew();
+			bool ret;
+			while(!(ret = check(obj)) && watch.Elapsed < timeout)
+				Thread.Sleep(interval);
+			return ret;
 		}
 
 		private static bool WaitForStateCore(
@@ -162,24 +162,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Core
 			var watch = new Stopwatch();
 			watch.Start();
 			
+			// Polls on the calling thread, so no two checks overlap and none runs after the wait
+			// returns.
 			bool ret;
-			using (var waitHandle = new ManualResetEventSlim())
-			using (new Timer(
-					state =>
-					{
-						// Runs on timer threads, so checkState must tolerate concurrent calls if
-						// one poll takes longer than PollingTime.
-						if (checkState())
-							waitHandle.Set();
-					},
-					state: null, 
-					dueTime: TimeSpan.Zero, 
-					period: PollingTime))
-			{
-				// Disposing the timer after Wait stops polling, but a callback already running may
-				// still finish afterwards.
-				ret = waitHandle.Wait(timeout);
-			}
+			while (!(ret = checkState()) && watch.Elapsed < timeout)
+				Thread.Sleep(PollingTime);
 			
 			watch.Stop();
 			getStateName?.Invoke();
