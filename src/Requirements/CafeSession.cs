@@ -156,12 +156,12 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
                                 message.btnOK.Click();
 
                                 // If the recount message does not report success, Forward is
-                                // pressed once more and the same popup's OK is clicked again.
+                                // pressed once more and the OK of the message it brings is clicked.
                                 if (text.Contains("Контрольный пересчет произведен"))
                                     continue;
 
                                 view2.btnStep2Forward.Click();
-                                message.btnOK.Click();
+                                TestContext.ViewManager.WaitForNavigate<IMessagePopup>().btnOK.Click();
                                 continue;
                             case CafeSessionWizardStep.BeforePrint:
                                 continue;

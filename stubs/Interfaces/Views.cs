@@ -534,6 +534,7 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 		IButton btnAddPrepay { get; }
 		IButton btnExactSum { get; }
 		IButton btnPreliminaryPaymentsPay { get; }
+		INumpad numSum { get; }
 	}
 
 	public interface IPrepaysPopup : IView

@@ -64,6 +64,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			Assert.IsEmpty(debts.lstDebts.Items);
 			TestContext.ReportService.CheckSumAfterPayment(20m, cash);
 			debts.DebtVerification(Users.Admin);
+			// Without a waiter, the card swiped is the current user's.
+			TestContext.SlideCardService.Auth();
+			debts.DebtVerification();
 		}
 
 		[Test]

@@ -149,6 +149,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 			Assert.AreEqual(50m, order.Model.PrepaysSum);
 			order.GoToPaymentView().PayOrder(false, condition: PaymentConditions.FullSumPrepayment);
 			TestContext.ViewManager.WaitForNavigate<IOrdersByWaiterView>();
+
+			// A sum other than zero is entered in place of the exact one.
+			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().CreateOrder(new[] { 14 }, 3).AddProducts(new[] { NomenclatureItems.Tomato });
+			TestContext.ViewManager.ForceNavigateToOrdersByWaiterView().PayOrderByWaiter(3, 30, Users.Admin.Name);
+			Assert.AreEqual(30m, ((IOrderEditView)TestContext.ViewManager.NavigateToOrderByWaiter(slot: 3)).Model.PrepaysSum);
 		}
 	}
 }

@@ -7,6 +7,7 @@ using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Models;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Moving;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.PizzaCommon;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Reserves;
@@ -35,6 +36,14 @@ namespace Brarovo.Front.Automation.Tests.Framework.Tests.Common
 
 			order.AddPizza(NomenclatureItems.PizzaPepperoni, precheque: true);
 			Assert.AreEqual(TableServiceState.Check, order.Model.State);
+
+			// A delivery's pizza takes its common modifiers the same way.
+			var delivery = TestContext.ViewManager.NavigateToDeliveriesListView().CreateDelivery(DeliveryClients.Ivan.PhoneNumbers[0]);
+			delivery.AddProducts(new[] { NomenclatureItems.MeatPizza });
+			TestContext.ViewManager.WaitForNavigate<ICompoundOrderItemEditPopup>().btnOk.Click();
+			delivery.AddPizzaCommonModifiers(new Dictionary<NomenclatureItem, NomenclatureModifiersGroup> { [NomenclatureItems.Bacon] = NomenclatureItems.MeatPizzaToppings });
+			Assert.AreEqual(690m, delivery.Model.Order.Sum);
+			delivery.ExitFromDelivery(false);
 		}
 
 		[Test]

@@ -64,14 +64,17 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.PizzaCommon
             
             if (!noCheckSum)
             {
-                // The amount wait runs while the popup is still open, before the OK click below.
+                // The amount wait runs before the OK click below, with the popup still open unless
+                // the split branch has closed it.
                 WaitHelper.WaitForState(() => GetAmount(pizza) > amountBefore, "Wait for amount increase");
             } 
             decimal sum = 0;
             // The expected sum is only the first pizza's price, also for a split with a different
             // second pizza.
             sum = sum + pizza.Price;
-            compoundOrderItemEditPopup.btnOk.Click();
+            // The split branch has already pressed OK.
+            if (secondPizza == null | !split)
+                compoundOrderItemEditPopup.btnOk.Click();
 
             if (!noCheckSum)
             {
@@ -126,9 +129,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.PizzaCommon
 
                         foreach (var pizza in modifiers)
                         {
-                            // For deliveries the arguments are in the other order, pizza name
-                            // first and group name second.
-                            compoundOrderItemEditPopup2.lstCommonModifiers.Click(pizza.Key.Name, pizza.Value.Name);
+                            // As for orders, the group name first and the pizza name second.
+                            compoundOrderItemEditPopup2.lstCommonModifiers.Click(pizza.Value.Name, pizza.Key.Name);
                             TestContext.LogService.Info("Добавлен общий модификатор для пиццы " + pizza.Value.Name);
                         }
 

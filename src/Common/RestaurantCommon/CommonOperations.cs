@@ -995,9 +995,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                 TestContext.SlideCardService.Auth(waiter.Card);
             }
 
-            // This reads waiter.Name even when waiter is null, so a waiter must always be passed
-            // here.
-            var userDebt = $"У сотрудника {waiter.Name} нет задолженности.";
+            // Without a waiter, the message is the current user's.
+            var userDebt = $"У сотрудника {waiter?.Name ?? TestContext.CurrentUserService.Name} нет задолженности.";
 
             var messagePopup = TestContext.ViewManager.WaitForNavigate<IMessagePopup>();
             // The arguments are in actual-then-expected order, so a failure message shows the two

@@ -249,10 +249,12 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                     view1.lstItems.Click(view1.Model.Items.Last(w => w.DisplayName == waiter.Name));
                     view = TestContext.ViewManager.GetCurrentView<IView>();
                     // After a waiter is chosen, only a permission prompt or a message popup is
-                    // handled; any other view, including null, ends in the exception below, and a
-                    // null view throws there on TypeName.
+                    // handled; no view is taken as in the outer switch, and any other view ends in
+                    // the exception below.
                     switch (view)
                     {
+                        case null:
+                            break;
                         case IPermissionPopup view2:
                             TestContext.SlideCardService.Auth(confirmationUser.Card);
                             break;

@@ -28,9 +28,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             decimal weight = decimal.Zero,
             bool noCheckSum = false)
         {
-            // Both sums stay zero when no products are given, so the sum check then expects the
-            // order total to be unchanged.
-            var orderSumBeforeProduct = decimal.Zero;
+            // The order total is read first, so with no products given the sum check compares the
+            // modifiers' sum with the change in the total.
+            var orderSumBeforeProduct = orderEditView.Model.Sum;
             var productsSum = decimal.Zero;
 
             // Добавляем продукт

@@ -681,11 +681,14 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             // The slot index is zero-based and must be within the list, or indexing throws.
             ordersByWaiterView.lstSlots.Click(ordersByWaiterView.lstSlots.Items[slot]);
             var preliminaryPaymentView = TestContext.ViewManager.WaitForNavigate<IPreliminaryPaymentsPopup>();
-            // Only zero triggers the exact sum button; any other sum is not entered, so the
-            // popup's current value is used.
+            // Zero stands for the exact sum; any other sum is entered.
             if (sum == 0)
             {
                 preliminaryPaymentView.btnExactSum.Click();
+            }
+            else
+            {
+                preliminaryPaymentView.numSum.SetValue(sum);
             }
             preliminaryPaymentView.btnAddPrepay.Click();
             // The popup is read without waiting: it appears only when the order belongs to another

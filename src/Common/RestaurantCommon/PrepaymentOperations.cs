@@ -53,6 +53,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                 // view is re-fetched and the popup reopened before a new prepay is chosen.
                 orderEditView = TestContext.ViewManager.WaitForNavigate<IOrderEditView>();
                 orderEditView.btnPrepay.Click();
+                prepaysPopup = TestContext.ViewManager.WaitForNavigate<IPrepaysPopup>();
             }
 
             if (paymentType == PaymentType.BankCard)

@@ -517,7 +517,7 @@ namespace Brarovo.Front.StandIn
 
 	/// <summary>
 	/// Builds a pizza: split into halves, the second replaced by another pizza, and common
-	/// modifiers picked by group and name in either order.
+	/// modifiers picked by their group's name and their own.
 	/// </summary>
 	internal sealed class CompoundPopupScreen : Screen
 	{
@@ -534,10 +534,11 @@ namespace Brarovo.Front.StandIn
 				OnNamedClick = (kind, name) => second.Name = "1/2 " + name
 			};
 			Add(nameof(ICompoundOrderItemEditPopup.ctlCompoundItemComponentSecond), Models.Create<ICompoundItemComponentControl>((nameof(ICompoundItemComponentControl.ReplacementProducts), () => replacements)));
-			List<ICommonModifierItemModel>(nameof(ICompoundOrderItemEditPopup.lstCommonModifiers), null).OnNamedClick = (first, other) =>
+			List<ICommonModifierItemModel>(nameof(ICompoundOrderItemEditPopup.lstCommonModifiers), null).OnNamedClick = (group, modifier) =>
 			{
-				var modifier = front.Data.ModifierGroups.Any(g => g.Name == first) ? other : first;
-				var menuItem = front.Data.MenuItem(modifier) ?? throw new UnexpectedBehaviorException("Item not found");
+				var menuItem = front.Data.ModifierGroups.Any(g => g.Name == group && g.Modifiers.Contains(modifier)) ? front.Data.MenuItem(modifier) : null;
+				if (menuItem == null)
+					throw new UnexpectedBehaviorException("Item not found");
 				attach(new ItemData { Kind = ItemKind.Modifier, Name = modifier, Price = menuItem.Price });
 			};
 			Button(nameof(ICompoundOrderItemEditPopup.btnOk), Close);

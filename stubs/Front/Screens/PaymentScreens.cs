@@ -274,6 +274,8 @@ namespace Brarovo.Front.StandIn
 		public PreliminaryPaymentsScreen(FrontApp front, OrderData order) : base(front, typeof(IPreliminaryPaymentsPopup))
 		{
 			var sum = 0m;
+			var entered = Numpad(nameof(IPreliminaryPaymentsPopup.numSum));
+			entered.OnChanged = _ => sum = entered.Number;
 			Button(nameof(IPreliminaryPaymentsPopup.btnExactSum), () => sum = order.Due);
 			Button(nameof(IPreliminaryPaymentsPopup.btnAddPrepay), () =>
 			{
