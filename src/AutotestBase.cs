@@ -17,9 +17,9 @@ namespace Brarovo.Front.Automation.Tests.Framework
     /// </summary>
     [TestFixture]
     [TestTimingConfig(
-        viewChangeDelay: 0,
-        controlProcessDelay: 0)]
-    [TestVisualConfig(highlightActiveControl: true)]
+        viewChangeDelay: TestTiming.ViewChangeDelay,
+        controlProcessDelay: TestTiming.ControlProcessDelay)]
+    [TestVisualConfig(highlightActiveControl: TestTiming.HighlightActiveControl)]
     [SafeControlProcess(20, 10)]
     [AllowLoginWithInactiveApp]
     [CheckUploadQueue]
@@ -29,10 +29,10 @@ namespace Brarovo.Front.Automation.Tests.Framework
         /// Per-test start uses this short timeout, while RestartFront waits FrontStartTimeout; the
         /// launcher is expected to be able to bring Front up quickly between tests.
         /// </summary>
-        private static readonly TimeSpan FrontLauncherTimeout = TimeSpan.FromSeconds(10);
-        private static readonly TimeSpan FrontStartTimeout = TimeSpan.FromSeconds(240);
-        private static readonly TimeSpan FrontCloseTimeout = TimeSpan.FromSeconds(120);
-        private static readonly TimeSpan TryTimeout = TimeSpan.FromSeconds(10);
+        private static readonly TimeSpan FrontLauncherTimeout = TimeSpan.FromSeconds(TestTiming.FrontLauncherTimeout);
+        private static readonly TimeSpan FrontStartTimeout = TimeSpan.FromSeconds(TestTiming.FrontStartingTimeout);
+        private static readonly TimeSpan FrontCloseTimeout = TimeSpan.FromSeconds(TestTiming.FrontClosingTimeout);
+        private static readonly TimeSpan TryTimeout = TimeSpan.FromSeconds(TestTiming.TryTimeout);
         /// <summary>
         /// Built from nameof parts, so the resource prefix follows renames of these identifiers; it
         /// must match the namespace under which the Scripts folder is embedded.

@@ -21,7 +21,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Core
         /// <summary>
         /// Таймаут ожидания навигации
         /// </summary>
-        private static readonly TimeSpan NavigationTimeout = TimeSpan.FromSeconds(30);
+        private static readonly TimeSpan NavigationTimeout = TimeSpan.FromSeconds(TestTiming.ExtraCrashTimeout);
 
         /// <summary>
         /// Получает тип текущего представления

@@ -6,13 +6,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Core
 {
 	public static class WaitHelper
 	{
-		private static readonly TimeSpan DefaultTimeout = TimeSpan.FromSeconds(20);
+		private static readonly TimeSpan DefaultTimeout = TimeSpan.FromSeconds(TestTiming.CrashTimeout);
 		/// <summary>
 		/// The string-named overload without a timeout uses this 30-second value, not
 		/// DefaultTimeout.
 		/// </summary>
-		private static readonly TimeSpan ExtraCrashTimeout = TimeSpan.FromSeconds(30);
-		private static readonly TimeSpan PollingTime = TimeSpan.FromSeconds(0.25);
+		private static readonly TimeSpan ExtraCrashTimeout = TimeSpan.FromSeconds(TestTiming.ExtraCrashTimeout);
+		private static readonly TimeSpan PollingTime = TimeSpan.FromSeconds(TestTiming.PollingTime);
 
 		
 

@@ -13,7 +13,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Services
 		/// Upper bound for the lock button to re-enable after a payment; longer than the 30-second
 		/// default wait.
 		/// </summary>
-		private static readonly TimeSpan PaymentInterval = TimeSpan.FromSeconds(60);
+		private static readonly TimeSpan PaymentInterval = TimeSpan.FromSeconds(TestTiming.PaymentTimeout);
 
 		public static ReportOrder GetOrderByNumber(this IReportService reportService, int number, int delay = 0)
 		{
