@@ -99,11 +99,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
             name: "Несовместимая скидка 15",
             percent: 15.0m);
 
-        public static readonly Discount NonСombinableDiscountTwenty = new Discount(
+        public static readonly Discount NonCombinableDiscountTwenty = new Discount(
             name: "Некомбинируемая скидка 20",
             percent: 20.0m);
 
-        public static readonly Discount NonСombinableDiscountTwentyTwo = new Discount(
+        public static readonly Discount NonCombinableDiscountTwentyTwo = new Discount(
             name: "Некомбинируемая скидка 22",
             percent: 22.0m);
 

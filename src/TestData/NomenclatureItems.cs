@@ -151,7 +151,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
                 Bacon,
                 Beef,
                 Calamari,
-                Сhicken,
+                Chicken,
                 Salami,
                 Cervelat
             });
@@ -592,7 +592,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
                 MeatPizzaToppings
             });
 
-        public static readonly NomenclatureItem Сhicken = new NomenclatureItem("Курица", 15m, "00075", 81,
+        public static readonly NomenclatureItem Chicken = new NomenclatureItem("Курица", 15m, "00075", 81,
             new List<NomenclatureModifiersGroup>
             {
                 MeatPizzaToppings
@@ -989,7 +989,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
                 Bacon,
                 Beef,
                 Calamari,
-                Сhicken,
+                Chicken,
                 Salami,
                 Cervelat,
                 Ketchup,
@@ -1059,7 +1059,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
                 Bacon,
                 Beef,
                 Calamari,
-                Сhicken,
+                Chicken,
                 Salami,
                 Cervelat,
                 Ketchup,
@@ -1138,7 +1138,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
                 Bacon,
                 Beef,
                 Calamari,
-                Сhicken,
+                Chicken,
                 Salami,
                 Cervelat,
                 Ketchup,

@@ -41,9 +41,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.FastFood
 		/// <param name="orderEditFfView">Представление ручных заказов</param>
 		/// <param name="products">Коллекция блюд</param>
 		/// <param name="size">Размер</param>
-		/// <param name="сheckSum">Вычислять итоговую сумму заказа или нет</param>
+		/// <param name="checkSum">Вычислять итоговую сумму заказа или нет</param>
 		/// <returns>Сумма добавленных блюд</returns>
-		public static decimal AddProducts(IOrderEditFFView orderEditFfView, IEnumerable<NomenclatureItem> products, string size = null, bool сheckSum = true)
+		public static decimal AddProducts(IOrderEditFFView orderEditFfView, IEnumerable<NomenclatureItem> products, string size = null, bool checkSum = true)
 		{
 			var orderSumBefore = orderEditFfView.Model.Order.Sum;
 			var sum = decimal.Zero;
@@ -62,7 +62,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.FastFood
 						var chooserPopup = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
 						chooserPopup.lstItems.Click(chooserPopup.lstItems.Items.Single(s => s.Name == size));
 					}
-					if (сheckSum)
+					if (checkSum)
 					{
 						WaitHelper.WaitForState(() => orderEditFfView.lstOrderItems.Items.Where(p => p.Name == product.Name).OfType<IOrderProductBaseModel>().Sum(p => p.Amount) > amountBefore,
 						"Wait for amount increase", "AddProducts");
@@ -71,7 +71,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.FastFood
 					// list-price total, not the order's measured change.
 					sum += product.Price;
 				}
-				if (сheckSum)
+				if (checkSum)
 				{
 					// The sum is compared as a difference from the start, so a non-empty order
 					// still checks correctly, e.g. 150 before plus dishes at 100 and 50 must reach

@@ -28,19 +28,18 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.FastFood
         }
 
         /// <summary>
-        /// The parameter name uses a non-Latin first letter, so a named argument written with Latin
-        /// letters will not bind to it. Returns the decimal from FastFoodOperations.AddProducts.
+        /// Returns the decimal from FastFoodOperations.AddProducts.
         /// </summary>
         [DebuggerStepThrough]
         public static decimal AddProducts(this IOrderEditFFView orderEditFfView, IEnumerable<NomenclatureItem> products,
-            string size = null, bool сheckSum = true)
+            string size = null, bool checkSum = true)
         {
             if (orderEditFfView == null)
             {
                 throw new ArgumentNullException(nameof(orderEditFfView));
             }
 
-            return FastFoodOperations.AddProducts(orderEditFfView, products, size, сheckSum);
+            return FastFoodOperations.AddProducts(orderEditFfView, products, size, checkSum);
         }
 
         /// <summary>
