@@ -122,10 +122,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
             {
                 IView newView;
                 if (step == null)
-                    newView = TestContext.ViewManager.WaitForNavigate<ICloseCafeSessionView>(TimeSpan.FromSeconds(30));
+                    newView = TestContext.ViewManager.WaitForNavigate<ICloseCafeSessionView>(TimeSpan.FromSeconds(TestTiming.ExtraCrashTimeout));
                 else
                     newView = TestContext.ViewManager.WaitForNavigate<ICloseCafeSessionView, ICommonBaseView,
-                       IAdditionalOperationsView>(TimeSpan.FromSeconds(30));
+                       IAdditionalOperationsView>(TimeSpan.FromSeconds(TestTiming.ExtraCrashTimeout));
 
                 switch (newView)
                 {

@@ -26,7 +26,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
         /// Used only for the print and send buttons, which can take much longer than the default
         /// wait to become active.
         /// </summary>
-        private static readonly TimeSpan IncreasedCrashTimeout = TimeSpan.FromSeconds(120);
+        private static readonly TimeSpan IncreasedCrashTimeout = TimeSpan.FromSeconds(TestTiming.IncreasedCrashTimeout);
 
         /// <summary>
         /// Открытие доставки из списка доставок
@@ -345,7 +345,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
             
             // Short wait: after closing, the app can go to the list, a date/time popup, payment,
             // or a permission prompt.
-            var timeout = TimeSpan.FromSeconds(20);
+            var timeout = TimeSpan.FromSeconds(TestTiming.CrashTimeout);
 
             // Only the date/time popup is handled here; if payment or permission comes up, it is
             // left open for the caller.
@@ -374,8 +374,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
             WaitHelper.WaitForEquals(() => deliveryListView.lstDeliveries.Items.Last().Number, deliveryNumber, "Проверяем наличие в списке нужной доставки" );
             deliveryListView.OpenDelivery(deliveryNumber);
 
-            var timeoutDateTimePopup = TimeSpan.FromSeconds(30);
-            var timeout = TimeSpan.FromSeconds(60);
+            var timeoutDateTimePopup = TimeSpan.FromSeconds(TestTiming.ExtraCrashTimeout);
+            var timeout = TimeSpan.FromSeconds(TestTiming.PaymentTimeout);
 
             // Each status given is the current status to move past, not the one to reach; statuses
             // are processed in the order given, and any other value throws.
@@ -705,7 +705,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
 
             // The delete-order prompt appears only when no dishes are left; the wait returns null
             // after 10 seconds, and then the order is kept.
-            var orderDeletePopup = TestContext.ViewManager.WaitForView<IMessagePopup>(TimeSpan.FromSeconds(10));
+            var orderDeletePopup = TestContext.ViewManager.WaitForView<IMessagePopup>(TimeSpan.FromSeconds(TestTiming.TryTimeout));
 
             if (orderDeletePopup != null)
             {
@@ -820,8 +820,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
             // delivery must first open in the edit view.
             var deliveryStatus = TestContext.ViewManager.WaitForNavigate<IDeliveryEditView>().Model.Delivery.Status;
 
-            var timeoutDateTimePopup = TimeSpan.FromSeconds(20);
-            var timeout = TimeSpan.FromSeconds(60);
+            var timeoutDateTimePopup = TimeSpan.FromSeconds(TestTiming.CrashTimeout);
+            var timeout = TimeSpan.FromSeconds(TestTiming.PaymentTimeout);
             var exit = 0;
 
             // A small state machine: each step sets the next status, and the loop ends only after
@@ -888,7 +888,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
             TestContext.SlideCardService.Auth();
 
             // Up to 30 seconds are given for the returned order to reopen as editable.
-            TestContext.ViewManager.WaitForNavigate<IDeliveryEditView>(TimeSpan.FromSeconds(30)).btnGoToOrder.Click();
+            TestContext.ViewManager.WaitForNavigate<IDeliveryEditView>(TimeSpan.FromSeconds(TestTiming.ExtraCrashTimeout)).btnGoToOrder.Click();
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
 	/// </summary>
 	internal static class DeliveryPrepaymentOperations
 	{
-		private static readonly TimeSpan IncreasedCrashTimeout = TimeSpan.FromSeconds(120);
+		private static readonly TimeSpan IncreasedCrashTimeout = TimeSpan.FromSeconds(TestTiming.IncreasedCrashTimeout);
 
 		#region Public methods
 
@@ -46,7 +46,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
 			// The card swipe must follow the pay click, because the swipe is what authorises the
 			// card payment.
 			TestContext.SlideCardService.Auth(user.Card);
-			var navigationTimeout = TimeSpan.FromSeconds(60);
+			var navigationTimeout = TimeSpan.FromSeconds(TestTiming.PaymentTimeout);
 			// Returning to the delivery order screen marks the prepayment as finished; allowed up
 			// to 60 seconds.
 			TestContext.ViewManager.WaitForNavigate<IDeliveryEditView>(navigationTimeout);

@@ -21,7 +21,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.MultiFrCommon
 		/// Used only as the wait for the change popup that follows a split payment, which can take
 		/// longer than the default navigation wait.
 		/// </summary>
-		private static readonly TimeSpan PaymentInterval = TimeSpan.FromSeconds(60);
+		private static readonly TimeSpan PaymentInterval = TimeSpan.FromSeconds(TestTiming.PaymentTimeout);
 
 		public static IPaymentView GoToPaymentViewMultiFR(IOrderEditView orderEditView, bool printPrecheque = false, bool splitFR = false)
 		{

@@ -22,7 +22,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
         /// Upper bound for waits that follow closing or refunding an order; used both for
         /// navigation back to the common base view and for the lock button becoming enabled.
         /// </summary>
-        private static readonly TimeSpan PaymentInterval = TimeSpan.FromSeconds(60);
+        private static readonly TimeSpan PaymentInterval = TimeSpan.FromSeconds(TestTiming.PaymentTimeout);
 
 		/// <summary>
 		/// Перейти на экран оплыты

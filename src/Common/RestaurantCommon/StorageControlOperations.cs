@@ -170,7 +170,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             {
                 case IMessagePopup warningView:
                     warningView.btnOK.Click();
-                    Thread.Sleep(TimeSpan.FromSeconds(10));
+                    Thread.Sleep(TimeSpan.FromSeconds(TestTiming.TryTimeout));
                     productActionPopup.btnAssemblyChart.Click();
                     break;
             }
