@@ -40,11 +40,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
                 var prevClosedSessionsCount = view.Model.ClosedSessionsCount;
                 // Read before the click; with more than one closed shift a chooser appears, and
                 // the first item is always taken.
-                var chooserView = view.Model.ClosedSessionsCount > 1;
+                var hasChooser = view.Model.ClosedSessionsCount > 1;
 
                 view.btnOpenCafeSession.Click();
 
-                if (chooserView)
+                if (hasChooser)
                 {
                     var chooser = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
                     chooser.lstItems.Click(chooser.lstItems.Items[0]);
@@ -74,11 +74,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
             }
             else
             {
-                var chooserView = view.Model.ClosedSessionsCount > 1;
+                var hasChooser = view.Model.ClosedSessionsCount > 1;
 
                 view.btnOpenCafeSession.Click();
 
-                if (chooserView)
+                if (hasChooser)
                 {
                     var chooser = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
                     chooser.lstItems.Click(chooser.lstItems.Items[0]);
@@ -103,13 +103,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
             // Nothing to close: returns the personal-session view without opening the wizard.
             if (view.Model.OpenSessionsCount == 0)
                 return view;
-            var chooserView = view.Model.OpenSessionsCount > 1;
+            var hasChooser = view.Model.OpenSessionsCount > 1;
 
             view.btnCloseCafeSession.Click();
 
             TestContext.ViewManager.WaitForNavigate<ICloseCafeSessionView>();
 
-            if (chooserView)
+            if (hasChooser)
             {
                 var chooser = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
                 chooser.lstItems.Click(chooser.lstItems.Items[0]);
@@ -129,27 +129,27 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
 
                 switch (newView)
                 {
-                    case ICloseCafeSessionView view2:
+                    case ICloseCafeSessionView closeView:
                         // The same step seen again means the wizard has not advanced yet, so it is
                         // polled again without repeating the click.
-                        if (step != null && view2.Model.CurrentStep == step)
+                        if (step != null && closeView.Model.CurrentStep == step)
                             continue;
-                        step = view2.Model.CurrentStep;
+                        step = closeView.Model.CurrentStep;
 
                         switch (step)
                         {
                             case CafeSessionWizardStep.Initial:
                                 continue;
                             case CafeSessionWizardStep.FrontInitialized:
-                                if (view2.btnStep1AllDeliveries.IsActive)
+                                if (closeView.btnStep1AllDeliveries.IsActive)
                                     throw new Exception("Закрытие КС при доставках в пути не поддерживается.");
-                                view2.btnStep1Forward.Click();
+                                closeView.btnStep1Forward.Click();
                                 continue;
                             case CafeSessionWizardStep.AfterDelivery:
                                 continue;
                             case CafeSessionWizardStep.BeforeRecalc:
-                                view2.numRecalcSum.SetValueSafe("0");
-                                view2.btnStep2Forward.Click();
+                                closeView.numRecalcSum.SetValueSafe("0");
+                                closeView.btnStep2Forward.Click();
 
                                 var message = TestContext.ViewManager.WaitForNavigate<IMessagePopup>();
                                 var text = message.Model.Message;
@@ -160,30 +160,30 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
                                 if (text.Contains("Контрольный пересчет произведен"))
                                     continue;
 
-                                view2.btnStep2Forward.Click();
+                                closeView.btnStep2Forward.Click();
                                 TestContext.ViewManager.WaitForNavigate<IMessagePopup>().btnOK.Click();
                                 continue;
                             case CafeSessionWizardStep.BeforePrint:
                                 continue;
                             case CafeSessionWizardStep.AfterPrint:
-                                view2.btnStep3Print.Click();
+                                closeView.btnStep3Print.Click();
                                 var reportSettingsPopup = TestContext.ViewManager.WaitForNavigate<IReportSettingsPopup>();
                                 reportSettingsPopup.btnReady.Click();
-                                view2.btnStep3Forward.Click();
+                                closeView.btnStep3Forward.Click();
                                 continue;
                             case CafeSessionWizardStep.BeforeClose:
                                 continue;
                             case CafeSessionWizardStep.BeforeFiscalClose:
                                 continue;
                             case CafeSessionWizardStep.AfterFiscalClose:
-                                view2.btnStep9Forward.Click();
+                                closeView.btnStep9Forward.Click();
                                 TestContext.SlideCardService.Auth();
                                 continue;
                             case CafeSessionWizardStep.AfterOpen:
-                                view2.btnStep5Forward.Click();
+                                closeView.btnStep5Forward.Click();
                                 continue;
                             case CafeSessionWizardStep.Finished:
-                                view2.btnStep10Forward.Click();
+                                closeView.btnStep10Forward.Click();
                                 continue;
                             default:
                                 throw new ArgumentException();
@@ -192,8 +192,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
                     // any other view is an error.
                     case ICommonBaseView commonView:
                         return commonView.GoToAdditionalOperationsView();
-                    case IAdditionalOperationsView _:
-                        return (IAdditionalOperationsView) newView;
+                    case IAdditionalOperationsView additionalView:
+                        return additionalView;
                     default:
                         throw new UnexpectedViewException(newView);
                 }
@@ -219,14 +219,14 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
                 return;
             switch (newView)
             {
-                case IPermissionPopup d2:
+                case IPermissionPopup _:
                     // The permission popup is answered with the user's card, after which a
                     // confirmation message must follow.
                     TestContext.SlideCardService.Auth(user.Card);
                     TestContext.ViewManager.WaitForNavigate<IMessagePopup>().btnOK.Click();
                     break;
-                case IMessagePopup d3:
-                    d3.btnOK.Click();
+                case IMessagePopup messagePopup:
+                    messagePopup.btnOK.Click();
                     break;
                 default:
                     throw new UnexpectedViewException(newView);

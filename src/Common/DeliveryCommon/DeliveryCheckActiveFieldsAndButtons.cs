@@ -27,102 +27,102 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
 		{
 			switch (view)
 			{
-				case IDeliveryEditView IDeliveryEdit:
+				case IDeliveryEditView deliveryEditView:
 					// Controls are only reachable on the delivery data tab, so switch to it before
 					// reading any IsActive value.
-					IDeliveryEdit.OpenDeliveryDataTab();             
-					Assert.True(IDeliveryEdit.txtCustomerName.IsActive, "Поле ИмяОтчество активно.");
-					Assert.True(IDeliveryEdit.txtCustomerSurname.IsActive, "Поле Фамилия активно.");
+					deliveryEditView.OpenDeliveryDataTab();             
+					Assert.True(deliveryEditView.txtCustomerName.IsActive, "Поле ИмяОтчество активно.");
+					Assert.True(deliveryEditView.txtCustomerSurname.IsActive, "Поле Фамилия активно.");
 					// The phone can show either as a text box or as a select button. Only the
 					// visible one is checked; an invisible text box would not report a meaningful
 					// active state.
-					if (IDeliveryEdit.txtCustomerPhone.IsVisible)
+					if (deliveryEditView.txtCustomerPhone.IsVisible)
 					{
-						Assert.True(IDeliveryEdit.txtCustomerPhone.IsActive, "Поле Телефон активно.");
+						Assert.True(deliveryEditView.txtCustomerPhone.IsActive, "Поле Телефон активно.");
 					}
 					else
 					{
-						Assert.True(IDeliveryEdit.btnCustomerPhoneSelect.IsActive, "Поле Телефон активно.");
+						Assert.True(deliveryEditView.btnCustomerPhoneSelect.IsActive, "Поле Телефон активно.");
 					}            	
-					Assert.True(IDeliveryEdit.txtCustomerCardNumber.IsActive, "Поле Карта активно.");
-					Assert.True(IDeliveryEdit.txtCustomerComments.IsActive, "Поле Прочее активно.");
-					Assert.True(IDeliveryEdit.btnCustomerAdditionalInfo.IsActive, "Кнопка Доп.информация активна.");    
-					Assert.True(IDeliveryEdit.btnSelectTime.IsActive, "Кнопка Время активна.");
-					Assert.True(IDeliveryEdit.btnSelectOrderType.IsActive, "Кнопка Тип заказа активна.");
-					Assert.True(IDeliveryEdit.btnSelectAdvertisement.IsActive, "Кнопка Реклама активна.");       
-					Assert.True(IDeliveryEdit.txtComments.IsActive, "Поле Комм.к заказу активно.");                        
+					Assert.True(deliveryEditView.txtCustomerCardNumber.IsActive, "Поле Карта активно.");
+					Assert.True(deliveryEditView.txtCustomerComments.IsActive, "Поле Прочее активно.");
+					Assert.True(deliveryEditView.btnCustomerAdditionalInfo.IsActive, "Кнопка Доп.информация активна.");    
+					Assert.True(deliveryEditView.btnSelectTime.IsActive, "Кнопка Время активна.");
+					Assert.True(deliveryEditView.btnSelectOrderType.IsActive, "Кнопка Тип заказа активна.");
+					Assert.True(deliveryEditView.btnSelectAdvertisement.IsActive, "Кнопка Реклама активна.");       
+					Assert.True(deliveryEditView.txtComments.IsActive, "Поле Комм.к заказу активно.");                        
 					// Order types are compared by Name rather than by reference, so a model built
 					// separately from OrderTypes still matches.
-					if (IDeliveryEdit.Model.OrderType.Name == OrderTypes.DeliveryCourier.Name)
+					if (deliveryEditView.Model.OrderType.Name == OrderTypes.DeliveryCourier.Name)
 					{
-						Assert.True(IDeliveryEdit.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
-						Assert.True(IDeliveryEdit.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
-						Assert.True(IDeliveryEdit.txtHouse.IsActive, "Поле Дом неактивно.");
-						Assert.True(IDeliveryEdit.txtEntrance.IsActive, "Поле Подъезд неактивно.");
-						Assert.True(IDeliveryEdit.txtBuilding.IsActive, "Поле Корпус неактивно.");
-						Assert.True(IDeliveryEdit.txtFloor.IsActive, "Поле Этаж неактивно.");
-						Assert.True(IDeliveryEdit.txtFlat.IsActive, "Поле Квартира неактивно.");
-						Assert.True(IDeliveryEdit.txtDoorphone.IsActive, "Поле Домофон неактивно.");
-						Assert.True(IDeliveryEdit.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
+						Assert.True(deliveryEditView.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
+						Assert.True(deliveryEditView.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
+						Assert.True(deliveryEditView.txtHouse.IsActive, "Поле Дом неактивно.");
+						Assert.True(deliveryEditView.txtEntrance.IsActive, "Поле Подъезд неактивно.");
+						Assert.True(deliveryEditView.txtBuilding.IsActive, "Поле Корпус неактивно.");
+						Assert.True(deliveryEditView.txtFloor.IsActive, "Поле Этаж неактивно.");
+						Assert.True(deliveryEditView.txtFlat.IsActive, "Поле Квартира неактивно.");
+						Assert.True(deliveryEditView.txtDoorphone.IsActive, "Поле Домофон неактивно.");
+						Assert.True(deliveryEditView.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
 					}
 					else
 					{
-						Assert.False(IDeliveryEdit.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
-						Assert.False(IDeliveryEdit.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
-						Assert.False(IDeliveryEdit.txtHouse.IsActive, "Поле Дом неактивно.");
-						Assert.False(IDeliveryEdit.txtEntrance.IsActive, "Поле Подъезд неактивно.");
-						Assert.False(IDeliveryEdit.txtBuilding.IsActive, "Поле Корпус неактивно.");
-						Assert.False(IDeliveryEdit.txtFloor.IsActive, "Поле Этаж неактивно.");
-						Assert.False(IDeliveryEdit.txtFlat.IsActive, "Поле Квартира неактивно.");
-						Assert.False(IDeliveryEdit.txtDoorphone.IsActive, "Поле Домофон неактивно.");
-						Assert.False(IDeliveryEdit.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
+						Assert.False(deliveryEditView.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
+						Assert.False(deliveryEditView.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
+						Assert.False(deliveryEditView.txtHouse.IsActive, "Поле Дом неактивно.");
+						Assert.False(deliveryEditView.txtEntrance.IsActive, "Поле Подъезд неактивно.");
+						Assert.False(deliveryEditView.txtBuilding.IsActive, "Поле Корпус неактивно.");
+						Assert.False(deliveryEditView.txtFloor.IsActive, "Поле Этаж неактивно.");
+						Assert.False(deliveryEditView.txtFlat.IsActive, "Поле Квартира неактивно.");
+						Assert.False(deliveryEditView.txtDoorphone.IsActive, "Поле Домофон неактивно.");
+						Assert.False(deliveryEditView.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
 					}
 					break;
 				// Same expectations as the edit view except for the order type button. Once an
 				// order is closed, its type can no longer be changed, so that button must be
 				// inactive here.
-				case IDeliveryOrderClosedView IDeliveryOrderClosed:
-					IDeliveryOrderClosed.OpenDeliveryDataTab();             
-					Assert.True(IDeliveryOrderClosed.txtCustomerName.IsActive, "Поле ИмяОтчетсво активно.");
-					Assert.True(IDeliveryOrderClosed.txtCustomerSurname.IsActive, "Поле Фамилия активно.");
-					if (IDeliveryOrderClosed.txtCustomerPhone.IsVisible)
+				case IDeliveryOrderClosedView deliveryOrderClosedView:
+					deliveryOrderClosedView.OpenDeliveryDataTab();             
+					Assert.True(deliveryOrderClosedView.txtCustomerName.IsActive, "Поле ИмяОтчетсво активно.");
+					Assert.True(deliveryOrderClosedView.txtCustomerSurname.IsActive, "Поле Фамилия активно.");
+					if (deliveryOrderClosedView.txtCustomerPhone.IsVisible)
 					{
-						Assert.True(IDeliveryOrderClosed.txtCustomerPhone.IsActive, "Поле Телефон активно.");
+						Assert.True(deliveryOrderClosedView.txtCustomerPhone.IsActive, "Поле Телефон активно.");
 					}
 					else
 					{
-						Assert.True(IDeliveryOrderClosed.btnCustomerPhoneSelect.IsActive, "Поле Телефон активно.");
+						Assert.True(deliveryOrderClosedView.btnCustomerPhoneSelect.IsActive, "Поле Телефон активно.");
 					}            	
-					Assert.True(IDeliveryOrderClosed.txtCustomerCardNumber.IsActive, "Поле Карта активно.");
-					Assert.True(IDeliveryOrderClosed.txtCustomerComments.IsActive, "Поле Прочее активно.");
-					Assert.True(IDeliveryOrderClosed.btnCustomerAdditionalInfo.IsActive, "Кнопка Доп.инфо активна.");    
-					Assert.True(IDeliveryOrderClosed.btnSelectTime.IsActive, "Кнопка Время активна.");
-					Assert.False(IDeliveryOrderClosed.btnSelectOrderType.IsActive, "Кнопка Тип заказа активна.");
-					Assert.True(IDeliveryOrderClosed.btnSelectAdvertisement.IsActive, "Кнопка Реклама активна.");
-					Assert.True(IDeliveryOrderClosed.txtComments.IsActive, "Поле Комм.к заказу активно.");
-					if (IDeliveryOrderClosed.Model.OrderType.Name == OrderTypes.DeliveryCourier.Name)
+					Assert.True(deliveryOrderClosedView.txtCustomerCardNumber.IsActive, "Поле Карта активно.");
+					Assert.True(deliveryOrderClosedView.txtCustomerComments.IsActive, "Поле Прочее активно.");
+					Assert.True(deliveryOrderClosedView.btnCustomerAdditionalInfo.IsActive, "Кнопка Доп.инфо активна.");    
+					Assert.True(deliveryOrderClosedView.btnSelectTime.IsActive, "Кнопка Время активна.");
+					Assert.False(deliveryOrderClosedView.btnSelectOrderType.IsActive, "Кнопка Тип заказа активна.");
+					Assert.True(deliveryOrderClosedView.btnSelectAdvertisement.IsActive, "Кнопка Реклама активна.");
+					Assert.True(deliveryOrderClosedView.txtComments.IsActive, "Поле Комм.к заказу активно.");
+					if (deliveryOrderClosedView.Model.OrderType.Name == OrderTypes.DeliveryCourier.Name)
 					{
-						Assert.True(IDeliveryOrderClosed.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
-						Assert.True(IDeliveryOrderClosed.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
-						Assert.True(IDeliveryOrderClosed.txtHouse.IsActive, "Поле Дом неактивно.");
-						Assert.True(IDeliveryOrderClosed.txtEntrance.IsActive, "Поле Подъезд неактивно.");
-						Assert.True(IDeliveryOrderClosed.txtBuilding.IsActive, "Поле Корпус неактивно.");
-						Assert.True(IDeliveryOrderClosed.txtFloor.IsActive, "Поле Этаж неактивно.");
-						Assert.True(IDeliveryOrderClosed.txtFlat.IsActive, "Поле Квартира неактивно.");
-						Assert.True(IDeliveryOrderClosed.txtDoorphone.IsActive, "Поле Домофон неактивно.");
-						Assert.True(IDeliveryOrderClosed.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
+						Assert.True(deliveryOrderClosedView.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
+						Assert.True(deliveryOrderClosedView.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
+						Assert.True(deliveryOrderClosedView.txtHouse.IsActive, "Поле Дом неактивно.");
+						Assert.True(deliveryOrderClosedView.txtEntrance.IsActive, "Поле Подъезд неактивно.");
+						Assert.True(deliveryOrderClosedView.txtBuilding.IsActive, "Поле Корпус неактивно.");
+						Assert.True(deliveryOrderClosedView.txtFloor.IsActive, "Поле Этаж неактивно.");
+						Assert.True(deliveryOrderClosedView.txtFlat.IsActive, "Поле Квартира неактивно.");
+						Assert.True(deliveryOrderClosedView.txtDoorphone.IsActive, "Поле Домофон неактивно.");
+						Assert.True(deliveryOrderClosedView.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
 					}
 					else
 					{
-						Assert.False(IDeliveryOrderClosed.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
-						Assert.False(IDeliveryOrderClosed.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
-						Assert.False(IDeliveryOrderClosed.txtHouse.IsActive, "Поле Дом неактивно.");
-						Assert.False(IDeliveryOrderClosed.txtEntrance.IsActive, "Поле Подъезд неактивно.");
-						Assert.False(IDeliveryOrderClosed.txtBuilding.IsActive, "Поле Корпус неактивно.");
-						Assert.False(IDeliveryOrderClosed.txtFloor.IsActive, "Поле Этаж неактивно.");
-						Assert.False(IDeliveryOrderClosed.txtFlat.IsActive, "Поле Квартира неактивно.");
-						Assert.False(IDeliveryOrderClosed.txtDoorphone.IsActive, "Поле Домофон неактивно.");
-						Assert.False(IDeliveryOrderClosed.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
+						Assert.False(deliveryOrderClosedView.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
+						Assert.False(deliveryOrderClosedView.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
+						Assert.False(deliveryOrderClosedView.txtHouse.IsActive, "Поле Дом неактивно.");
+						Assert.False(deliveryOrderClosedView.txtEntrance.IsActive, "Поле Подъезд неактивно.");
+						Assert.False(deliveryOrderClosedView.txtBuilding.IsActive, "Поле Корпус неактивно.");
+						Assert.False(deliveryOrderClosedView.txtFloor.IsActive, "Поле Этаж неактивно.");
+						Assert.False(deliveryOrderClosedView.txtFlat.IsActive, "Поле Квартира неактивно.");
+						Assert.False(deliveryOrderClosedView.txtDoorphone.IsActive, "Поле Домофон неактивно.");
+						Assert.False(deliveryOrderClosedView.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
 					}
 					break;
 			}
@@ -137,52 +137,52 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
 		{
 			switch (view)
 			{
-				case IDeliveryEditView IDeliveryEdit:
-					IDeliveryEdit.OpenDeliveryDataTab();             
-					Assert.False(IDeliveryEdit.txtCustomerName.IsActive, "Поле ИмяОтчетсво неактивно.");
-					Assert.False(IDeliveryEdit.txtCustomerSurname.IsActive, "Поле Фамилия неактивно.");
+				case IDeliveryEditView deliveryEditView:
+					deliveryEditView.OpenDeliveryDataTab();             
+					Assert.False(deliveryEditView.txtCustomerName.IsActive, "Поле ИмяОтчетсво неактивно.");
+					Assert.False(deliveryEditView.txtCustomerSurname.IsActive, "Поле Фамилия неактивно.");
 					// Only the phone select button is checked here, not the text box, whichever of
 					// the two is visible.
-					Assert.False(IDeliveryEdit.btnCustomerPhoneSelect.IsActive, "Поле Телефон неактивно.");          	
-					Assert.False(IDeliveryEdit.txtCustomerCardNumber.IsActive, "Поле Карта неактивно.");
-					Assert.False(IDeliveryEdit.txtCustomerComments.IsActive, "Поле Прочее неактивно.");
-					Assert.False(IDeliveryEdit.btnCustomerAdditionalInfo.IsActive, "Кнопка Доп.информация неактивна.");    
-					Assert.False(IDeliveryEdit.btnSelectTime.IsActive, "Кнопка Время неактивна.");
-					Assert.False(IDeliveryEdit.btnSelectOrderType.IsActive, "Кнопка Тип заказа неактивна.");
-					Assert.False(IDeliveryEdit.btnSelectAdvertisement.IsActive, "Кнопка Реклама неактивна.");
+					Assert.False(deliveryEditView.btnCustomerPhoneSelect.IsActive, "Поле Телефон неактивно.");          	
+					Assert.False(deliveryEditView.txtCustomerCardNumber.IsActive, "Поле Карта неактивно.");
+					Assert.False(deliveryEditView.txtCustomerComments.IsActive, "Поле Прочее неактивно.");
+					Assert.False(deliveryEditView.btnCustomerAdditionalInfo.IsActive, "Кнопка Доп.информация неактивна.");    
+					Assert.False(deliveryEditView.btnSelectTime.IsActive, "Кнопка Время неактивна.");
+					Assert.False(deliveryEditView.btnSelectOrderType.IsActive, "Кнопка Тип заказа неактивна.");
+					Assert.False(deliveryEditView.btnSelectAdvertisement.IsActive, "Кнопка Реклама неактивна.");
 					// The order comment stays editable even when the rest of the data is locked.
-					Assert.True(IDeliveryEdit.txtComments.IsActive, "Поле Комм.к заказу неактивно.");                        
-					Assert.False(IDeliveryEdit.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
-					Assert.False(IDeliveryEdit.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
-					Assert.False(IDeliveryEdit.txtHouse.IsActive, "Поле Дом неактивно.");
-					Assert.False(IDeliveryEdit.txtEntrance.IsActive, "Поле Подъезд неактивно.");
-					Assert.False(IDeliveryEdit.txtBuilding.IsActive, "Поле Корпус неактивно.");
-					Assert.False(IDeliveryEdit.txtFloor.IsActive, "Поле Этаж неактивно.");
-					Assert.False(IDeliveryEdit.txtFlat.IsActive, "Поле Квартира неактивно.");
-					Assert.False(IDeliveryEdit.txtDoorphone.IsActive, "Поле Домофон неактивно.");
-					Assert.False(IDeliveryEdit.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
+					Assert.True(deliveryEditView.txtComments.IsActive, "Поле Комм.к заказу неактивно.");                        
+					Assert.False(deliveryEditView.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
+					Assert.False(deliveryEditView.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
+					Assert.False(deliveryEditView.txtHouse.IsActive, "Поле Дом неактивно.");
+					Assert.False(deliveryEditView.txtEntrance.IsActive, "Поле Подъезд неактивно.");
+					Assert.False(deliveryEditView.txtBuilding.IsActive, "Поле Корпус неактивно.");
+					Assert.False(deliveryEditView.txtFloor.IsActive, "Поле Этаж неактивно.");
+					Assert.False(deliveryEditView.txtFlat.IsActive, "Поле Квартира неактивно.");
+					Assert.False(deliveryEditView.txtDoorphone.IsActive, "Поле Домофон неактивно.");
+					Assert.False(deliveryEditView.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
 					break;
-				case IDeliveryOrderClosedView IDeliveryOrderClosed:                   
-					IDeliveryOrderClosed.OpenDeliveryDataTab();             
-					Assert.False(IDeliveryOrderClosed.txtCustomerName.IsActive, "Поле ИмяОтчетсво неактивно.");
-					Assert.False(IDeliveryOrderClosed.txtCustomerSurname.IsActive, "Поле Фамилия неактивно.");
-					Assert.False(IDeliveryOrderClosed.btnCustomerPhoneSelect.IsActive, "Поле Телефон неактивно.");          	
-					Assert.False(IDeliveryOrderClosed.txtCustomerCardNumber.IsActive, "Поле Карта неактивно.");
-					Assert.False(IDeliveryOrderClosed.txtCustomerComments.IsActive, "Поле Прочее неактивно.");
-					Assert.False(IDeliveryOrderClosed.btnCustomerAdditionalInfo.IsActive, "Кнопка Доп.информация неактивна.");    
-					Assert.False(IDeliveryOrderClosed.btnSelectTime.IsActive, "Кнопка Время неактивна.");
-					Assert.False(IDeliveryOrderClosed.btnSelectOrderType.IsActive, "Кнопка Тип заказа неактивна.");
-					Assert.False(IDeliveryOrderClosed.btnSelectAdvertisement.IsActive, "Кнопка Реклама неактивна.");
-					Assert.True(IDeliveryOrderClosed.txtComments.IsActive, "Поле Комм.к заказу неактивно.");                        
-					Assert.False(IDeliveryOrderClosed.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
-					Assert.False(IDeliveryOrderClosed.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
-					Assert.False(IDeliveryOrderClosed.txtHouse.IsActive, "Поле Дом неактивно.");
-					Assert.False(IDeliveryOrderClosed.txtEntrance.IsActive, "Поле Подъезд неактивно.");
-					Assert.False(IDeliveryOrderClosed.txtBuilding.IsActive, "Поле Корпус неактивно.");
-					Assert.False(IDeliveryOrderClosed.txtFloor.IsActive, "Поле Этаж неактивно.");
-					Assert.False(IDeliveryOrderClosed.txtFlat.IsActive, "Поле Квартира неактивно.");
-					Assert.False(IDeliveryOrderClosed.txtDoorphone.IsActive, "Поле Домофон неактивно.");
-					Assert.False(IDeliveryOrderClosed.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
+				case IDeliveryOrderClosedView deliveryOrderClosedView:                   
+					deliveryOrderClosedView.OpenDeliveryDataTab();             
+					Assert.False(deliveryOrderClosedView.txtCustomerName.IsActive, "Поле ИмяОтчетсво неактивно.");
+					Assert.False(deliveryOrderClosedView.txtCustomerSurname.IsActive, "Поле Фамилия неактивно.");
+					Assert.False(deliveryOrderClosedView.btnCustomerPhoneSelect.IsActive, "Поле Телефон неактивно.");          	
+					Assert.False(deliveryOrderClosedView.txtCustomerCardNumber.IsActive, "Поле Карта неактивно.");
+					Assert.False(deliveryOrderClosedView.txtCustomerComments.IsActive, "Поле Прочее неактивно.");
+					Assert.False(deliveryOrderClosedView.btnCustomerAdditionalInfo.IsActive, "Кнопка Доп.информация неактивна.");    
+					Assert.False(deliveryOrderClosedView.btnSelectTime.IsActive, "Кнопка Время неактивна.");
+					Assert.False(deliveryOrderClosedView.btnSelectOrderType.IsActive, "Кнопка Тип заказа неактивна.");
+					Assert.False(deliveryOrderClosedView.btnSelectAdvertisement.IsActive, "Кнопка Реклама неактивна.");
+					Assert.True(deliveryOrderClosedView.txtComments.IsActive, "Поле Комм.к заказу неактивно.");                        
+					Assert.False(deliveryOrderClosedView.btnSelectRegion.IsActive, "Кнопка Район неактивна.");
+					Assert.False(deliveryOrderClosedView.btnCustomerAddressSelect.IsActive, "Кнопка Улица неактивна.");
+					Assert.False(deliveryOrderClosedView.txtHouse.IsActive, "Поле Дом неактивно.");
+					Assert.False(deliveryOrderClosedView.txtEntrance.IsActive, "Поле Подъезд неактивно.");
+					Assert.False(deliveryOrderClosedView.txtBuilding.IsActive, "Поле Корпус неактивно.");
+					Assert.False(deliveryOrderClosedView.txtFloor.IsActive, "Поле Этаж неактивно.");
+					Assert.False(deliveryOrderClosedView.txtFlat.IsActive, "Поле Квартира неактивно.");
+					Assert.False(deliveryOrderClosedView.txtDoorphone.IsActive, "Поле Домофон неактивно.");
+					Assert.False(deliveryOrderClosedView.btnAddressComments.IsActive, "Поле Примеч. неактивно.");
 					break;
 			}
 		}
@@ -472,82 +472,82 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
 		{
 			switch (view)
 			{
-				case IDeliveryEditView IDeliveryEdit:
-					IDeliveryEdit.OpenDeliveryDataTab();
+				case IDeliveryEditView deliveryEditView:
+					deliveryEditView.OpenDeliveryDataTab();
 					// The label is checked only after the button is confirmed active, so a
 					// disabled button never fails on its text.
 					if (isActive == true)
                     {
-						Assert.True(IDeliveryEdit.btnPrintDeliveryBill.IsActive, "Кнопка Накладная активна.");
+						Assert.True(deliveryEditView.btnPrintDeliveryBill.IsActive, "Кнопка Накладная активна.");
 						if (isCopy == false)
                         {
-							Assert.AreEqual(IDeliveryEdit.btnPrintDeliveryBill.Text, "НАКЛАДНАЯ");
+							Assert.AreEqual(deliveryEditView.btnPrintDeliveryBill.Text, "НАКЛАДНАЯ");
                         }						
 						if (isCopy == true)
 						{
-							Assert.AreEqual(IDeliveryEdit.btnPrintDeliveryBill.Text, "КОПИЯ НАКЛАДНОЙ");
+							Assert.AreEqual(deliveryEditView.btnPrintDeliveryBill.Text, "КОПИЯ НАКЛАДНОЙ");
 						}
 					}
 					if (isActive == false)
 					{
-						Assert.False(IDeliveryEdit.btnPrintDeliveryBill.IsActive, "Кнопка Накладная неактивна.");
+						Assert.False(deliveryEditView.btnPrintDeliveryBill.IsActive, "Кнопка Накладная неактивна.");
 					}
 
 					// The order tab has its own copy of the button, so the same expectations are
 					// repeated there.
-					IDeliveryEdit.OpenDeliveryOrderTab();
+					deliveryEditView.OpenDeliveryOrderTab();
 					if (isActive == true)
 					{
-						Assert.True(IDeliveryEdit.btnPrintDeliveryBillOpened.IsActive, "Кнопка Накладная активна.");
+						Assert.True(deliveryEditView.btnPrintDeliveryBillOpened.IsActive, "Кнопка Накладная активна.");
 						if (isCopy == false)
 						{
-							Assert.AreEqual(IDeliveryEdit.btnPrintDeliveryBillOpened.Text, "НАКЛАДНАЯ");
+							Assert.AreEqual(deliveryEditView.btnPrintDeliveryBillOpened.Text, "НАКЛАДНАЯ");
 						}
 						if (isCopy == true)
 						{
-							Assert.AreEqual(IDeliveryEdit.btnPrintDeliveryBillOpened.Text, "КОПИЯ НАКЛАДНОЙ");
+							Assert.AreEqual(deliveryEditView.btnPrintDeliveryBillOpened.Text, "КОПИЯ НАКЛАДНОЙ");
 						}
 					}
 					if (isActive == false)
 					{
-						Assert.False(IDeliveryEdit.btnPrintDeliveryBillOpened.IsActive, "Кнопка Накладная неактивна.");
+						Assert.False(deliveryEditView.btnPrintDeliveryBillOpened.IsActive, "Кнопка Накладная неактивна.");
 					}
 					break;
-				case IDeliveryOrderClosedView IDeliveryOrderClosed:
-					IDeliveryOrderClosed.OpenDeliveryDataTab();
+				case IDeliveryOrderClosedView deliveryOrderClosedView:
+					deliveryOrderClosedView.OpenDeliveryDataTab();
 					if (isActive == true)
 					{
-						Assert.True(IDeliveryOrderClosed.btnPrintDeliveryBill.IsActive, "Кнопка Накладная активна.");
+						Assert.True(deliveryOrderClosedView.btnPrintDeliveryBill.IsActive, "Кнопка Накладная активна.");
 						if (isCopy == false)
 						{
-							Assert.AreEqual(IDeliveryOrderClosed.btnPrintDeliveryBill.Text, "НАКЛАДНАЯ");
+							Assert.AreEqual(deliveryOrderClosedView.btnPrintDeliveryBill.Text, "НАКЛАДНАЯ");
 						}
 						if (isCopy == true)
 						{
-							Assert.AreEqual(IDeliveryOrderClosed.btnPrintDeliveryBill.Text, "КОПИЯ НАКЛАДНОЙ");
+							Assert.AreEqual(deliveryOrderClosedView.btnPrintDeliveryBill.Text, "КОПИЯ НАКЛАДНОЙ");
 						}
 					}
 					if (isActive == false)
 					{
-						Assert.False(IDeliveryOrderClosed.btnPrintDeliveryBill.IsActive, "Кнопка Накладная неактивна.");
+						Assert.False(deliveryOrderClosedView.btnPrintDeliveryBill.IsActive, "Кнопка Накладная неактивна.");
 					}
 
-					IDeliveryOrderClosed.OpenDeliveryOrderTab();
+					deliveryOrderClosedView.OpenDeliveryOrderTab();
 					if (isActive == true)
 					{
-						Assert.True(IDeliveryOrderClosed.btnPrintDeliveryBillClosed.IsActive, "Кнопка Накладная активна.");
+						Assert.True(deliveryOrderClosedView.btnPrintDeliveryBillClosed.IsActive, "Кнопка Накладная активна.");
 						if (isCopy == false)
 						{
-							Assert.AreEqual(IDeliveryOrderClosed.btnPrintDeliveryBillClosed.Text, "НАКЛАДНАЯ");
+							Assert.AreEqual(deliveryOrderClosedView.btnPrintDeliveryBillClosed.Text, "НАКЛАДНАЯ");
 						}
 						if (isCopy == true)
 						{
-							Assert.AreEqual(IDeliveryOrderClosed.btnPrintDeliveryBillClosed.Text, "КОПИЯ НАКЛАДНОЙ");
+							Assert.AreEqual(deliveryOrderClosedView.btnPrintDeliveryBillClosed.Text, "КОПИЯ НАКЛАДНОЙ");
 						}
 					}
 					if (isActive == false)
 					{
-						Assert.False(IDeliveryOrderClosed.btnPrintDeliveryBillClosed.IsActive, "Кнопка Накладная неактивна.");
+						Assert.False(deliveryOrderClosedView.btnPrintDeliveryBillClosed.IsActive, "Кнопка Накладная неактивна.");
 					}
 					break;
 			}
@@ -567,7 +567,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
 					DeliveryOrderEdit.btnProblem.Click();
 					// The click opens the popup asynchronously, so wait for it to become the
 					// current view before reading its controls.
-					IDeliveryProblemPopup DeliveryProblemPopup = (IDeliveryProblemPopup)TestContext.ViewManager.WaitForNavigate<IDeliveryProblemPopup>();
+					IDeliveryProblemPopup DeliveryProblemPopup = TestContext.ViewManager.WaitForNavigate<IDeliveryProblemPopup>();
 					if (isActive == true)
 					{
 						Assert.IsTrue(DeliveryProblemPopup.chkProblem.IsActive, "Проверка доступности галки Проблема для редактирования");
@@ -584,7 +584,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
 
 					DeliveryOrderEdit.OpenDeliveryOrderTab();
 					DeliveryOrderEdit.btnProblemOpened.Click();
-					DeliveryProblemPopup = (IDeliveryProblemPopup)TestContext.ViewManager.WaitForNavigate<IDeliveryProblemPopup>();
+					DeliveryProblemPopup = TestContext.ViewManager.WaitForNavigate<IDeliveryProblemPopup>();
 					if (isActive == true)
 					{
 						Assert.IsTrue(DeliveryProblemPopup.chkProblem.IsActive, "Проверка доступности галки Проблема для редактирования");
@@ -601,7 +601,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
 				case IDeliveryOrderClosedView DeliveryOrderClosed:
 					DeliveryOrderClosed.OpenDeliveryDataTab();
 					DeliveryOrderClosed.btnProblem.Click();
-					DeliveryProblemPopup = (IDeliveryProblemPopup)TestContext.ViewManager.WaitForNavigate<IDeliveryProblemPopup>();
+					DeliveryProblemPopup = TestContext.ViewManager.WaitForNavigate<IDeliveryProblemPopup>();
 					if (isActive == true)
 					{
 						Assert.IsTrue(DeliveryProblemPopup.chkProblem.IsActive, "Проверка доступности галки Проблема для редактирования");
@@ -621,7 +621,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
                     {
 						DeliveryOrderClosed.OpenDeliveryOrderTab();
 						DeliveryOrderClosed.btnProblemClosed.Click();
-						DeliveryProblemPopup = (IDeliveryProblemPopup)TestContext.ViewManager.WaitForNavigate<IDeliveryProblemPopup>();
+						DeliveryProblemPopup = TestContext.ViewManager.WaitForNavigate<IDeliveryProblemPopup>();
 						if (isActive == true)
 						{
 							Assert.IsTrue(DeliveryProblemPopup.chkProblem.IsActive, "Проверка доступности галки Проблема для редактирования");
@@ -656,7 +656,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
 					DeliveryOrderClosed.btnBlackListInfo.Click();
 					break;
 			}
-			ICustomerBlackListInfoEditPopup BlackListPopup = (ICustomerBlackListInfoEditPopup)TestContext.ViewManager.WaitForNavigate<ICustomerBlackListInfoEditPopup>();
+			ICustomerBlackListInfoEditPopup BlackListPopup = TestContext.ViewManager.WaitForNavigate<ICustomerBlackListInfoEditPopup>();
 			if (isActive == true)
             {
 				Assert.IsTrue(BlackListPopup.chkInBlackList.IsActive, "Проверка доступности галки Высокий риск");

@@ -388,19 +388,19 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
                 switch (status)
                 {
                     case DeliveryStatus.NotPrinted:
-                        var view1 = TestContext.ViewManager.WaitForNavigate<IDeliveryEditView>();
-                        view1.PrintDelivery();
+                        var deliveryToPrint = TestContext.ViewManager.WaitForNavigate<IDeliveryEditView>();
+                        deliveryToPrint.PrintDelivery();
                         // After printing, the list must show within 30 seconds.
                         TestContext.ViewManager.WaitForNavigate<IDeliveriesListView>(timeoutDateTimePopup);
                         break;
                     case DeliveryStatus.InProcess:
-                        var view2 = TestContext.ViewManager.WaitForNavigate<IDeliveryEditView>();
+                        var deliveryToSend = TestContext.ViewManager.WaitForNavigate<IDeliveryEditView>();
                         // Pickup orders are closed straight away instead of sent.
-                        if (deliveryType == OrderTypes.DeliverySelfService) view2.CloseDelivery();
+                        if (deliveryType == OrderTypes.DeliverySelfService) deliveryToSend.CloseDelivery();
                         else
                         {
                             // Sent with no payment and no courier selection.
-                            view2.SendDelivery(false, false);
+                            deliveryToSend.SendDelivery(false, false);
                             TestContext.ViewManager.WaitForNavigate<IPaymentView, IDeliveriesListView>(timeout);
                         }
                         break;
@@ -995,16 +995,15 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.DeliveryCommon
             {
                 case IDeliveryEditView deliveryEditView:
                 {
-                    // The black list button is on the data tab and is reached through the shared
-                    // base view interface.
+                    // The black list button is on the data tab.
                     deliveryEditView.OpenDeliveryDataTab();
-                    ((IDeliveryDataEditBaseView)deliveryEditView).btnBlackListInfo.Click();
+                    deliveryEditView.btnBlackListInfo.Click();
                     break;
                 }
                 case IDeliveryOrderClosedView deliveryOrderClosedView:
                 {
                     deliveryOrderClosedView.OpenDeliveryDataTab();
-                    ((IDeliveryDataEditBaseView)deliveryOrderClosedView).btnBlackListInfo.Click();
+                    deliveryOrderClosedView.btnBlackListInfo.Click();
                     break;
                 }
             }

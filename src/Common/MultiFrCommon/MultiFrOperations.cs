@@ -124,8 +124,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.MultiFrCommon
 					paymentView = orderEditView.GoToPaymentViewMultiFR(printPrecheque, splitOrder);
 					break;
 
-				case IPaymentView paymentView2:
-					paymentView = paymentView2;
+				case IPaymentView currentPaymentView:
+					paymentView = currentPaymentView;
 					break;
 
 				// This arm catches every other view; a null currentView matches no case, so
@@ -168,8 +168,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.MultiFrCommon
 					paymentView = orderEditView.GoToPaymentViewMultiFR(printPrecheque, splitOrder);
 					break;
 
-				case IPaymentView paymentView2:
-					paymentView = paymentView2;
+				case IPaymentView currentPaymentView:
+					paymentView = currentPaymentView;
 					break;
 
 				case IView otherView:

@@ -125,16 +125,16 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.PizzaCommon
 
                     case IDeliveryEditView deliveryEditView:
                         deliveryEditView.btnPizzaBuilder.Click();
-                        var compoundOrderItemEditPopup2 = TestContext.ViewManager.WaitForNavigate<ICompoundOrderItemEditPopup>();
+                        var deliveryCompoundOrderItemEditPopup = TestContext.ViewManager.WaitForNavigate<ICompoundOrderItemEditPopup>();
 
                         foreach (var pizza in modifiers)
                         {
                             // As for orders, the group name first and the pizza name second.
-                            compoundOrderItemEditPopup2.lstCommonModifiers.Click(pizza.Value.Name, pizza.Key.Name);
+                            deliveryCompoundOrderItemEditPopup.lstCommonModifiers.Click(pizza.Value.Name, pizza.Key.Name);
                             TestContext.LogService.Info("Добавлен общий модификатор для пиццы " + pizza.Value.Name);
                         }
 
-                        compoundOrderItemEditPopup2.btnOk.Click();
+                        deliveryCompoundOrderItemEditPopup.btnOk.Click();
                         break;
 
                     default:

@@ -248,9 +248,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.ReservesCommon
             var chooserPopup = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
             // The transfer-to-banquet action is taken by its position as the second chooser item,
             // then clicked by its name.
-            var transerToOrderButton = chooserPopup.lstItems.Items[1].Name; // кнопка Перевести в банкет
+            var transferToBanquetName = chooserPopup.lstItems.Items[1].Name; // кнопка Перевести в банкет
 
-            chooserPopup.lstItems.Click(b => b.Name == transerToOrderButton);
+            chooserPopup.lstItems.Click(b => b.Name == transferToBanquetName);
 
             var messagePopup = TestContext.ViewManager.WaitForNavigate<IMessagePopup>();            
             // Leaving the edit screen with unsaved changes brings up a confirmation, which is

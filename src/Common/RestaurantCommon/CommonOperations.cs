@@ -138,11 +138,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                 {
                     switch (currentView)
                     {
-                        case IPermissionPopup cancelOrder:
-                            cancelOrder.btnCancel.Click();
+                        case IPermissionPopup permissionPopup:
+                            permissionPopup.btnCancel.Click();
                             return null;
-                        case ICountPopup count:
-                            countPopup = count;
+                        case ICountPopup shownCountPopup:
+                            countPopup = shownCountPopup;
                             break;
                         default:
                             throw new UnexpectedViewException(currentView);
@@ -892,9 +892,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                     throw new ArgumentException($"Unsupported view type '{currentView.TypeName}'");
             }
 
-            var advancedResolutionPopup = TestContext.ViewManager.WaitForNavigate<IAdvancedProductSearchPopup>();
-            advancedResolutionPopup.lstItems.Click(
-                advancedResolutionPopup.Model.Items.Last(p => p.DisplayName == productName));
+            var advancedSearchPopup = TestContext.ViewManager.WaitForNavigate<IAdvancedProductSearchPopup>();
+            advancedSearchPopup.lstItems.Click(
+                advancedSearchPopup.Model.Items.Last(p => p.DisplayName == productName));
         }
         //Отмена пречека
         public static void CancelPrecheque(IOrderEditView orderEditView, User user)

@@ -26,11 +26,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             // UnexpectedViewException.
             switch (view)
             {
-                case IOrderEditView ctlOrderEdit:
-                    ctlOrderEdit.btnDiscounts.Click();
+                case IOrderEditView orderEditView:
+                    orderEditView.btnDiscounts.Click();
                     break;
-                case IOrderEditFFView ctlOrderEditFF:
-                    ctlOrderEditFF.btnDiscount.Click();
+                case IOrderEditFFView fastFoodView:
+                    fastFoodView.btnDiscount.Click();
                     break;
                 case IDeliveryEditView deliveryEditView:
                     // The discounts button is reached only from the order tab of the delivery
@@ -46,7 +46,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                     throw new UnexpectedViewException(view);
             }
             // Дождаться попапа
-            var ctlDiscounts = TestContext.ViewManager.WaitForNavigate<IDiscountsPopup>();
+            var discountsPopup = TestContext.ViewManager.WaitForNavigate<IDiscountsPopup>();
             // Нажать на нужные скидки
             if (discounts != null)
             {
@@ -54,7 +54,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                 {
                     // Each discount is picked by exact name and then a card swipe is confirmed,
                     // since selecting one may ask for authorization.
-                    ctlDiscounts.lstAvailableItems.Click(x => x.Name == discount.Name);
+                    discountsPopup.lstAvailableItems.Click(x => x.Name == discount.Name);
                     TestContext.SlideCardService.Auth();
                 }
             }
@@ -76,7 +76,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                 {
                     // Surcharges are picked after discounts and the purchase count, from the same
                     // list, each followed by a card swipe.
-                    ctlDiscounts.lstAvailableItems.Click(x => x.Name == increase.Name);
+                    discountsPopup.lstAvailableItems.Click(x => x.Name == increase.Name);
                     TestContext.SlideCardService.Auth();
                 }
             }
@@ -88,7 +88,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                 TestContext.SlideCardService.Auth(card);
             }
             // Выйти из попапа
-            ctlDiscounts.btnOK.Click();
+            discountsPopup.btnOK.Click();
         }
     }
 }

@@ -59,12 +59,12 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             // instance.
             if (cancelReserve)
             {
-                var chooserPopup1 = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
-                chooserPopup1.lstItems.Click(chooserPopup1.lstItems.Items.Single(i => i.Name == "Снять банкет (гость не придет)"));
+                var chooserPopup = TestContext.ViewManager.WaitForNavigate<IChooserPopup>();
+                chooserPopup.lstItems.Click(chooserPopup.lstItems.Items.Single(i => i.Name == "Снять банкет (гость не придет)"));
 
                 TestContext.ViewManager.WaitForNavigate<IMessagePopup>().btnOK.Click();
 
-                chooserPopup1.lstItems.Click(chooserPopup1.lstItems.Items.Single(i => i.Name == "Гость не пришел"));
+                chooserPopup.lstItems.Click(chooserPopup.lstItems.Items.Single(i => i.Name == "Гость не пришел"));
             }
 
             // cancelReserve and ignoreReserve each wait for a chooser of their own, so setting
@@ -202,7 +202,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             var view = TestContext.ViewManager.GetCurrentView<IView>();
             switch (view)
             {
-                case IPermissionPopup view1:
+                case IPermissionPopup _:
                     // The confirmation card is read without a null check, so a permission prompt
                     // with no confirmationUser throws.
                     TestContext.SlideCardService.Auth(confirmationUser.Card);
@@ -210,8 +210,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                 // A message popup here means the move was refused: the popup, the slot list and
                 // the move dialog are all closed, and the method then waits for the order screen
                 // it started from.
-                case IMessagePopup view2:
-                    view2.btnOK.Click();
+                case IMessagePopup messagePopup:
+                    messagePopup.btnOK.Click();
                     tablesView.btnCancel.Click();
                     moveDialogView.btnClose.Click();
                     break;
@@ -242,11 +242,11 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             var view = TestContext.ViewManager.GetCurrentView<IView>();
             switch (view)
             {
-                case IStringSearchWaiterPopup view1:
+                case IStringSearchWaiterPopup waiterSearchPopup:
                     // Last is used so that, with several waiters sharing a display name, the final
                     // match in the list is picked; no match throws, and a null waiter throws
                     // before any click.
-                    view1.lstItems.Click(view1.Model.Items.Last(w => w.DisplayName == waiter.Name));
+                    waiterSearchPopup.lstItems.Click(waiterSearchPopup.Model.Items.Last(w => w.DisplayName == waiter.Name));
                     view = TestContext.ViewManager.GetCurrentView<IView>();
                     // After a waiter is chosen, only a permission prompt or a message popup is
                     // handled; no view is taken as in the outer switch, and any other view ends in
@@ -255,7 +255,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                     {
                         case null:
                             break;
-                        case IPermissionPopup view2:
+                        case IPermissionPopup _:
                             TestContext.SlideCardService.Auth(confirmationUser.Card);
                             break;
                         case IMessagePopup messagePopup:
@@ -265,8 +265,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                             throw new System.ArgumentException($"Unsupported view type '{view.TypeName}'");
                     }
                     break;
-                case IMessagePopup view1:
-                    view1.btnOK.Click();
+                case IMessagePopup messagePopup:
+                    messagePopup.btnOK.Click();
                     moveDialogView.btnClose.Click();
                     break;
                 case IOrderEditView _:

@@ -454,8 +454,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
             if (!fromClosedOrdersScreen)
             {
                 currentClosedOrdersView.lstClosedOrders.Click(o => o.Number == orderNumber);
-                var closedDelivery = TestContext.ViewManager.WaitForNavigate<IClosedOrderView>();
-                closedDelivery.btnPartialStorno.Click();
+                var closedOrderView = TestContext.ViewManager.WaitForNavigate<IClosedOrderView>();
+                closedOrderView.btnPartialStorno.Click();
 
             }
             else
@@ -513,8 +513,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
 				}
 				// When already on the payment screen the order number is not read, so the caller's
 				// value is used as is.
-				case IPaymentView paymentView1:
-					paymentView = paymentView1;
+				case IPaymentView currentPaymentView:
+					paymentView = currentPaymentView;
 					break;
 				default:
 					throw new UnexpectedViewException(currentView);
@@ -526,8 +526,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
 			// setSum true with sum 0 pays the exact order sum; the sum argument is used only for
 			// the report checks.
 			PayOrder(paymentView, true);
-			IView commonBaseView = TestContext.ViewManager.WaitForNavigate<ICommonBaseView>(PaymentInterval);
-			WaitHelper.WaitForState(()=>((ICommonBaseView)commonBaseView).btnLock.IsEnabled, PaymentInterval, $"Кнопка блокировки активировалась", nameof(PayOrderFast));
+			var commonBaseView = TestContext.ViewManager.WaitForNavigate<ICommonBaseView>(PaymentInterval);
+			WaitHelper.WaitForState(()=>commonBaseView.btnLock.IsEnabled, PaymentInterval, $"Кнопка блокировки активировалась", nameof(PayOrderFast));
             // Zero means the payment is not checked against reports at all.
             if (sum == 0)  return;
 
@@ -626,8 +626,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon
                     fastFoodView.btnCash.Click();
                     paymentView = TestContext.ViewManager.WaitForNavigate<IPaymentView>();
                     break;
-                case IPaymentView paymentView1:
-                    paymentView = paymentView1;
+                case IPaymentView currentPaymentView:
+                    paymentView = currentPaymentView;
                     break;
                 default:
                     throw new UnexpectedViewException(currentView);
